@@ -61,19 +61,19 @@ namespace DTO.Models
                     Latitude = item.Latitude;
                     Longitude = item.Longitude;
                     Available = item.Available;
-                    // The source number maps to a code: 1 gives Ok, 0 gives Warn, and any other
-                    // value, e.g. 2 or -1, gives Error.
+                    // The source number maps to a code: 1 gives Published, 0 gives Unpublished, and any
+                    // other value, e.g. 2 or -1, gives Removed.
                     if (item.Published == 1)
                     {
-                        Published = PublishCode.Ok;
+                        Published = PublishCode.Published;
                     }
                     else if (item.Published == 0)
                     {
-                        Published = PublishCode.Warn;
+                        Published = PublishCode.Unpublished;
                     }
                     else
                     {
-                        Published = PublishCode.Error;
+                        Published = PublishCode.Removed;
                     }
                     Ordering = item.Ordering;
                     Modified = item.Modified;
