@@ -99,7 +99,7 @@ namespace CatalogueForms
             get
             {
                 if (PushMessages.Any(x => x.MessageId > 0))
-                    return PushMessages.Where(x => x.MessageId > 0).Select(t => t.PushId).Min();
+                    return PushMessages.Where(x => x.MessageId > 0).Select(t => t.PushId).Max();
                 else return 0;
             }
         }
@@ -213,7 +213,7 @@ namespace CatalogueForms
                 {
                    
                     newItem.IsViewed = item.IsViewed;
-                    newItem.IsLicensAaccept = item.IsViewed;
+                    newItem.IsLicensAaccept = item.IsLicensAaccept;
                     newItem.QuestionStatus = item.QuestionStatus;
                     newItem.QuestionAsnwerSelectedList = item.QuestionAsnwerSelectedList;
                     newItem.IsMyItem = item.IsMyItem;
@@ -649,7 +649,6 @@ namespace CatalogueForms
                                             category.CategoryType += 100;
                                         }
                                         this.ThreadSafeReloadWithClear(tModel.Categories, Instance.Categories);
-                                        this.ReloadWithClear(tModel.Categories, Instance.Categories);
                                     }
                                     this.ThreadSafeReloadWithClear(tModel.Items, Instance.Items, LastUpdate, ReloadType.Item);
                                     this.ReloadWithClear(tModel.Images, Instance.Images);
@@ -697,6 +696,9 @@ namespace CatalogueForms
                                         });
                                     }
                                     Instance.Colors = tModel.Colors ?? new ColorsTM();
+                                    Instance.SecondDbColors = tModel.DemoDbColors;
+                                    this.ReloadWithClear(tModel.Notifications, Instance.AdMessages);
+                                    this.ReloadWithClear(tModel.NotifyConnections, Instance.AdMessageConnections);
 
 
                                      if (tModel.PromoCode != null)

@@ -39,13 +39,13 @@ namespace DTO.Models
             {
                 return false;
             }
-            Galnoria_Items_Related other = obj as Galnoria_Items_Related;
+            Galnoria_Items_GroupsTM other = obj as Galnoria_Items_GroupsTM;
             if (other == null)
             {
                 return false;
             }
 
-            if (this.ItemId == other.ItemId && this.GroupId == other.RelatedItemId)
+            if (this.ItemId == other.ItemId && this.GroupId == other.GroupId)
             {
                 return true;
             }

@@ -40,7 +40,7 @@ namespace DTO.Models
             {
                 return false;
             }
-            Galnoria_Items_Related other = obj as Galnoria_Items_Related;
+            Galnoria_Items_RelatedTM other = obj as Galnoria_Items_RelatedTM;
             if (other == null)
             {
                 return false;

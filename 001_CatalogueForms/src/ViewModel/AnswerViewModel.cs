@@ -208,12 +208,11 @@ namespace CatalogueForms.ViewModel
         public event MessageDelegate MessageError;
 
         /// <summary>
-        /// Same reporting as FeedBackViewModel.SendMessage, but this one sends through
-        /// SendMessageCustom.
+        /// Same reporting as FeedbackViewModel.SendMessage.
         /// </summary>
         public string SendMessage(FeedBackForm message)
         {
-            DataService.SendMessageCustom(new RequestCallback<string>(delegate(string result)
+            Model.DataService.SendMessage(new RequestCallback<string>(delegate(string result)
             {
                 if (result != null)
                 {

@@ -149,6 +149,11 @@ namespace DTO
         [ProtoMember(5)]
         public string Phone { get; set; }
 
+        public RegistrationUserParam(string registrationId) : this(registrationId, null, null, null)
+        {
+        }
+
+        [Newtonsoft.Json.JsonConstructor]
         public RegistrationUserParam(string registrationId, string deviceId, string userCode, string phone)
         {
             RegistrationId = registrationId;
