@@ -28,6 +28,8 @@ namespace CatalogueForms.Tests
             Fill(Category(0, -5, "root"), Category(2, 0, "Второй", 2), Category(1, 0, "Первый", 1),
                 Category(AppSettings.HiddenId, 0, "скрытая"), Category(117, 0, "Дежурство", 3),
                 Category(118, 0, "Сообщения", 4), Category(7, 2, "вложенная"), Item(10, 0, "Пункт"));
+            fx.Replies["getInfo:map"] = p => new List<Channel>();
+            MessagesModel.Instance.LoadChannels(null);
 
             var vm = new BaseViewModel();
             vm.HierarhyUpdate();
