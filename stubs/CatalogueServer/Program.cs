@@ -1,0 +1,118 @@
+// Stand-in for the app's catalogue and messages servers (which can't be had here): one host on 127.0.0.1 that the app reaches as its proxy and that tells the backends apart by Request.Host.
+using System.IO.Compression;
+using System.Text;
+using CatalogueServer;
+using Newtonsoft.Json;
+
+var builder = WebApplication.CreateBuilder(args);
+// --urls (or ASPNETCORE_URLS) wins; otherwise PORT, default 5099.
+if (string.IsNullOrEmpty(builder.Configuration["urls"]))
+    builder.WebHost.UseUrls("http://127.0.0.1:" + (Environment.GetEnvironmentVariable("PORT") ?? "5099"));
+builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
+var app = builder.Build();
+Store.Load(Path.Combine(AppContext.BaseDirectory, "data"));
+
+app.Use(async (c, next) =>
+{
+    await next();
+    Console.WriteLine($"{c.Request.Method} {c.Request.Host}{c.Request.Path}{c.Request.QueryString} -> {c.Response.StatusCode}");
+});
+
+app.MapGet("{**path}", (HttpContext c) =>
+{
+    var host = c.Request.Host.Host.ToLowerInvariant();
+    var path = c.Request.Path.Value ?? "";
+    if (Hosts.Local.Contains(host) && path == "/kept")
+        lock (Store.Gate) return Wire.Json(Store.Snapshot());
+    if (host == Hosts.Images || Hosts.Known(host) && Wire.IsImage(path))
+        lock (Store.Gate) return Results.Bytes(Store.Upload(path) ?? Wire.Png, "image/png");
+    return Results.NotFound();
+});
+
+app.MapPost("/server/{method}.php", async (HttpContext c, string method) =>
+{
+    var host = c.Request.Host.Host.ToLowerInvariant();
+    using var ms = new MemoryStream();
+    await c.Request.Body.CopyToAsync(ms);
+    var body = ms.ToArray();
+    try
+    {
+        lock (Store.Gate)
+        {
+            if (Hosts.Messages.Contains(host)) return MessagesApi.Handle(method, c.Request, body);
+            if (Hosts.Catalogue.Contains(host)) return CatalogueApi.Handle(method, c.Request, body);
+        }
+        return Results.NotFound("unknown host " + host);
+    }
+    catch (JsonException e)
+    {
+        return Wire.Error("bad request: " + e.Message);
+    }
+});
+
+app.Run();
+
+namespace CatalogueServer
+{
+    /// <summary>The hosts hard-coded in the app (SplashActivity, UserManager, TestRatingModel,
+    /// UserMailLoginActivity, NotificationGenerator, SettingsBuilder).</summary>
+    static class Hosts
+    {
+        public static readonly string[] Catalogue = { "m.catalogue.example", "catalogue.example", "m.service.example", "m.rescue-service.example" };
+        public static readonly string[] Messages = { "app.catalogue.example", "app.emergency-service.example", "app.rescue-service.example" };
+        public const string Images = "m.catalogue-server.example";
+        public static readonly string[] Local = { "127.0.0.1", "localhost" };
+        public static bool Known(string host) => Catalogue.Contains(host) || Messages.Contains(host);
+    }
+
+    static class Wire
+    {
+        // The messages DTOs read their dates through ElrarioIsoDateTimeConverter, which only takes a
+        // date that Newtonsoft did not already parse: so they travel as "yyyy-MM-dd HH:mm:ss".
+        public const string MessagesDates = "yyyy-MM-dd HH:mm:ss";
+        static readonly JsonSerializerSettings In = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
+
+        public static T Read<T>(byte[] body) =>
+            JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(body), In) ?? throw new JsonSerializationException("empty body");
+
+        public static IResult Json(object o, string dates = null) =>
+            Results.Content(JsonConvert.SerializeObject(o, dates == null ? new JsonSerializerSettings() : new JsonSerializerSettings { DateFormatString = dates }),
+                "application/json; charset=utf-8");
+
+        /// <summary>What the client's DeserializeWithTrim turns into an exception.</summary>
+        public static IResult Error(string message) => Results.Content("error:{" + message + "}", "text/plain; charset=utf-8");
+
+        public static bool IsImage(string path) =>
+            new[] { ".png", ".jpg", ".jpeg", ".gif" }.Contains(Path.GetExtension(path).ToLowerInvariant());
+
+        /// <summary>A 1x1 grey PNG, built here.</summary>
+        public static readonly byte[] Png = MakePng();
+
+        static byte[] MakePng()
+        {
+            var png = new MemoryStream();
+            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
+            void Chunk(string type, byte[] data)
+            {
+                var td = Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
+                png.Write(BigEndian((uint)data.Length));
+                png.Write(td);
+                uint crc = 0xFFFFFFFF;
+                foreach (var b in td)
+                {
+                    crc ^= b;
+                    for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+                }
+                png.Write(BigEndian(~crc));
+            }
+            var zipped = new MemoryStream();
+            using (var z = new ZLibStream(zipped, CompressionLevel.Optimal, true)) z.Write(new byte[] { 0, 0xC0 });
+            Chunk("IHDR", BigEndian(1).Concat(BigEndian(1)).Concat(new byte[] { 8, 0, 0, 0, 0 }).ToArray());
+            Chunk("IDAT", zipped.ToArray());
+            Chunk("IEND", Array.Empty<byte>());
+            return png.ToArray();
+        }
+
+        static byte[] BigEndian(uint v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
+    }
+}
