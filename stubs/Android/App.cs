@@ -1,0 +1,205 @@
+// Stand-in for Mono.Android: Android.App activities, the application and the manifest attributes.
+using System;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+using StandIn;
+
+namespace Android.App
+{
+    /// <summary>The activity's manifest entry, which the device reads as Android reads AndroidManifest.xml.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public bool MainLauncher { get; set; }
+        public bool NoHistory { get; set; }
+        public LaunchMode LaunchMode { get; set; }
+        public string Theme { get; set; }
+        public ScreenOrientation ScreenOrientation { get; set; }
+    }
+
+    public enum Result
+    {
+        Canceled = 0,
+        FirstUser = 1,
+        Ok = -1,
+    }
+
+    public class Application : ContextWrapper
+    {
+        public static Context Context { get; internal set; }
+    }
+
+    /// <summary>
+    /// A screen. The device creates it, calls its lifecycle on the UI thread and keeps it on its back
+    /// stack; the activity asks the device to start others and to finish it.
+    /// </summary>
+    public class Activity : ContextThemeWrapper
+    {
+        public Intent Intent { get; set; }
+
+        public bool IsFinishing { get; private set; }
+
+        internal View Content { get; private set; }
+
+        internal Result ResultCode { get; private set; }
+
+        internal Intent ResultData { get; private set; }
+
+        public LayoutInflater LayoutInflater
+        {
+            get { return LayoutInflater.From(this); }
+        }
+
+        public void SetContentView(int layoutResID)
+        {
+            Content = LayoutInflater.Inflate(layoutResID, null);
+        }
+
+        public View FindViewById(int id)
+        {
+            return Content?.FindViewById(id);
+        }
+
+        public T FindViewById<T>(int id) where T : View
+        {
+            return (T)FindViewById(id);
+        }
+
+        public void RunOnUiThread(Action action)
+        {
+            if (Looper.MyLooper() == Looper.MainLooper)
+            {
+                action();
+            }
+            else
+            {
+                new Handler(Looper.MainLooper).Post(action);
+            }
+        }
+
+        public void StartActivity(Type type)
+        {
+            StartActivity(new Intent(this, type));
+        }
+
+        public virtual void StartActivityForResult(Intent intent, int requestCode)
+        {
+            Host.Current.StartActivity(this, intent, requestCode);
+        }
+
+        public void SetResult(Result resultCode, Intent data = null)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
+
+        public virtual void Finish()
+        {
+            if (!IsFinishing)
+            {
+                IsFinishing = true;
+                Host.Current.Finish(this);
+            }
+        }
+
+        public virtual void OnBackPressed()
+        {
+            Finish();
+        }
+
+        protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnRestart()
+        {
+        }
+
+        protected virtual void OnStart()
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+        }
+
+        protected virtual void OnNewIntent(Intent intent)
+        {
+        }
+
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+        }
+
+        internal void Create(Bundle state)
+        {
+            OnCreate(state);
+        }
+
+        internal void Restart()
+        {
+            OnRestart();
+        }
+
+        internal void Start()
+        {
+            OnStart();
+        }
+
+        internal void Resume()
+        {
+            OnResume();
+        }
+
+        internal void Pause()
+        {
+            OnPause();
+        }
+
+        internal void Stop()
+        {
+            OnStop();
+        }
+
+        internal void Destroy()
+        {
+            OnDestroy();
+        }
+
+        internal void NewIntent(Intent intent)
+        {
+            OnNewIntent(intent);
+        }
+
+        internal void ActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            OnActivityResult(requestCode, resultCode, data);
+        }
+    }
+}
+
+namespace Android.Content.PM
+{
+    public enum LaunchMode
+    {
+        Multiple = 0,
+        SingleTop = 1,
+        SingleTask = 2,
+        SingleInstance = 3,
+    }
+}

@@ -1,0 +1,89 @@
+// Stand-in for Mono.Android: Android.OS bundles, loopers and handlers.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace Android.OS
+{
+    public sealed class Bundle : Java.Lang.Object
+    {
+    }
+
+    /// <summary>
+    /// A thread's message queue. The device prepares the main looper on its UI thread and runs its
+    /// messages; Handler.Post queues on it from any thread.
+    /// </summary>
+    public sealed class Looper : Java.Lang.Object
+    {
+        [ThreadStatic]
+        static Looper mine;
+
+        readonly Queue<Action> queue = new Queue<Action>();
+
+        public static Looper MainLooper { get; private set; }
+
+        public static Looper MyLooper()
+        {
+            return mine;
+        }
+
+        internal static Looper PrepareMainLooper()
+        {
+            return mine = MainLooper = new Looper();
+        }
+
+        internal int Count
+        {
+            get
+            {
+                lock (queue)
+                {
+                    return queue.Count;
+                }
+            }
+        }
+
+        internal void Enqueue(Action action)
+        {
+            lock (queue)
+            {
+                queue.Enqueue(action);
+                Monitor.PulseAll(queue);
+            }
+        }
+
+        /// <summary>The next message, waiting up to the timeout; null when none came.</summary>
+        internal Action Next(int timeout)
+        {
+            lock (queue)
+            {
+                if (queue.Count == 0)
+                {
+                    Monitor.Wait(queue, timeout);
+                }
+                return queue.Count > 0 ? queue.Dequeue() : null;
+            }
+        }
+    }
+
+    public class Handler : Java.Lang.Object
+    {
+        readonly Looper looper;
+
+        public Handler(Looper looper)
+        {
+            this.looper = looper;
+        }
+
+        public bool Post(Action action)
+        {
+            looper.Enqueue(action);
+            return true;
+        }
+
+        public bool Post(Java.Lang.IRunnable r)
+        {
+            return Post(r.Run);
+        }
+    }
+}

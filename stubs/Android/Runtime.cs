@@ -1,0 +1,73 @@
+// Stand-in for Mono.Android: Android.Runtime, Android.Util, Android.Preferences and the framework's Android.Resource ids.
+using Android.Content;
+using StandIn;
+
+namespace Android
+{
+    /// <summary>The framework's own resource ids.</summary>
+    public sealed class Resource
+    {
+        public sealed class Attribute
+        {
+            public const int StatePressed = 16842919;
+        }
+    }
+}
+
+namespace Android.Runtime
+{
+    public static class ResourceIdManager
+    {
+        /// <summary>The designer's ids are the final ones here: nothing to update.</summary>
+        public static void UpdateIdValues()
+        {
+        }
+    }
+}
+
+namespace Android.Util
+{
+    /// <summary>Logcat: lines the device keeps with what happened, without showing them on the screen.</summary>
+    public static class Log
+    {
+        public static int Debug(string tag, string msg)
+        {
+            Host.Current?.Record("log", "D/" + tag + ": " + msg);
+            return 0;
+        }
+    }
+}
+
+namespace Android.Preferences
+{
+    public static class PreferenceManager
+    {
+        public static ISharedPreferences GetDefaultSharedPreferences(Context context)
+        {
+            return context.GetSharedPreferences(context.PackageName + "_preferences", FileCreationMode.Private);
+        }
+    }
+}
+
+namespace Android.Net
+{
+    public class Uri : Java.Lang.Object
+    {
+        readonly string text;
+
+        Uri(string text)
+        {
+            this.text = text;
+        }
+
+        public static Uri Parse(string uriString)
+        {
+            return new Uri(uriString);
+        }
+
+        public override string ToString()
+        {
+            return text;
+        }
+    }
+}
