@@ -8,6 +8,10 @@ namespace CatalogueForms.Droid
 		public class Layout
 		{
 			
+			public const int CategoriesItemTemplate = 2130968719;
+			
+			public const int SplashScreen = 2130968720;
+			
 			// aapt resource value: 0x7f040000
 			public const int abc_action_bar_title_item = 2130968576;
 			
@@ -484,6 +488,10 @@ namespace CatalogueForms.Droid
 
 		public class String
 		{
+			
+			public const int bookmarks = 2131427488;
+			
+			public const int catalog_update_error = 2131427489;
 			
 			// aapt resource value: 0x7f0b0045
 			public const int Application_id = 2131427397;

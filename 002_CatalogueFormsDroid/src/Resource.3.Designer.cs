@@ -14,6 +14,20 @@ namespace CatalogueForms.Droid
 
             private Style() { }
         }
+        /// <summary>The drawable resource container.</summary>
+        public class Drawable
+        {
+            public const int arrow = 2130837504;
+            public const int star_off = 2130837505;
+            public const int star_on = 2130837506;
+
+            static Drawable()
+            {
+                Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+
+            private Drawable() { }
+        }
         /// <summary>The xml resource container.</summary>
         public class Xml
         {

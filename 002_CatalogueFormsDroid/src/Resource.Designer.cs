@@ -8,6 +8,16 @@ namespace CatalogueForms.Droid {
 		public class Id
 		{
 			
+			public const int arrowImage = 2131558917;
+			
+			public const int itemInfoMarker = 2131558918;
+			
+			public const int itemInfoMarkerText = 2131558919;
+			
+			public const int textString = 2131558920;
+			
+			public const int textVersion = 2131558921;
+			
 			public const int ALT = 2131558450;
 			
 			static Id()

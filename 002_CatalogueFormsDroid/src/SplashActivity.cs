@@ -13,7 +13,7 @@ namespace CatalogueForms.Droid
     /// NoHistory keeps this screen off the back stack, so pressing back in the catalogue never
     /// returns to the splash.
     /// </summary>
-    [Activity(Theme = "@style/MyTheme.Splash", MainLauncher = false, NoHistory = true, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    [Activity(Theme = "@style/MyTheme.Splash", MainLauncher = true, NoHistory = true, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     public class SplashActivity : Activity
     {
         protected override void OnCreate(Bundle bundle)
@@ -23,7 +23,7 @@ namespace CatalogueForms.Droid
             SetContentView(Resource.Layout.SplashScreen);
 
             var versionNumber = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
-            FindViewById<TextView>(Resource.Id.textVersion).Text = GetString(Resource.String.Version, new Java.Lang.Object[] { versionNumber });
+            FindViewById<TextView>(Resource.Id.textVersion).Text = GetString(Resource.String.version, new Java.Lang.Object[] { versionNumber });
         }
 
         protected override void OnResume()
@@ -49,6 +49,8 @@ namespace CatalogueForms.Droid
 
         private void InitModel()
         {
+            // The user, the favourites and the update below read the context.
+            ContextHolder.SetContext(ApplicationContext);
             VersionHelper.CheckVersion(this);
 
             //Create model
@@ -85,17 +87,22 @@ namespace CatalogueForms.Droid
                 Model.FileHelper = new FileHelper();
             }
 
+            if (MessagesModel.FileHelper == null)
+            {
+                MessagesModel.FileHelper = new MessagesFileHelper();
+            }
+
+            AppSettings.DeviceId = DeviceIdHelper.DeviceId;
+            Model.UserService = new UserService();
+
             var versionCode = Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0).VersionCode;
             // Both data services are replaced on every run and get the same request API type and
             // version code.
             Model.DataService = new DataService("http://m.catalogue.example", ".php", new AndroidRequestApi(), versionCode);
             MessagesModel.DataService = new MessagesDataService("http://app.catalogue.example", ".php", new AndroidRequestApi(), versionCode);
-            // Update is called only after DataService is assigned, because it goes through that
-            // service.
+            // Update is called only after DataService and UserService are assigned, because it
+            // goes through them.
             Model.Instance.Update();
-            Model.UserService = new UserService();
-
-            ContextHolder.SetContext(ApplicationContext);
         }
     }
 }

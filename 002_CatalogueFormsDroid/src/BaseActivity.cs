@@ -1,0 +1,11 @@
+using Android.App;
+
+namespace CatalogueForms.Droid
+{
+    /// <summary>
+    /// Base of the plain (non-fragment) screens.
+    /// </summary>
+    public class BaseActivity : Activity
+    {
+    }
+}

@@ -1,0 +1,103 @@
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Support.V4.App;
+using Android.Support.V4.Widget;
+using Android.Views;
+using Android.Views.InputMethods;
+using Android.Widget;
+
+namespace CatalogueForms.Droid
+{
+    /// <summary>
+    /// Base of the app's screens: the wait dialog, the custom title, the data update and the
+    /// drawer panels.
+    /// </summary>
+    public class BaseFragmentActivity : FragmentActivity
+    {
+        private string _customTitle;
+
+        public ProgressDialog WaitDialog { get; set; }
+
+        public View RightPanel
+        {
+            get { return FindViewById<View>(Resource.Id.rightPanel); }
+        }
+
+        public DrawerLayout SlidingPanel
+        {
+            get { return FindViewById<DrawerLayout>(Resource.Id.drawer_layout); }
+        }
+
+        public virtual void OnRedButtonClick()
+        {
+        }
+
+        /// <summary>
+        /// Safe off the UI thread; a dialog already shown is kept.
+        /// </summary>
+        public void ShowWaitDialog()
+        {
+            RunOnUiThread(() =>
+            {
+                if (WaitDialog == null || !WaitDialog.IsShowing)
+                {
+                    WaitDialog = new ProgressDialog(this);
+                    WaitDialog.SetMessage("Пожалуйста, подождите");
+                    WaitDialog.Show();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Safe off the UI thread and with no dialog.
+        /// </summary>
+        public void HideWaitDialog()
+        {
+            RunOnUiThread(() =>
+            {
+                if (WaitDialog != null && WaitDialog.IsShowing)
+                {
+                    WaitDialog.Dismiss();
+                }
+            });
+        }
+
+        public void SetCustomTitle(string title)
+        {
+            _customTitle = title;
+            var titleView = FindViewById<TextView>(Resource.Id.titleView);
+            if (titleView != null)
+            {
+                titleView.Text = title;
+            }
+        }
+
+        public string GetCustomTitle()
+        {
+            return _customTitle;
+        }
+
+        public virtual void UpdateData()
+        {
+            ShowWaitDialog();
+            DoUpdateData();
+        }
+
+        public virtual void DoUpdateData(ManualResetEvent mre = null)
+        {
+            Model.Instance.Update();
+        }
+
+        public void Saved(bool result)
+        {
+            HideWaitDialog();
+        }
+
+        public void HideKeyboard(View view)
+        {
+            var inputMethodManager = (InputMethodManager)GetSystemService(Context.InputMethodService);
+            inputMethodManager.HideSoftInputFromWindow(view.WindowToken, HideSoftInputFlags.None);
+        }
+    }
+}

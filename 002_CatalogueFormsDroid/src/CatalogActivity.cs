@@ -1,0 +1,444 @@
+using System;
+using System.Linq;
+using Android.App;
+using Android.Content.PM;
+using Android.Graphics;
+using Android.OS;
+using Android.Support.V4.Widget;
+using Android.Text;
+using Android.Views;
+using Android.Widget;
+using CatalogueForms.ViewModel;
+using DTO.Models;
+
+namespace CatalogueForms.Droid
+{
+    /// <summary>
+    /// The catalogue: the current category's entries, with the drawer of root entries. Other
+    /// screens reach it by setting Model.Instance.CurrentCategory / CurrentItem; pushes and links
+    /// pass "ItemId", "CategoryId" and "MapId" extras.
+    /// </summary>
+    [Activity(Theme = "@android:style/Theme.Light.NoTitleBar", ScreenOrientation = ScreenOrientation.Portrait)]
+    public class CatalogActivity : BaseFragmentActivity
+    {
+        #region Variables
+
+        private CatalogueViewModel _vm;
+        public CatalogueViewModel VM
+        {
+            get { return _vm ?? (_vm = new CatalogueViewModel()); }
+        }
+
+        private ListView _itemsListView;
+        public ListView ItemsListView
+        {
+            get { return _itemsListView ?? (_itemsListView = FindViewById<ListView>(Resource.Id.item_list)); }
+        }
+
+        private ListView _navigationListView;
+        public ListView NavigationListView
+        {
+            get { return _navigationListView ?? (_navigationListView = FindViewById<ListView>(Resource.Id.MenuList_right)); }
+        }
+
+        private LinearLayout _backButton;
+        public LinearLayout BackButton
+        {
+            get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backButton)); }
+        }
+
+        private LinearLayout _menuButton;
+        public LinearLayout MenuButton
+        {
+            get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menuButton)); }
+        }
+
+        private ImageView _headerLogo;
+        public ImageView HeaderLogo
+        {
+            get { return _headerLogo ?? (_headerLogo = FindViewById<ImageView>(Resource.Id.header_logo)); }
+        }
+
+        private ImageView _favourites;
+        public ImageView Favourites
+        {
+            get { return _favourites ?? (_favourites = FindViewById<ImageView>(Resource.Id.favouritesButton)); }
+        }
+
+        private ObservableCategoriesAdapter _adapter;
+        private ObservableNavigationPanelAdapter _navigationAadapter;
+
+        #endregion
+
+        #region Actions
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+
+            if (ContextHolder.GetContext() == null)
+            {
+                ContextHolder.SetContext(ApplicationContext);
+            }
+            // ChromeWebClient reads this context.
+            ContextHolder.SetCatalogActivityContext(this);
+
+            SetContentView(Resource.Layout.CatalogLayout);
+
+            // A push or a link names the category to open.
+            int categoryId;
+            if (int.TryParse(Intent.GetStringExtra("CategoryId"), out categoryId) && Model.Instance.GetCategory(categoryId) != null)
+            {
+                Model.Instance.CurrentCategory = Model.Instance.GetCategory(categoryId);
+            }
+
+            BackButton.Click += (sender, e) =>
+            {
+                OnBackPressed();
+            };
+
+            MenuButton.Click += (sender, e) =>
+            {
+                if (SlidingPanel.IsDrawerOpen(RightPanel))
+                    SlidingPanel.CloseDrawer(RightPanel);
+                else
+                    SlidingPanel.OpenDrawer(RightPanel);
+            };
+
+            Favourites.Visibility = AppSettings.FavouritesEnabled ? ViewStates.Visible : ViewStates.Gone;
+            Favourites.Click += OnFavouritesButtonClick;
+
+            // The adapter binds to the filtered collection, which SetCurrentCategory refills in
+            // place, so a new category needs no new adapter.
+            _adapter = new ObservableCategoriesAdapter(VM.FilteredViewItems) { GetTemplate = UpdateTemplate };
+            ItemsListView.Adapter = _adapter;
+            ItemsListView.ItemClick += categoriesList_ItemClick;
+
+            _navigationAadapter = new ObservableNavigationPanelAdapter(VM.NavigationList)
+            {
+                GetTemplate = UpdateNavigationTemplate
+            };
+            NavigationListView.Adapter = _navigationAadapter;
+            NavigationListView.ItemClick += navigationList_ItemClick;
+        }
+
+        /// <summary>
+        /// With the drawer open, the menu key closes it and returns false, which leaves the key
+        /// unconsumed; with the drawer closed it opens it and consumes the key.
+        /// </summary>
+        public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        {
+            if (e.KeyCode == Keycode.Menu)
+            {
+                if (SlidingPanel.IsDrawerOpen(RightPanel))
+                {
+                    SlidingPanel.CloseDrawer(RightPanel);
+                    return false;
+                }
+                else
+                {
+                    SlidingPanel.OpenDrawer(RightPanel);
+                    return true;
+                }
+            }
+            else
+            {
+                return base.OnKeyDown(keyCode, e);
+            }
+        }
+
+        private void OnFavouritesButtonClick(object sender, EventArgs e)
+        {
+            LoadFavouritesList();
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+
+            // The handlers are attached on resume and removed in OnPause, so Downloaded and Saved
+            // run only while the screen is in the foreground and are never attached twice.
+            VM.OnDataDownloaded += Downloaded;
+            VM.OnDataSaved += Saved;
+            VM.Resume();
+
+            var current = Model.Instance.CurrentCategory;
+            if (current != null && current.Id == AppSettings.FavouritesId)
+            {
+                LoadFavouritesList();
+            }
+            else
+            {
+                ShowCategory(current ?? Model.Instance.GetCategory(AppSettings.RootCategoryId));
+            }
+        }
+
+        protected override void OnPause()
+        {
+            base.OnPause();
+
+            HideWaitDialog();
+
+            VM.OnDataDownloaded -= Downloaded;
+            VM.OnDataSaved -= Saved;
+            VM.Pause();
+        }
+
+        public override void OnBackPressed()
+        {
+            if (SlidingPanel.IsDrawerOpen(RightPanel))
+            {
+                SlidingPanel.CloseDrawer(RightPanel);
+                return;
+            }
+
+            Model.Instance.CurrentItem = null;
+            var current = VM.CurrentCategory;
+            // The root leaves the app.
+            if (current == null || current.Id == AppSettings.RootCategoryId)
+            {
+                base.OnBackPressed();
+                return;
+            }
+
+            // The favourites list goes back to the root; a category goes to its parent, passing
+            // over a parent that only forwards to its single item.
+            var parent = current.Id == AppSettings.FavouritesId ? null : Model.Instance.GetParentCategory(current.Id);
+            while (parent != null && parent.Id != AppSettings.RootCategoryId && CatalogueViewModel.ItemToGoThroughtCategory(parent) != null)
+            {
+                parent = Model.Instance.GetParentCategory(parent.Id);
+            }
+            ShowCategory(parent ?? Model.Instance.GetCategory(AppSettings.RootCategoryId));
+        }
+
+        private void navigationList_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            Model.Instance.LinkNavigationContoller.WasLinkTransaction = false;
+            Model.Instance.LinkNavigationContoller.ClearList();
+            // Assumes every drawer row is wrapped in ItemWrap.
+            var item = (ItemWrap)((AbsListView)sender).Adapter.GetItem(e.Position);
+
+            // The refresh entry is matched by id before the type check, so it never opens a
+            // category even if its value is a category.
+            if (item.value.Id == AppSettings.RefreshId)
+            {
+                UpdateData();
+            }
+            else
+            {
+                OpenEntry(item.value);
+            }
+
+            if (SlidingPanel.IsDrawerOpen(RightPanel))
+                SlidingPanel.CloseDrawer(RightPanel);
+        }
+
+        private void categoriesList_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            Model.Instance.LinkNavigationContoller.WasLinkTransaction = false;
+            Model.Instance.LinkNavigationContoller.ClearList();
+            var item = (ItemWrap)((AbsListView)sender).Adapter.GetItem(e.Position);
+            OpenEntry(item.value);
+        }
+
+        /// <summary>
+        /// Dispatches a tapped entry: the Favourites entry, or a category listed in place.
+        /// </summary>
+        private void OpenEntry(IViewItem entry)
+        {
+            Model.Instance.SearchController.SearchBackPressed = false;
+            Model.Instance.SearchController.WasInSearch = false;
+
+            if (entry.Id == AppSettings.FavouritesId)
+            {
+                LoadFavouritesList();
+            }
+            else if (entry is Galnoria_CategoriesTM)
+            {
+                var category = (Galnoria_CategoriesTM)entry;
+                // The open count is incremented on the shared model object, so the count persists
+                // beyond this screen.
+                category.TimesOpened++;
+                ShowCategory(category);
+            }
+        }
+
+        private void ShowCategory(Galnoria_CategoriesTM category)
+        {
+            if (category == null)
+            {
+                return;
+            }
+
+            Model.Instance.CurrentItem = null;
+            Model.Instance.CurrentCategory = category;
+            VM.SetCurrentCategory(category);
+            if (category.Id == AppSettings.RootCategoryId)
+            {
+                HideBackButton();
+                SetCustomTitle(AppSettings.AppTitle);
+            }
+            else
+            {
+                ShowBackButton();
+                SetCustomTitle(category.Name);
+            }
+            Favourites.SetImageResource(Resource.Drawable.star_off);
+            _adapter.NotifyDataSetChanged();
+            _navigationAadapter.NotifyDataSetChanged();
+            if (ItemsListView.Count > 0)
+            {
+                ItemsListView.SetSelection(0);
+            }
+        }
+
+        private void LoadFavouritesList()
+        {
+            VM.SetFavouritesWithPicCategory();
+            _adapter.NotifyDataSetChanged();
+
+            if (ItemsListView.Count > 0)
+            {
+                ItemsListView.SetSelection(0);
+            }
+
+            SetCustomTitle(Resources.GetString(Resource.String.bookmarks));
+            ShowBackButton();
+            Favourites.SetImageResource(Resource.Drawable.star_on);
+
+            _navigationAadapter.NotifyDataSetChanged();
+        }
+
+        #endregion
+
+        #region TemplateUpdate
+
+        private View UpdateNavigationTemplate(int position, IViewItem item, View convertView)
+        {
+            if (convertView == null)
+            {
+                convertView = LayoutInflater.Inflate(Resource.Layout.listItemTemplateNavigation, null);
+            }
+            var label = convertView.FindViewById<TextView>(Resource.Id.textString);
+
+            convertView.SetBackgroundColor(ColorFactory.GetColor(2));
+            label.SetTextColor(ColorManager.GetCategoryTextColor(99));
+
+            // A null name marks the tree root and shows the localized root label.
+            if (item.Name == null)
+            {
+                label.Text = Resources.GetString(Resource.String.rootCategory);
+            }
+            else
+            {
+                label.Text = item.Name;
+            }
+
+            return convertView;
+        }
+
+        private View UpdateTemplate(int position, IViewItem item, View convertView)
+        {
+            View view = null;
+            if (item is Galnoria_CategoriesTM)
+                view = GetCategoryView(position, item as Galnoria_CategoriesTM, convertView);
+            if (item is Galnoria_ItemsTM)
+                view = GetItemView(position, item as Galnoria_ItemsTM, convertView);
+            return view;
+        }
+
+        private View GetItemView(int position, Galnoria_ItemsTM item, View convertView)
+        {
+            int style = item.ItemType;
+
+            convertView = LayoutInflater.Inflate(Resource.Layout.CategoriesItemTemplate, null);
+            convertView.Tag = style;
+
+            TextView mTextView = convertView.FindViewById<TextView>(Resource.Id.textString);
+            mTextView.SetMaxLines(2);
+            mTextView.Ellipsize = TextUtils.TruncateAt.End;
+            mTextView.Text = ItemNameBuilder.GetItemName(item.Name, item.CatId);
+            mTextView.SetTextColor(ColorManager.GetItemTextColor(style));
+
+            ImageView imageView = convertView.FindViewById<ImageView>(Resource.Id.arrowImage);
+            imageView.SetImageDrawable(ColorManager.GetItemImageDrawable(style, Resources.GetDrawable(Resource.Drawable.arrow)));
+
+            // Favourite rows get no unviewed marker.
+            LinearLayout infoMarker = convertView.FindViewById<LinearLayout>(Resource.Id.itemInfoMarker);
+            infoMarker.SetBackgroundColor(Color.Argb(255, 255, 0, 0));
+            infoMarker.Visibility = item.ItemType != 10 && !item.IsViewed ? ViewStates.Visible : ViewStates.Invisible;
+
+            return convertView;
+        }
+
+        private View GetCategoryView(int position, Galnoria_CategoriesTM item, View convertView)
+        {
+            int style = item.CategoryType;
+
+            convertView = LayoutInflater.Inflate(Resource.Layout.CategoriesItemTemplate, null);
+            convertView.SetBackgroundColor(ColorFactory.GetColor(1));
+            TextView mTextView = convertView.FindViewById<TextView>(Resource.Id.textString);
+            mTextView.Text = ItemNameBuilder.GetCategoryName(item.Name, item.ParentId);
+            mTextView.SetTextColor(ColorManager.GetCategoryTextColor(style));
+
+            ImageView imageView = convertView.FindViewById<ImageView>(Resource.Id.arrowImage);
+            imageView.SetImageDrawable(ColorManager.GetCategoryImageDrawable(style, Resources.GetDrawable(Resource.Drawable.arrow)));
+
+            LinearLayout infoMarker = convertView.FindViewById<LinearLayout>(Resource.Id.itemInfoMarker);
+            TextView infoMarkerText = convertView.FindViewById<TextView>(Resource.Id.itemInfoMarkerText);
+            if (item.ItemType != 10 && Model.Instance.GetNumberUnviewedItemsForCategory(item.Id) > 0)
+            {
+                infoMarkerText.Text = "New";
+                infoMarker.Visibility = ViewStates.Visible;
+            }
+            else
+            {
+                infoMarker.Visibility = ViewStates.Invisible;
+            }
+
+            return convertView;
+        }
+
+        #endregion
+
+        private void HideBackButton()
+        {
+            BackButton.Visibility = ViewStates.Gone;
+            HeaderLogo.Visibility = ViewStates.Visible;
+            MenuButton.Visibility = ViewStates.Visible;
+        }
+
+        private void ShowBackButton()
+        {
+            BackButton.Visibility = ViewStates.Visible;
+            HeaderLogo.Visibility = ViewStates.Gone;
+            MenuButton.Visibility = ViewStates.Visible;
+        }
+
+        private void Downloaded(bool result)
+        {
+            // Download results can arrive on a worker thread, so UI work is posted to the UI
+            // thread; it is skipped once the activity is finishing.
+            RunOnUiThread(() =>
+            {
+                if (IsFinishing)
+                {
+                    return;
+                }
+
+                HideWaitDialog();
+                if (result)
+                {
+                    // The update replaced the model's objects: the current category is found again
+                    // by its id.
+                    var root = Model.Instance.GetCategory(AppSettings.RootCategoryId);
+                    ShowCategory(VM.CurrentCategory == null ? root : Model.Instance.GetCategory(VM.CurrentCategory.Id) ?? root);
+                }
+                else
+                {
+                    Toast.MakeText(this, Resource.String.catalog_update_error, ToastLength.Long).Show();
+                }
+            });
+        }
+    }
+}
