@@ -110,6 +110,17 @@ namespace Android.App
             Finish();
         }
 
+        /// <summary>The base tracks the back key, and its release goes to OnBackPressed.</summary>
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        {
+            if (keyCode == Keycode.Back)
+            {
+                e.IsTracking = true;
+                return true;
+            }
+            return false;
+        }
+
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -144,6 +155,17 @@ namespace Android.App
 
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
+        }
+
+        /// <summary>A key pressed and released on the device.</summary>
+        internal void Key(Keycode code)
+        {
+            var e = new KeyEvent(KeyEventActions.Down, code);
+            OnKeyDown(code, e);
+            if (code == Keycode.Back && e.IsTracking)
+            {
+                OnBackPressed();
+            }
         }
 
         internal void Create(Bundle state)

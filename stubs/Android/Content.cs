@@ -16,6 +16,8 @@ namespace Android.Content
     /// </summary>
     public abstract class Context : Java.Lang.Object
     {
+        public const string InputMethodService = "input_method";
+
         public virtual Context ApplicationContext
         {
             get { return App.Application.Context; }
@@ -34,6 +36,16 @@ namespace Android.Content
         public virtual Resources Resources
         {
             get { return new Resources(); }
+        }
+
+        public ContentResolver ContentResolver
+        {
+            get { return new ContentResolver(); }
+        }
+
+        public virtual Java.Lang.Object GetSystemService(string name)
+        {
+            return name == InputMethodService ? new Views.InputMethods.InputMethodManager() : null;
         }
 
         public string GetString(int resId, params Java.Lang.Object[] formatArgs)
@@ -64,8 +76,14 @@ namespace Android.Content
     {
     }
 
+    public class ContentResolver : Java.Lang.Object
+    {
+    }
+
     public class Intent : Java.Lang.Object
     {
+        readonly Dictionary<string, object> extras = new Dictionary<string, object>();
+
         public Intent(Context packageContext, Type type)
         {
             Component = type;
@@ -73,6 +91,17 @@ namespace Android.Content
 
         /// <summary>The activity class the intent names (Android's ComponentName).</summary>
         internal Type Component { get; }
+
+        public Intent PutExtra(string name, string value)
+        {
+            extras[name] = value;
+            return this;
+        }
+
+        public string GetStringExtra(string name)
+        {
+            return extras.TryGetValue(name, out var value) ? value as string : null;
+        }
     }
 
     public enum FileCreationMode
@@ -83,25 +112,28 @@ namespace Android.Content
     public interface ISharedPreferences
     {
         string GetString(string key, string defValue);
+        int GetInt(string key, int defValue);
         ISharedPreferencesEditor Edit();
     }
 
     public interface ISharedPreferencesEditor
     {
         ISharedPreferencesEditor PutString(string key, string value);
+        ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor Clear();
         bool Commit();
         void Apply();
     }
 
     /// <summary>
-    /// One preferences file: the values live in memory and in DataDir/shared_prefs/NAME.xml, so
-    /// they survive a restart of the app.
+    /// One preferences file: the values live in memory and in DataDir/shared_prefs/NAME.xml (as
+    /// Android writes it: &lt;map&gt;&lt;string name=".."&gt;..&lt;/string&gt;&lt;int name=".." value=".."/&gt;), so they
+    /// survive a restart of the app. Reading a key as another type throws, as on Android.
     /// </summary>
     sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences
     {
         readonly string file;
-        readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         public SharedPreferences(string file)
         {
@@ -110,16 +142,26 @@ namespace Android.Content
             {
                 foreach (var e in XDocument.Load(file).Root.Elements())
                 {
-                    values[(string)e.Attribute("name")] = e.Value;
+                    values[(string)e.Attribute("name")] = e.Name == "int" ? (int)e.Attribute("value") : e.Value;
                 }
             }
         }
 
         public string GetString(string key, string defValue)
         {
+            return Get(key, defValue);
+        }
+
+        public int GetInt(string key, int defValue)
+        {
+            return Get(key, defValue);
+        }
+
+        T Get<T>(string key, T defValue)
+        {
             lock (values)
             {
-                return values.TryGetValue(key, out var value) ? value : defValue;
+                return values.TryGetValue(key, out var value) ? (T)value : defValue;
             }
         }
 
@@ -131,7 +173,7 @@ namespace Android.Content
         sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor
         {
             readonly SharedPreferences prefs;
-            readonly Dictionary<string, string> changes = new Dictionary<string, string>();
+            readonly Dictionary<string, object> changes = new Dictionary<string, object>();
             bool clear;
 
             public Editor(SharedPreferences prefs)
@@ -140,6 +182,12 @@ namespace Android.Content
             }
 
             public ISharedPreferencesEditor PutString(string key, string value)
+            {
+                changes[key] = value;
+                return this;
+            }
+
+            public ISharedPreferencesEditor PutInt(string key, int value)
             {
                 changes[key] = value;
                 return this;
@@ -171,7 +219,9 @@ namespace Android.Content
                         }
                     }
                     Directory.CreateDirectory(Path.GetDirectoryName(prefs.file));
-                    new XElement("map", prefs.values.Select(v => new XElement("string", new XAttribute("name", v.Key), v.Value))).Save(prefs.file);
+                    new XElement("map", prefs.values.Select(v => v.Value is int
+                        ? new XElement("int", new XAttribute("name", v.Key), new XAttribute("value", v.Value))
+                        : new XElement("string", new XAttribute("name", v.Key), v.Value))).Save(prefs.file);
                 }
                 return true;
             }

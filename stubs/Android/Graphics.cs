@@ -13,6 +13,11 @@ namespace Android.Graphics
             this.argb = argb;
         }
 
+        public static Color Argb(int alpha, int red, int green, int blue)
+        {
+            return new Color(alpha << 24 | red << 16 | green << 8 | blue);
+        }
+
         public static implicit operator int(Color color)
         {
             return color.argb;
@@ -81,6 +86,20 @@ namespace Android.Graphics.Drawables
     {
         public LayerDrawable(Drawable[] layers)
         {
+            Layers = layers;
         }
+
+        internal Drawable[] Layers { get; }
+    }
+
+    /// <summary>An image of the app's Resources/drawable folder, known by its name.</summary>
+    public class BitmapDrawable : Drawable
+    {
+        internal BitmapDrawable(string name)
+        {
+            Name = name;
+        }
+
+        internal string Name { get; }
     }
 }

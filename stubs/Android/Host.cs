@@ -48,5 +48,9 @@ namespace StandIn
         public abstract void StartActivity(Context from, Intent intent, int requestCode);
 
         public abstract void Finish(Activity activity);
+
+        public abstract void Show(Dialog dialog);
+
+        public abstract void Dismiss(Dialog dialog);
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace Java.Lang
 {
-    public class Object : IDisposable
+    public class Object
     {
         readonly object value;
 
@@ -21,19 +21,16 @@ namespace Java.Lang
             return value == null ? null : new Object(value);
         }
 
+        public static implicit operator Object(int value)
+        {
+            return new Object(value);
+        }
+
         public override string ToString()
         {
             return value != null ? value.ToString() : base.ToString();
         }
 
-        public void Dispose()
-        {
-            Dispose(true);
-        }
-
-        protected virtual void Dispose(bool disposing)
-        {
-        }
     }
 
     public interface IRunnable

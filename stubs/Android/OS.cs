@@ -9,6 +9,10 @@ namespace Android.OS
     {
     }
 
+    public interface IBinder
+    {
+    }
+
     /// <summary>
     /// A thread's message queue. The device prepares the main looper on its UI thread and runs its
     /// messages; Handler.Post queues on it from any thread.

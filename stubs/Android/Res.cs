@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android: Android.Content.Res resources and colour state lists.
 using System;
 using Android.Graphics;
+using Android.Graphics.Drawables;
 using StandIn;
 
 namespace Android.Content.Res
@@ -16,6 +17,14 @@ namespace Android.Content.Res
         public string GetString(int id, params Java.Lang.Object[] formatArgs)
         {
             return ResourceTable.Format(GetString(id), formatArgs);
+        }
+
+        public Drawable GetDrawable(int id)
+        {
+            var table = Host.Current.Table;
+            var kind = table.Name("Mipmap", id) != null ? "Mipmap" : "Drawable";
+            table.File(kind.ToLowerInvariant(), kind, id);
+            return new BitmapDrawable(table.Name(kind, id));
         }
 
         public class NotFoundException : Exception

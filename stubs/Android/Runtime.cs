@@ -71,3 +71,44 @@ namespace Android.Net
         }
     }
 }
+
+namespace Android.Provider
+{
+    public static class Settings
+    {
+        public static class Secure
+        {
+            public const string AndroidId = "android_id";
+
+            /// <summary>android_id: made once per device (data folder) and kept, as a phone keeps it.</summary>
+            public static string GetString(Content.ContentResolver resolver, string name)
+            {
+                if (name != AndroidId)
+                {
+                    return null;
+                }
+                var file = System.IO.Path.Combine(Host.Current.DataDir, "android_id");
+                lock (typeof(Secure))
+                {
+                    if (!System.IO.File.Exists(file))
+                    {
+                        System.IO.Directory.CreateDirectory(Host.Current.DataDir);
+                        System.IO.File.WriteAllText(file, System.Guid.NewGuid().ToString("N").Substring(0, 16));
+                    }
+                    return System.IO.File.ReadAllText(file);
+                }
+            }
+        }
+    }
+}
+
+namespace Android.Text
+{
+    public static class TextUtils
+    {
+        public enum TruncateAt
+        {
+            End = 2,
+        }
+    }
+}

@@ -43,7 +43,19 @@ namespace Android.Views
 
         public ViewGroup Parent { get; internal set; }
 
+        public Java.Lang.Object Tag { get; set; }
+
+        /// <summary>Nothing is attached to a window here.</summary>
+        public OS.IBinder WindowToken
+        {
+            get { return null; }
+        }
+
         public event EventHandler Click;
+
+        public void SetBackgroundColor(Graphics.Color color)
+        {
+        }
 
         public View FindViewById(int id)
         {
@@ -99,10 +111,40 @@ namespace Android.Views
             Children.Add(child);
         }
 
+        /// <summary>The children on the screen when this group is: all of them here, the open ones of a drawer.</summary>
+        internal virtual IEnumerable<View> Shown
+        {
+            get { return Children; }
+        }
+
         internal override View Find(int id)
         {
             return base.Find(id) ?? Children.Select(c => c.Find(id)).FirstOrDefault(v => v != null);
         }
+    }
+
+    public enum Keycode
+    {
+        Back = 4,
+        Menu = 82,
+    }
+
+    public enum KeyEventActions
+    {
+        Down = 0,
+        Up = 1,
+    }
+
+    public class KeyEvent : Java.Lang.Object
+    {
+        public KeyEvent(KeyEventActions action, Keycode code)
+        {
+            KeyCode = code;
+        }
+
+        public Keycode KeyCode { get; }
+
+        internal bool IsTracking { get; set; }
     }
 
     public class InflateException : Exception
@@ -202,6 +244,23 @@ namespace Android.Views
             }
 
             public XElement Element { get; }
+        }
+    }
+}
+
+namespace Android.Views.InputMethods
+{
+    public enum HideSoftInputFlags
+    {
+        None = 0,
+    }
+
+    /// <summary>There is no on-screen keyboard: hiding it succeeds.</summary>
+    public class InputMethodManager : Java.Lang.Object
+    {
+        public bool HideSoftInputFromWindow(OS.IBinder windowToken, HideSoftInputFlags flags)
+        {
+            return true;
         }
     }
 }

@@ -1,7 +1,11 @@
 // Stand-in for Mono.Android: Android.Widget widgets, adapters and toasts.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
+using Android.Content.Res;
+using Android.Graphics.Drawables;
+using Android.Text;
 using Android.OS;
 using Android.Util;
 using Android.Views;
@@ -22,6 +26,16 @@ namespace Android.Widget
         public string Text { get; set; } = "";
 
         public string Hint { get; set; }
+
+        public TextUtils.TruncateAt Ellipsize { get; set; }
+
+        public void SetMaxLines(int maxLines)
+        {
+        }
+
+        public void SetTextColor(ColorStateList colors)
+        {
+        }
     }
 
     public class EditText : TextView
@@ -54,6 +68,19 @@ namespace Android.Widget
 
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+        }
+
+        /// <summary>The drawable resource shown, by name (star_on), for the device's screen.</summary>
+        internal string Image { get; private set; }
+
+        public void SetImageResource(int resId)
+        {
+            Image = ((BitmapDrawable)Context.Resources.GetDrawable(resId)).Name;
+        }
+
+        public void SetImageDrawable(Drawable drawable)
+        {
+            Image = ((drawable as LayerDrawable)?.Layers.FirstOrDefault() ?? drawable as BitmapDrawable as Drawable) is BitmapDrawable b ? b.Name : null;
         }
     }
 
@@ -107,6 +134,8 @@ namespace Android.Widget
         {
         }
 
+        public abstract int Count { get; }
+
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
         public bool PerformItemClick(View view, int position, long id)
@@ -132,24 +161,35 @@ namespace Android.Widget
         }
     }
 
-    /// <summary>
-    /// A list: rows come from the adapter's GetView when the device lays the screen out; positions
-    /// count header views first and footer views last, as Android counts them.
-    /// </summary>
-    public class ListView : AdapterView
+    public abstract class AbsListView : AdapterView
     {
-        internal readonly List<(View View, bool Selectable)> Headers = new List<(View, bool)>();
-        internal readonly List<(View View, bool Selectable)> Footers = new List<(View, bool)>();
-
-        public ListView(Context context) : base(context)
+        protected AbsListView(Context context) : base(context)
         {
         }
 
         public IListAdapter Adapter { get; set; }
 
-        public void AddFooterView(View v, Java.Lang.Object data, bool isSelectable)
+        public override int Count
         {
-            Footers.Add((v, isSelectable));
+            get { return Adapter?.Count ?? 0; }
+        }
+
+        /// <summary>The row views of positions 0..Count-1 as the screen lays them out, each from the adapter's GetView.</summary>
+        internal View Row(int position)
+        {
+            return Adapter.GetView(position, null, this);
+        }
+    }
+
+    /// <summary>A list: its rows come from the adapter's GetView when the device lays the screen out.</summary>
+    public class ListView : AbsListView
+    {
+        public ListView(Context context) : base(context)
+        {
+        }
+
+        public void SetSelection(int position)
+        {
         }
     }
 

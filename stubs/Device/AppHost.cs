@@ -1,0 +1,220 @@
+// Stand-in for Android's activity manager: the app's manifest entries, the activity lifecycle and the back stack.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+
+namespace StandIn
+{
+    /// <summary>
+    /// Reads the [Activity] attributes as Android reads the manifest, and runs the activities:
+    /// every start and finish the app asks for is queued on the UI thread and played there in
+    /// Android's order (the old screen pauses, the new one is created, started and resumed, then
+    /// the old one stops; a finished one is destroyed after the one under it is back).
+    /// </summary>
+    sealed class AppHost : Host
+    {
+        readonly Device device;
+        readonly Looper looper;
+        readonly List<Entry> stack = new List<Entry>();
+        readonly List<Dialog> dialogs = new List<Dialog>();
+
+        public AppHost(Device device, Assembly app, string dataDir, Looper looper) : base(app, dataDir)
+        {
+            this.device = device;
+            this.looper = looper;
+            Activities = app.GetTypes()
+                .Select(t => (Type: t, Entry: t.GetCustomAttribute<ActivityAttribute>()))
+                .Where(a => a.Entry != null && typeof(Activity).IsAssignableFrom(a.Type))
+                .ToDictionary(a => a.Type, a => a.Entry);
+        }
+
+        public Dictionary<Type, ActivityAttribute> Activities { get; }
+
+        /// <summary>The back stack, bottom first.</summary>
+        public IReadOnlyList<Activity> Stack
+        {
+            get
+            {
+                lock (stack)
+                {
+                    return stack.Select(e => e.Activity).ToList();
+                }
+            }
+        }
+
+        public Dialog Dialog
+        {
+            get
+            {
+                lock (dialogs)
+                {
+                    return dialogs.LastOrDefault();
+                }
+            }
+        }
+
+        public void Launch(Type main)
+        {
+            StartActivity(Application.Context, new Intent(Application.Context, main), -1);
+        }
+
+        /// <summary>The process died: its activities go without their lifecycle.</summary>
+        public void Kill()
+        {
+            lock (stack)
+            {
+                stack.Clear();
+            }
+            lock (dialogs)
+            {
+                dialogs.Clear();
+            }
+        }
+
+        public override void Record(string kind, string text)
+        {
+            device.Record(kind, text);
+        }
+
+        public override void StartActivity(Context from, Intent intent, int requestCode)
+        {
+            looper.Enqueue(() => Start(from as Activity, intent, requestCode));
+        }
+
+        public override void Finish(Activity activity)
+        {
+            looper.Enqueue(() => Remove(activity));
+        }
+
+        public override void Show(Dialog dialog)
+        {
+            lock (dialogs)
+            {
+                dialogs.Add(dialog);
+            }
+        }
+
+        public override void Dismiss(Dialog dialog)
+        {
+            lock (dialogs)
+            {
+                dialogs.Remove(dialog);
+            }
+        }
+
+        void Start(Activity caller, Intent intent, int requestCode)
+        {
+            var type = intent.Component;
+            if (!Activities.TryGetValue(type, out var entry))
+            {
+                throw new InvalidOperationException("Unable to find explicit activity class " + type.FullName + "; have you declared this activity in your AndroidManifest.xml?");
+            }
+            var top = stack.LastOrDefault();
+            if (top != null && top.Activity.GetType() == type && entry.LaunchMode == LaunchMode.SingleTop)
+            {
+                top.Activity.Pause();
+                top.Activity.NewIntent(intent);
+                top.Activity.Resume();
+                return;
+            }
+            var activity = (Activity)Activator.CreateInstance(type);
+            activity.Intent = intent;
+            var added = new Entry(activity, entry, stack.FirstOrDefault(e => e.Activity == caller), requestCode);
+            if (top != null && !top.Paused)
+            {
+                top.Activity.Pause();
+                top.Paused = true;
+            }
+            lock (stack)
+            {
+                stack.Add(added);
+            }
+            activity.Create(null);
+            if (!activity.IsFinishing)
+            {
+                activity.Start();
+                activity.Resume();
+            }
+            if (top != null)
+            {
+                top.Activity.Stop();
+                top.Stopped = true;
+                if (top.Manifest.NoHistory)
+                {
+                    top.Activity.Finish();
+                }
+            }
+        }
+
+        void Remove(Activity activity)
+        {
+            var gone = stack.FirstOrDefault(e => e.Activity == activity);
+            if (gone == null)
+            {
+                return;
+            }
+            var wasTop = gone == stack.Last();
+            if (wasTop && !gone.Paused)
+            {
+                activity.Pause();
+            }
+            lock (stack)
+            {
+                stack.Remove(gone);
+            }
+            if (gone.RequestCode >= 0 && stack.Contains(gone.Caller))
+            {
+                gone.Caller.Results.Add((gone.RequestCode, activity.ResultCode, activity.ResultData));
+            }
+            var next = stack.LastOrDefault();
+            if (wasTop && next != null)
+            {
+                if (next.Stopped)
+                {
+                    next.Activity.Restart();
+                    next.Activity.Start();
+                }
+                foreach (var result in next.Results)
+                {
+                    next.Activity.ActivityResult(result.Code, result.Result, result.Data);
+                }
+                next.Results.Clear();
+                next.Activity.Resume();
+                next.Paused = next.Stopped = false;
+            }
+            if (!gone.Stopped)
+            {
+                activity.Stop();
+            }
+            activity.Destroy();
+            lock (dialogs)
+            {
+                dialogs.RemoveAll(d => d.Context == activity);
+            }
+        }
+
+        sealed class Entry
+        {
+            public Entry(Activity activity, ActivityAttribute manifest, Entry caller, int requestCode)
+            {
+                Activity = activity;
+                Manifest = manifest;
+                Caller = caller;
+                RequestCode = requestCode;
+            }
+
+            public Activity Activity { get; }
+            public ActivityAttribute Manifest { get; }
+            public Entry Caller { get; }
+            public int RequestCode { get; }
+            public bool Paused { get; set; }
+            public bool Stopped { get; set; }
+            public List<(int Code, Result Result, Intent Data)> Results { get; } = new List<(int, Result, Intent)>();
+        }
+    }
+}

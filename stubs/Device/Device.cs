@@ -1,0 +1,291 @@
+// Stand-in for an Android phone running the app: the public face of the device for the console and for tests.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
+namespace StandIn
+{
+    /// <summary>A command the device cannot carry out (no such view, a row out of range...).</summary>
+    public class DeviceException : Exception
+    {
+        public DeviceException(string message, Exception inner = null) : base(message, inner)
+        {
+        }
+    }
+
+    /// <summary>
+    /// A phone with the app installed: its data folder, its UI thread and its activities. Start()
+    /// launches the app as a new process; Run() takes the console commands (screen, tap, item,
+    /// type, back, dialog, wait, quit) and answers after the UI thread is idle.
+    /// </summary>
+    public sealed class Device
+    {
+        public const string AppAssembly = "CatalogueForms.Droid";
+
+        readonly string dataDir;
+        readonly List<string> events = new List<string>();
+        readonly List<string> toasts = new List<string>();
+        readonly List<string> logs = new List<string>();
+        int shown;
+        UiThread ui;
+        AppHost host;
+        Exception crash;
+
+        public Device(string dataDir)
+        {
+            this.dataDir = Path.GetFullPath(dataDir);
+        }
+
+        /// <summary>How long a command waits for the app to settle.</summary>
+        public TimeSpan IdleTimeout { get; set; } = TimeSpan.FromSeconds(30);
+
+        /// <summary>The activity on top of the back stack; null before the start and once the app has exited.</summary>
+        public Activity Current
+        {
+            get { return host?.Stack.LastOrDefault(); }
+        }
+
+        /// <summary>The back stack, bottom first.</summary>
+        public IReadOnlyList<Activity> BackStack
+        {
+            get { return host?.Stack ?? new List<Activity>(); }
+        }
+
+        /// <summary>The dialog on top, or null.</summary>
+        public Dialog Dialog
+        {
+            get { return host?.Dialog; }
+        }
+
+        /// <summary>Every toast shown since the start.</summary>
+        public IReadOnlyList<string> Toasts
+        {
+            get { lock (events) { return toasts.ToList(); } }
+        }
+
+        /// <summary>Everything shown or sent out since the start, one line each ("toast: ...").</summary>
+        public IReadOnlyList<string> Events
+        {
+            get { lock (events) { return events.ToList(); } }
+        }
+
+        /// <summary>The app's log lines (Android.Util.Log).</summary>
+        public IReadOnlyList<string> Logs
+        {
+            get { lock (events) { return logs.ToList(); } }
+        }
+
+        /// <summary>What killed the app, or null.</summary>
+        public Exception Crash
+        {
+            get { return crash; }
+        }
+
+        /// <summary>
+        /// Starts the app as a new process: a new UI thread, HOME and XDG_CONFIG_HOME on the data
+        /// folder (DATA/files, DATA/files/.config, as Xamarin maps Personal and ApplicationData),
+        /// then the MainLauncher activity; returns when the app is idle.
+        /// </summary>
+        public void Start()
+        {
+            var files = Path.Combine(dataDir, "files");
+            Directory.CreateDirectory(Path.Combine(files, ".config"));
+            Environment.SetEnvironmentVariable("HOME", files);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(files, ".config"));
+            ui = new UiThread(OnCrash);
+            var app = Assembly.Load(AppAssembly);
+            host = new AppHost(this, app, dataDir, Looper.MainLooper);
+            Host.Current = host;
+            Application.Context = new Application();
+            var main = host.Activities.Where(a => a.Value.MainLauncher).Select(a => a.Key).FirstOrDefault()
+                ?? throw new DeviceException("No activity of " + AppAssembly + " has MainLauncher = true.");
+            host.Launch(main);
+            Settle();
+            if (crash != null)
+            {
+                throw new DeviceException("The app crashed: " + crash.GetType().Name + ": " + crash.Message, crash);
+            }
+        }
+
+        /// <summary>One command line; returns what the device shows. Throws DeviceException on a bad command or when the app crashes.</summary>
+        public string Run(string command)
+        {
+            var words = command.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+            {
+                return "";
+            }
+            if (words[0] == "quit")
+            {
+                Quit();
+                return "";
+            }
+            if (ui == null)
+            {
+                throw new DeviceException("The device is not started.");
+            }
+            if (words[0] != "screen" && words[0] != "wait" && Current == null)
+            {
+                throw new DeviceException("The app is not running.");
+            }
+            var before = crash;
+            try
+            {
+                ui.Invoke(() => Act(words));
+            }
+            catch (DeviceException)
+            {
+                throw;
+            }
+            catch (Exception e)
+            {
+                OnCrash(e);
+            }
+            var busy = !Settle();
+            if (crash != before)
+            {
+                throw new DeviceException("The app crashed: " + crash.GetType().Name + ": " + crash.Message, crash);
+            }
+            var text = new StringBuilder();
+            if (words[0] == "screen")
+            {
+                ui.Invoke(() => Screen.Render(this, host, text));
+            }
+            lock (events)
+            {
+                foreach (var e in events.Skip(shown))
+                {
+                    text.AppendLine(e);
+                }
+                shown = events.Count;
+            }
+            if (busy)
+            {
+                text.AppendLine("(still busy after " + IdleTimeout.TotalSeconds + " s)");
+            }
+            return text.ToString();
+        }
+
+        /// <summary>Runs code on the app's UI thread (reading views, calling the app), then waits until idle.</summary>
+        public void OnUiThread(Action action)
+        {
+            ui.Invoke(action);
+            Settle();
+        }
+
+        /// <summary>Runs the UI thread until idle; false when the app was still busy at IdleTimeout.</summary>
+        public bool Settle()
+        {
+            return ui.WaitIdle(IdleTimeout);
+        }
+
+        /// <summary>Ends the app's process (no lifecycle, as when the system kills it), after its work has settled.</summary>
+        public void Quit()
+        {
+            if (ui == null)
+            {
+                return;
+            }
+            Settle();
+            ui.Invoke(() => host.Kill());
+            ui.Quit();
+            ui = null;
+        }
+
+        internal void Record(string kind, string text)
+        {
+            lock (events)
+            {
+                if (kind == "log")
+                {
+                    logs.Add(text);
+                    return;
+                }
+                if (kind == "toast")
+                {
+                    toasts.Add(text);
+                }
+                events.Add(kind + ": " + text);
+            }
+        }
+
+        void OnCrash(Exception e)
+        {
+            crash = e;
+            host?.Kill();
+        }
+
+        void Act(string[] words)
+        {
+            switch (words[0])
+            {
+                case "screen":
+                case "wait":
+                    return;
+                case "back":
+                    if (Dialog != null)
+                    {
+                        Dialog.Dismiss();
+                    }
+                    else
+                    {
+                        Current.Key(Keycode.Back);
+                    }
+                    return;
+                case "tap":
+                    Need(words, 2, "tap ID");
+                    var view = Find<View>(words[1]);
+                    if (!view.Enabled)
+                    {
+                        throw new DeviceException(words[1] + " is disabled.");
+                    }
+                    view.PerformClick();
+                    return;
+                case "item":
+                    Need(words, 3, "item ID N");
+                    var list = Find<AdapterView>(words[1]);
+                    if (!int.TryParse(words[2], out var position) || position < 0 || position >= list.Count)
+                    {
+                        throw new DeviceException(words[1] + " has no row " + words[2] + " (rows 0.." + (list.Count - 1) + ").");
+                    }
+                    var abs = (AbsListView)list;
+                    abs.PerformItemClick(abs.Row(position), position, abs.Adapter.GetItemId(position));
+                    return;
+                case "type":
+                    Need(words, 3, "type ID TEXT");
+                    Find<TextView>(words[1]).Text = words[2];
+                    return;
+                case "dialog":
+                    throw new DeviceException(Dialog == null ? "No dialog is open." : "The dialog has no buttons.");
+                default:
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, back, dialog N, wait, quit).");
+            }
+        }
+
+        static void Need(string[] words, int count, string usage)
+        {
+            if (words.Length < count)
+            {
+                throw new DeviceException("Usage: " + usage);
+            }
+        }
+
+        /// <summary>A view on the screen by its Resource.Id name.</summary>
+        T Find<T>(string idName) where T : View
+        {
+            var view = Screen.Shown(Current).FirstOrDefault(v => v.Id != -1 && host.Table.Name("Id", v.Id) == idName);
+            if (view == null)
+            {
+                throw new DeviceException("No view " + idName + " on the screen.");
+            }
+            return view as T ?? throw new DeviceException(idName + " is a " + view.GetType().Name + ", not a " + typeof(T).Name + ".");
+        }
+    }
+}
