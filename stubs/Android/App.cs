@@ -23,7 +23,6 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        FirstUser = 1,
         Ok = -1,
     }
 
@@ -58,14 +57,9 @@ namespace Android.App
             Content = LayoutInflater.Inflate(layoutResID, null);
         }
 
-        public View FindViewById(int id)
-        {
-            return Content?.FindViewById(id);
-        }
-
         public T FindViewById<T>(int id) where T : View
         {
-            return (T)FindViewById(id);
+            return Content?.FindViewById<T>(id);
         }
 
         public void RunOnUiThread(Action action)
@@ -221,7 +215,5 @@ namespace Android.Content.PM
     {
         Multiple = 0,
         SingleTop = 1,
-        SingleTask = 2,
-        SingleInstance = 3,
     }
 }

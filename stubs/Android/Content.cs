@@ -254,12 +254,10 @@ namespace Android.Content.PM
     [Flags]
     public enum PackageInfoFlags
     {
-        Activities = 1,
     }
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
         Portrait = 1,
     }
 }

@@ -34,11 +34,6 @@ namespace Android.Graphics
             var value = uint.Parse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
             return new Color((int)(hex.Length == 6 ? value | 0xFF000000 : value));
         }
-
-        public override string ToString()
-        {
-            return "#" + argb.ToString("X8");
-        }
     }
 
     public class PorterDuff : Java.Lang.Object
@@ -86,10 +81,7 @@ namespace Android.Graphics.Drawables
     {
         public LayerDrawable(Drawable[] layers)
         {
-            Layers = layers;
         }
-
-        internal Drawable[] Layers { get; }
     }
 
     /// <summary>An image of the app's Resources/drawable folder, known by its name.</summary>

@@ -51,24 +51,9 @@ namespace Android.Preferences
 
 namespace Android.Net
 {
-    public class Uri : Java.Lang.Object
+    // ItemWrap imports this namespace without calling anything in it.
+    public abstract class Uri : Java.Lang.Object
     {
-        readonly string text;
-
-        Uri(string text)
-        {
-            this.text = text;
-        }
-
-        public static Uri Parse(string uriString)
-        {
-            return new Uri(uriString);
-        }
-
-        public override string ToString()
-        {
-            return text;
-        }
     }
 }
 

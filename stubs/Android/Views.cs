@@ -29,10 +29,6 @@ namespace Android.Views
             Context = context;
         }
 
-        public View(Context context, IAttributeSet attrs) : this(context)
-        {
-        }
-
         public Context Context { get; }
 
         public int Id { get; set; } = -1;
@@ -40,8 +36,6 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
 
         public bool Enabled { get; set; } = true;
-
-        public ViewGroup Parent { get; internal set; }
 
         public Java.Lang.Object Tag { get; set; }
 
@@ -55,11 +49,6 @@ namespace Android.Views
 
         public void SetBackgroundColor(Graphics.Color color)
         {
-        }
-
-        public View FindViewById(int id)
-        {
-            return Find(id);
         }
 
         public T FindViewById<T>(int id) where T : View
@@ -87,27 +76,8 @@ namespace Android.Views
         {
         }
 
-        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public int ChildCount
-        {
-            get { return Children.Count; }
-        }
-
-        public View GetChildAt(int index)
-        {
-            return index >= 0 && index < Children.Count ? Children[index] : null;
-        }
-
         public virtual void AddView(View child)
         {
-            if (child.Parent != null)
-            {
-                throw new InvalidOperationException("The specified child already has a parent. You must call removeView() on the child's parent first.");
-            }
-            child.Parent = this;
             Children.Add(child);
         }
 
@@ -132,7 +102,6 @@ namespace Android.Views
     public enum KeyEventActions
     {
         Down = 0,
-        Up = 1,
     }
 
     public class KeyEvent : Java.Lang.Object
@@ -175,14 +144,9 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root)
         {
-            return Inflate(resource, root, root != null);
-        }
-
-        public View Inflate(int resource, ViewGroup root, bool attachToRoot)
-        {
             var file = Host.Current.Table.File("layout", "Layout", resource);
             var view = Build(XDocument.Load(file, LoadOptions.SetLineInfo).Root, file);
-            if (root != null && attachToRoot)
+            if (root != null)
             {
                 root.AddView(view);
                 return root;
@@ -219,7 +183,8 @@ namespace Android.Views
             }
             foreach (var child in e.Elements())
             {
-                ((ViewGroup)view).AddView(Build(child, file));
+                var group = view as ViewGroup ?? throw new InflateException("Binary XML file " + file + ": " + e.Name.LocalName + " cannot have children");
+                group.AddView(Build(child, file));
             }
             return view;
         }

@@ -1,13 +1,11 @@
 // Stand-in for Mono.Android: Android.Widget widgets, adapters and toasts.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
 using Android.Text;
 using Android.OS;
-using Android.Util;
 using Android.Views;
 using StandIn;
 
@@ -16,10 +14,6 @@ namespace Android.Widget
     public class TextView : View
     {
         public TextView(Context context) : base(context)
-        {
-        }
-
-        public TextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
@@ -43,30 +37,11 @@ namespace Android.Widget
         public EditText(Context context) : base(context)
         {
         }
-
-        public EditText(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
-    public class Button : TextView
-    {
-        public Button(Context context) : base(context)
-        {
-        }
-
-        public Button(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
     }
 
     public class ImageView : View
     {
         public ImageView(Context context) : base(context)
-        {
-        }
-
-        public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
@@ -80,27 +55,13 @@ namespace Android.Widget
 
         public void SetImageDrawable(Drawable drawable)
         {
-            Image = ((drawable as LayerDrawable)?.Layers.FirstOrDefault() ?? drawable as BitmapDrawable as Drawable) is BitmapDrawable b ? b.Name : null;
+            Image = (drawable as BitmapDrawable)?.Name;
         }
     }
 
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : base(context)
-        {
-        }
-    }
-
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context)
-        {
-        }
-    }
-
-    public class FrameLayout : ViewGroup
-    {
-        public FrameLayout(Context context) : base(context)
         {
         }
     }

@@ -108,6 +108,7 @@ namespace StandIn
                 ?? throw new DeviceException("No activity of " + AppAssembly + " has MainLauncher = true.");
             host.Launch(main);
             Settle();
+            Layout();
             if (crash != null)
             {
                 throw new DeviceException("The app crashed: " + crash.GetType().Name + ": " + crash.Message, crash);
@@ -136,27 +137,18 @@ namespace StandIn
                 throw new DeviceException("The app is not running.");
             }
             var before = crash;
-            try
-            {
-                ui.Invoke(() => Act(words));
-            }
-            catch (DeviceException)
-            {
-                throw;
-            }
-            catch (Exception e)
-            {
-                OnCrash(e);
-            }
+            var running = Current != null;
+            Guard(() => Act(words));
             var busy = !Settle();
+            var screen = Layout();
             if (crash != before)
             {
                 throw new DeviceException("The app crashed: " + crash.GetType().Name + ": " + crash.Message, crash);
             }
-            var text = new StringBuilder();
-            if (words[0] == "screen")
+            var text = new StringBuilder(words[0] == "screen" ? screen : "");
+            if (running && Current == null)
             {
-                ui.Invoke(() => Screen.Render(this, host, text));
+                text.AppendLine("(the app has exited)");
             }
             lock (events)
             {
@@ -216,6 +208,31 @@ namespace StandIn
             }
         }
 
+        /// <summary>Runs device work on the UI thread; what the app throws there kills it, as on a phone.</summary>
+        void Guard(Action action)
+        {
+            try
+            {
+                ui.Invoke(action);
+            }
+            catch (DeviceException)
+            {
+                throw;
+            }
+            catch (Exception e)
+            {
+                OnCrash(e);
+            }
+        }
+
+        /// <summary>The layout pass after each command: the screen as text, list rows from their adapters.</summary>
+        string Layout()
+        {
+            var text = new StringBuilder();
+            Guard(() => Screen.Render(this, host, text));
+            return text.ToString();
+        }
+
         void OnCrash(Exception e)
         {
             crash = e;
@@ -253,14 +270,14 @@ namespace StandIn
                     var list = Find<AdapterView>(words[1]);
                     if (!int.TryParse(words[2], out var position) || position < 0 || position >= list.Count)
                     {
-                        throw new DeviceException(words[1] + " has no row " + words[2] + " (rows 0.." + (list.Count - 1) + ").");
+                        throw new DeviceException(words[1] + " has no row " + words[2] + " (it has " + list.Count + ").");
                     }
                     var abs = (AbsListView)list;
                     abs.PerformItemClick(abs.Row(position), position, abs.Adapter.GetItemId(position));
                     return;
                 case "type":
                     Need(words, 3, "type ID TEXT");
-                    Find<TextView>(words[1]).Text = words[2];
+                    Find<EditText>(words[1]).Text = words[2];
                     return;
                 case "dialog":
                     throw new DeviceException(Dialog == null ? "No dialog is open." : "The dialog has no buttons.");
