@@ -1,10 +1,10 @@
 #!/usr/bin/env bash
 # Runs the app: the server stand-in on a free local port, and the device (stubs/Device) pointed
 # at it with http_proxy. Commands on stdin, one a line (screen, tap ID, item ID N, type ID TEXT,
-# back, dialog N, wait, quit). Usage: ./run.sh [DATA_FOLDER]   (default: /tmp/catalogue-device)
+# back, dialog N, wait, quit). Usage: ./run.sh [DATA_FOLDER]   (default: TMP/catalogue-device; the
+# app's files and preferences stay there from one run to the next)
 set -euo pipefail
 cd "$(dirname "$0")"
-data="${1:-${TMPDIR:-/tmp}/catalogue-device}"
 
 log=$(mktemp)
 if ! { dotnet build stubs/CatalogueServer/CatalogueServer.csproj -nologo -v q && dotnet build stubs/Device/Device.csproj -nologo -v q; } >"$log" 2>&1; then
@@ -31,4 +31,4 @@ for _ in $(seq 300); do
     sleep 0.2
 done
 
-http_proxy="http://127.0.0.1:$port" dotnet stubs/Device/bin/Debug/net10.0/Device.dll "$data"
+http_proxy="http://127.0.0.1:$port" dotnet stubs/Device/bin/Debug/net10.0/Device.dll "$@"

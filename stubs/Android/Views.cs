@@ -158,9 +158,8 @@ namespace Android.Views
         {
             var type = ViewType(e.Name.LocalName)
                 ?? throw new InflateException("Binary XML file " + file + " line #" + ((System.Xml.IXmlLineInfo)e).LineNumber + ": Error inflating class " + e.Name.LocalName);
-            var attrs = new AttributeSet(e);
             var ctor = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });
-            var view = (View)(ctor != null ? ctor.Invoke(new object[] { context, attrs }) : Activator.CreateInstance(type, context));
+            var view = (View)(ctor != null ? ctor.Invoke(new object[] { context, new AttributeSet() }) : Activator.CreateInstance(type, context));
             var table = Host.Current.Table;
             var id = (string)e.Attribute(android + "id");
             if (id != null)
@@ -203,12 +202,6 @@ namespace Android.Views
 
         sealed class AttributeSet : Java.Lang.Object, IAttributeSet
         {
-            public AttributeSet(XElement element)
-            {
-                Element = element;
-            }
-
-            public XElement Element { get; }
         }
     }
 }

@@ -7,13 +7,13 @@ namespace StandIn
     static class Program
     {
         /// <summary>
-        /// device [DATA_FOLDER]: starts the app on a phone whose data folder is DATA_FOLDER (default
-        /// ./device-data), then reads one command a line until quit or the end of input.
+        /// Device [DATA_FOLDER]: starts the app on a phone whose data folder is DATA_FOLDER (default
+        /// TMP/catalogue-device), then reads one command a line until quit or the end of input.
         /// </summary>
         static int Main(string[] args)
         {
             Console.OutputEncoding = System.Text.Encoding.UTF8;
-            var device = new Device(args.Length > 0 ? args[0] : Path.Combine(Environment.CurrentDirectory, "device-data"));
+            var device = new Device(args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "catalogue-device"));
             var echo = Console.IsInputRedirected;
             try
             {
