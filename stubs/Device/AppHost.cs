@@ -63,7 +63,23 @@ namespace StandIn
             StartActivity(Application.Context, new Intent(Application.Context, main), -1);
         }
 
-        /// <summary>The process died: its activities go without their lifecycle.</summary>
+        /// <summary>The user went to the home screen: the top activity pauses and stops.</summary>
+        public void Leave()
+        {
+            var top = stack.LastOrDefault();
+            if (top != null && !top.Paused)
+            {
+                top.Activity.Pause();
+                top.Paused = true;
+            }
+            if (top != null && !top.Stopped)
+            {
+                top.Activity.Stop();
+                top.Stopped = true;
+            }
+        }
+
+        /// <summary>The process died: its activities go without the rest of their lifecycle.</summary>
         public void Kill()
         {
             lock (stack)

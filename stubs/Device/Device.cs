@@ -178,13 +178,17 @@ namespace StandIn
             return ui.WaitIdle(IdleTimeout);
         }
 
-        /// <summary>Ends the app's process (no lifecycle, as when the system kills it), after its work has settled.</summary>
+        /// <summary>
+        /// The user leaves the app for the home screen (the top activity pauses and stops), its work
+        /// settles, and the system ends its process (no OnDestroy).
+        /// </summary>
         public void Quit()
         {
             if (ui == null)
             {
                 return;
             }
+            Guard(() => host.Leave());
             Settle();
             ui.Invoke(() => host.Kill());
             ui.Quit();
@@ -302,7 +306,7 @@ namespace StandIn
             {
                 throw new DeviceException("No view " + idName + " on the screen.");
             }
-            return view as T ?? throw new DeviceException(idName + " is a " + view.GetType().Name + ", not a " + typeof(T).Name + ".");
+            return view as T ?? throw new DeviceException(idName + " is a " + view.GetType().Name + "; this needs a " + typeof(T).Name + ".");
         }
     }
 }
