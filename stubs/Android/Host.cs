@@ -1,5 +1,4 @@
 // Stand-in for the Android system behind Mono.Android: what the device program plugs in (not an Android type).
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;

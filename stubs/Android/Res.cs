@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android: Android.Content.Res resources and colour state lists.
 using System;
-using Android.Graphics;
 using Android.Graphics.Drawables;
 using StandIn;
 

@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android: Android.Widget widgets, adapters and toasts.
 using System;
-using System.Collections.Generic;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
