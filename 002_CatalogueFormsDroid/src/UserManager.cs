@@ -1,4 +1,5 @@
 using DTO.Models;
+using CatalogueForms.Interfaces;
 using SharedResources;
 
 namespace CatalogueForms.Droid

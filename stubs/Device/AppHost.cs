@@ -35,6 +35,9 @@ namespace StandIn
 
         public Dictionary<Type, ActivityAttribute> Activities { get; }
 
+        /// <summary>Every activity created since the start, in order.</summary>
+        public List<Activity> Created { get; } = new List<Activity>();
+
         /// <summary>The back stack, bottom first.</summary>
         public IReadOnlyList<Activity> Stack
         {
@@ -140,6 +143,7 @@ namespace StandIn
             }
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;
+            Created.Add(activity);
             var added = new Entry(activity, entry, stack.FirstOrDefault(e => e.Activity == caller), requestCode);
             if (top != null && !top.Paused)
             {

@@ -52,6 +52,12 @@ namespace StandIn
             get { return host?.Stack.LastOrDefault(); }
         }
 
+        /// <summary>Every activity the app created since the start, in order (finished ones too).</summary>
+        public IReadOnlyList<Activity> Created
+        {
+            get { return host?.Created ?? new List<Activity>(); }
+        }
+
         /// <summary>The back stack, bottom first.</summary>
         public IReadOnlyList<Activity> BackStack
         {
