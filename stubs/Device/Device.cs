@@ -96,7 +96,7 @@ namespace StandIn
 
         /// <summary>
         /// Starts the app as a new process: a new UI thread, HOME and XDG_CONFIG_HOME on the data
-        /// folder (DATA/files, DATA/files/.config, as Xamarin maps Personal and ApplicationData),
+        /// folder (Personal is DATA/files and ApplicationData DATA/files/.config, as Xamarin maps them),
         /// then the MainLauncher activity; returns when the app is idle.
         /// </summary>
         public void Start()
@@ -105,6 +105,8 @@ namespace StandIn
             Directory.CreateDirectory(Path.Combine(files, ".config"));
             Environment.SetEnvironmentVariable("HOME", files);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(files, ".config"));
+            // .NET takes Personal from the XDG documents folder.
+            File.WriteAllText(Path.Combine(files, ".config", "user-dirs.dirs"), "XDG_DOCUMENTS_DIR=\"" + files + "\"\n");
             ui = new UiThread(OnCrash);
             var app = Assembly.Load(AppAssembly);
             host = new AppHost(this, app, dataDir, Looper.MainLooper);

@@ -87,7 +87,7 @@ namespace CatalogueForms.Tests
 
         private static string Configuration
         {
-            get { return new DirectoryInfo(AppContext.BaseDirectory).Parent.Parent.Name; }
+            get { return new DirectoryInfo(AppContext.BaseDirectory).Parent.Name; }
         }
     }
 }
