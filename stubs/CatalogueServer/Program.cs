@@ -22,8 +22,6 @@ app.MapGet("{**path}", (HttpContext c) =>
 {
     var host = c.Request.Host.Host.ToLowerInvariant();
     var path = c.Request.Path.Value ?? "";
-    if (Hosts.Local.Contains(host) && path == "/kept")
-        lock (Store.Gate) return Wire.Json(Store.Snapshot());
     if (host == Hosts.Images || Hosts.Known(host) && Wire.IsImage(path))
         lock (Store.Gate) return Results.Bytes(Store.Upload(path) ?? Wire.Png, "image/png");
     return Results.NotFound();
@@ -61,7 +59,6 @@ namespace CatalogueServer
         public static readonly string[] Catalogue = { "m.catalogue.example", "catalogue.example", "m.service.example", "m.rescue-service.example" };
         public static readonly string[] Messages = { "app.catalogue.example", "app.emergency-service.example", "app.rescue-service.example" };
         public const string Images = "m.catalogue-server.example";
-        public static readonly string[] Local = { "127.0.0.1", "localhost" };
         public static bool Known(string host) => Catalogue.Contains(host) || Messages.Contains(host);
     }
 

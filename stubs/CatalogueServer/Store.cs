@@ -75,7 +75,6 @@ namespace CatalogueServer
                 }
         }
 
-        public static object Snapshot() => new { Registrations, OnDuty, Posted, Uploads = Uploads.Keys };
 
         /// <summary>Keeps a post and returns its record number.</summary>
         public static int Keep(string kind, object what)
