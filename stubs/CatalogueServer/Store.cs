@@ -75,7 +75,6 @@ namespace CatalogueServer
                 }
         }
 
-
         /// <summary>Keeps a post and returns its record number.</summary>
         public static int Keep(string kind, object what)
         {
