@@ -10,9 +10,7 @@ namespace CatalogueForms.Droid
     {
         public static Color GetColor(int resourceId)
         {
-            // Every call replaces Model.Instance.Colors with a new ColorsTM before reading it.
-            // Whether the fallbacks apply depends on what a new ColorsTM holds.
-            Model.Instance.Colors = new DTO.Models.ColorsTM();
+            // The server's colours, with a fallback for each one it leaves empty.
             switch (resourceId)
             {
                 case 1:

@@ -105,7 +105,7 @@ namespace CatalogueForms.Droid
             // Going back clears the current item and restarts the loading screen before this
             // activity closes.
             Model.Instance.CurrentItem = null;
-            StartActivity(new Intent(this, typeof(LoadingActivity)));
+            StartActivity(new Intent(this, typeof(SplashActivity)));
             base.OnBackPressed();
         }
 
@@ -263,7 +263,7 @@ namespace CatalogueForms.Droid
                 Window.SetSoftInputMode(SoftInput.StateAlwaysHidden);
                 // The update runs in the background while the loading screen starts.
                 StartUpdate();
-                StartActivity(new Intent(this, typeof(LoadingActivity)));
+                StartActivity(new Intent(this, typeof(SplashActivity)));
                 Window.SetSoftInputMode(SoftInput.StateAlwaysHidden);
                 Finish();
             };
@@ -288,7 +288,7 @@ namespace CatalogueForms.Droid
             {
                 StartUpdate();
                 Window.SetSoftInputMode(SoftInput.StateAlwaysHidden);
-                StartActivity(new Intent(this, typeof(LoadingActivity)));
+                StartActivity(new Intent(this, typeof(SplashActivity)));
                 Finish();
             };
 

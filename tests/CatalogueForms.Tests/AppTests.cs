@@ -29,6 +29,8 @@ namespace CatalogueForms.Tests
             var screen = device.Run("screen");
             Assert.Equal("Каталог", App.Title(screen));
             Assert.Equal(RootEntries, App.Rows(screen, "item_list"));
+            // Drawing the rows reads the server's colours and keeps them.
+            Assert.Equal("#1974A9", Model.Instance.Colors.MainColor);
 
             device.Run("tap menuButton");
             Assert.Equal(new[] { "Меню", "Обновить" }.Concat(RootEntries), App.Rows(device.Run("screen"), "MenuList_right"));
