@@ -422,16 +422,18 @@ namespace CatalogueForms
             if (FileHelper == null)
                 return;
 
-            byte[] data;
+            // Answers that arrive together save one at a time, so the last write holds the
+            // latest state and two writes never meet on the file.
+            Task<bool> saved;
             lock (lockObject)
             {
                 using (var ms = new MemoryStream())
                 {
                     Serializer.Serialize(ms, this);
-                    data = ms.ToArray();
+                    saved = FileHelper.SaveDataFromFileAsync(ms.ToArray());
                 }
             }
-            FileHelper.SaveDataFromFileAsync(data).ContinueWith(t =>
+            saved.ContinueWith(t =>
             {
                 if (OnDataSaved != null)
                     OnDataSaved(t.Status == TaskStatus.RanToCompletion && t.Result);
