@@ -17,6 +17,8 @@ namespace CatalogueForms.Droid
     {
         private string _customTitle;
 
+        public RedButtonHelper redButtonHelper;
+
         public ProgressDialog WaitDialog { get; set; }
 
         public View RightPanel
@@ -31,6 +33,24 @@ namespace CatalogueForms.Droid
 
         public virtual void OnRedButtonClick()
         {
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            redButtonHelper?.StartButtonListen();
+        }
+
+        protected override void OnPause()
+        {
+            base.OnPause();
+            redButtonHelper?.StopButtonListen();
+        }
+
+        public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)
+        {
+            base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+            PermissionHelper.Instance.OnRequestPermissionsResult(requestCode, permissions, grantResults);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using CatalogueForms.ViewModel;
 using DTO.Models;
 using System.Linq;
 using DTO.Models.Settings;
-using DTO.Models.RedButton;
 using Android.Locations;
 using Android.Views;
 using Android.Widget;
@@ -252,7 +251,7 @@ namespace CatalogueForms.Droid
                 {
                     SettingsRedButtonModel _redButtonSettings = new SettingsRedButtonRepository().GetSettings();
                     string _sendSmsPhoneNumber = _redButtonSettings.SmsNumberPredefined1;
-                    if (_redButtonSettings.SimNum == SimNumEnum.Sim2)
+                    if (_redButtonSettings.SimNum == SimNumEnum.sim2)
                     {
                         if (!string.IsNullOrEmpty(_redButtonSettings.SmsNumberPredefined2))
                         {

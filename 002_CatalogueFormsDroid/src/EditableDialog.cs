@@ -88,7 +88,7 @@ namespace CatalogueForms.Droid
 
             View view = inflater.Inflate(Resource.Layout.Fragment_Dialog_Editable, container, false);
 
-            mButton_Ok = view.FindViewById<Button>(Resource.Id.button_dialog_editable_ok);
+            mButton_Ok = view.FindViewById<Button>(Resource.Id.Button_DialogEditable_Ok);
             // The keyboard is hidden before Dismiss, while the dialog still has a focused view to
             // take the window token from.
             mButton_Ok.Click += delegate
@@ -98,7 +98,7 @@ namespace CatalogueForms.Droid
                 this.Dismiss();
             };
 
-            mButton_Cancel = view.FindViewById<Button>(Resource.Id.button_dialog_editable_cancel);
+            mButton_Cancel = view.FindViewById<Button>(Resource.Id.Button_DialogEditable_Cancel);
             mButton_Cancel.Click += delegate
             {
                 HideKeyboard();
@@ -109,9 +109,9 @@ namespace CatalogueForms.Droid
             // Single line by default; only the text type switches to a four-line, top-aligned
             // field below.
             mEditText_Text.SetSingleLine();
-            mTextView_Title = view.FindViewById<TextView>(Resource.Id.textview_dialog_editable_title);
+            mTextView_Title = view.FindViewById<TextView>(Resource.Id.TextView_DialogEditable_Title);
             mTextView_Title.Text = mTitle;
-            TextView_DialogEditable_Info = view.FindViewById<TextView>(Resource.Id.textView_dialog_editable_info);
+            TextView_DialogEditable_Info = view.FindViewById<TextView>(Resource.Id.TextView_DialogEditable_Info);
 
             mButton_Contact = view.FindViewById<Button>(Resource.Id.button_dialog_editable_cotact);
 

@@ -9,12 +9,10 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using Xamarin;
 using Android.Net;
 
 using Newtonsoft.Json.Linq;
 
-using DTO.DbWorks;
 using DTO.Models;
 using Android.Support.V4.View;
 using Android.Graphics.Drawables;
@@ -23,7 +21,6 @@ using V4App = Android.Support.V4.App;
 
 
 using CatalogueForms.Droid.AsuncLoadImage;
-using CatalogueForms.Droid.Controllers;
 
 
 namespace CatalogueForms.Droid
@@ -65,7 +62,7 @@ namespace CatalogueForms.Droid
             {
                 if (_sendMail == null)
                 {
-                    _sendMail = FindViewById<Button>(Resource.Id.SendMail);
+                    _sendMail = FindViewById<Button>(Resource.Id.sendMail);
                 }
 
                 return _sendMail;
@@ -78,7 +75,7 @@ namespace CatalogueForms.Droid
             {
                 if (_nameEditText == null)
                 {
-                    _nameEditText = FindViewById<EditText>(Resource.Id.NameEditText);
+                    _nameEditText = FindViewById<EditText>(Resource.Id.nameEditText);
                 }
 
                 return _nameEditText;
@@ -91,7 +88,7 @@ namespace CatalogueForms.Droid
             {
                 if (_messageEditText == null)
                 {
-                    _messageEditText = FindViewById<EditText>(Resource.Id.MessageEditText);
+                    _messageEditText = FindViewById<EditText>(Resource.Id.messageEditText);
                 }
 
                 return _messageEditText;
@@ -104,7 +101,7 @@ namespace CatalogueForms.Droid
             {
                 if (_emailEditText == null)
                 {
-                    _emailEditText = FindViewById<EditText>(Resource.Id.EmailEditText);
+                    _emailEditText = FindViewById<EditText>(Resource.Id.emailEditText);
                 }
 
                 return _emailEditText;
@@ -117,7 +114,7 @@ namespace CatalogueForms.Droid
             {
                 if (_phoneEditText == null)
                 {
-                    _phoneEditText = FindViewById<EditText>(Resource.Id.PhoneEditText);
+                    _phoneEditText = FindViewById<EditText>(Resource.Id.phoneEditText);
                 }
 
                 return _phoneEditText;
@@ -169,7 +166,7 @@ namespace CatalogueForms.Droid
             {
                 if (_nameAttentionIcon == null)
                 {
-                    _nameAttentionIcon = FindViewById<ImageView>(Resource.Id.NameAttentionIcon);
+                    _nameAttentionIcon = FindViewById<ImageView>(Resource.Id.nameAttentionIcon);
                 }
 
                 return _nameAttentionIcon;
@@ -182,7 +179,7 @@ namespace CatalogueForms.Droid
             {
                 if (_phoneAttentionIcon == null)
                 {
-                    _phoneAttentionIcon = FindViewById<ImageView>(Resource.Id.PhoneAttentionIcon);
+                    _phoneAttentionIcon = FindViewById<ImageView>(Resource.Id.phoneAttentionIcon);
                 }
 
                 return _phoneAttentionIcon;
@@ -195,7 +192,7 @@ namespace CatalogueForms.Droid
             {
                 if (_emailAttentionIcon == null)
                 {
-                    _emailAttentionIcon = FindViewById<ImageView>(Resource.Id.EmailAttentionIcon);
+                    _emailAttentionIcon = FindViewById<ImageView>(Resource.Id.emailAttentionIcon);
                 }
 
                 return _emailAttentionIcon;
@@ -270,7 +267,7 @@ namespace CatalogueForms.Droid
 
             if (type == 0)
             {
-                SetCustomTitle(Resources.GetString(Resource.String.SendMail));
+                SetCustomTitle(Resources.GetString(Resource.String.sendMail));
 
                 var radioGroup = FindViewById<RadioGroup>(Resource.Id.radioGroup);
                 radioGroup.CheckedChange += RadioGroupAction;
@@ -293,7 +290,7 @@ namespace CatalogueForms.Droid
                 if (type == 1)
                 {
 
-                    SetCustomTitle(Resources.GetString(Resource.String.request_call));
+                    SetCustomTitle(Resources.GetString(Resource.String.requestCall));
 
                     NameEditTextVisibile(true);
                     PhoneEditTextVisibile(true);
@@ -306,7 +303,7 @@ namespace CatalogueForms.Droid
                     NameEditTextVisibile(true);
                     PhoneEditTextVisibile(false);
 
-                    SetCustomTitle(Resources.GetString(Resource.String.SendMail));
+                    SetCustomTitle(Resources.GetString(Resource.String.sendMail));
                 }
             }
 

@@ -11,12 +11,10 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using Xamarin;
 using Android.Net;
 
 using Newtonsoft.Json.Linq;
 
-using DTO.DbWorks;
 using DTO.Models;
 using Android.Support.V4.View;
 using Android.Graphics.Drawables;
@@ -25,7 +23,6 @@ using V4App = Android.Support.V4.App;
 
 
 using CatalogueForms.Droid.AsuncLoadImage;
-using CatalogueForms.Droid.Controllers;
 
 
 namespace CatalogueForms.Droid
@@ -61,7 +58,7 @@ namespace CatalogueForms.Droid
             {
                 if (_indicator == null)
                 {
-                    _indicator = FindViewById<CirclePageIndicator>(Resource.Id.Indicator);
+                    _indicator = FindViewById<CirclePageIndicator>(Resource.Id.indicator);
                 }
 
                 return _indicator;
@@ -100,7 +97,7 @@ namespace CatalogueForms.Droid
             {
                 if (_imageGallery == null)
                 {
-                    _imageGallery = FindViewById<ViewPager>(Resource.Id.ImageGallery);
+                    _imageGallery = FindViewById<ViewPager>(Resource.Id.imageGallery);
                 }
 
                 return _imageGallery;
@@ -139,7 +136,7 @@ namespace CatalogueForms.Droid
             {
                 if (_buttonContainer == null)
                 {
-                    _buttonContainer = FindViewById<LinearLayout>(Resource.Id.ButtonContainer);
+                    _buttonContainer = FindViewById<LinearLayout>(Resource.Id.buttonContainer);
                 }
 
                 return _buttonContainer;
@@ -152,7 +149,7 @@ namespace CatalogueForms.Droid
             {
                 if (_sendMail == null)
                 {
-                    _sendMail = FindViewById<Button>(Resource.Id.SendMail);
+                    _sendMail = FindViewById<Button>(Resource.Id.sendMail);
                 }
 
                 return _sendMail;
@@ -300,8 +297,8 @@ namespace CatalogueForms.Droid
                 mSelectSendEmail = 1;
             }
 
-            list.Add(Resources.GetString(Resource.String.request_call));
-            list.Add(Resources.GetString(Resource.String.SendMail));
+            list.Add(Resources.GetString(Resource.String.requestCall));
+            list.Add(Resources.GetString(Resource.String.sendMail));
 
 
             builder.SetItems(list.ToArray(), ListClicked);

@@ -68,7 +68,7 @@ namespace CatalogueForms.Droid
 
             switch (pushSettings.PeriodType)
             {
-                case DayPeriodType.WorkdaysWeekend:
+                case DayPeriodType.WEEKDAYS:
                     // In this mode DaysStart/DaysEnd index 7 holds the workday window, applied to
                     // days 0..4, and index 8 the weekend window, applied to days 5..6; both arrays
                     // must have at least 9 entries.
@@ -92,7 +92,7 @@ namespace CatalogueForms.Droid
                         }
                     }
                     break;
-                case DayPeriodType.AnyDay:
+                case DayPeriodType.SINGLE:
                     // Per-day mode reads indexes 0..6, one window per day.
                     for (int i = 0; i <= 6; i++)
                     {

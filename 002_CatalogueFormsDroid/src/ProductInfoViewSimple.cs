@@ -207,15 +207,15 @@ namespace CatalogueForms.Droid
             if (!Model.Instance.IsLicenseAccepted && VM.CurrentItem.Id == 127)
             {
                 GlobalSearchBar.Visibility = ViewStates.Gone;
-                FindViewById<ImageView>(Resource.Id.FavouritesButton).Visibility = ViewStates.Gone;
-                FindViewById<ImageView>(Resource.Id.ShareButton).Visibility = ViewStates.Gone;
+                FindViewById<ImageView>(Resource.Id.favouritesButton).Visibility = ViewStates.Gone;
+                FindViewById<View>(Resource.Id.ShareButton).Visibility = ViewStates.Gone;
                 SlidingPanel.SetDrawerLockMode(DrawerLayout.LockModeLockedClosed);
                 SearchView.Enabled = false;
                 SlidingPanel.Enabled = false;
                 BackButton.Enabled = false;
                 MenuButton.Enabled = false;
                 layout = FindViewById<RelativeLayout>(Resource.Id.License_linearLayout);
-                checkbox = layout.FindViewById<CheckBox>(Resource.Id.checkBox);
+                checkbox = layout.FindViewById<CheckBox>(Resource.Id.checkbox);
                 layout.Visibility = ViewStates.Visible;
                 checkbox.Checked = Model.Instance.CurrentItem.IsLicensAaccept;
 
@@ -231,8 +231,8 @@ namespace CatalogueForms.Droid
                 GlobalSearchBar.Visibility = ViewStates.Gone;
                 // The refuse button appears only once the licence has been accepted.
                 FindViewById<ImageButton>(Resource.Id.Btn_refuse).Visibility = Model.Instance.IsLicenseAccepted ? ViewStates.Visible : ViewStates.Gone;
-                FindViewById<ImageView>(Resource.Id.FavouritesButton).Visibility = ViewStates.Gone;
-                FindViewById<ImageView>(Resource.Id.ShareButton).Visibility = ViewStates.Gone;
+                FindViewById<ImageView>(Resource.Id.favouritesButton).Visibility = ViewStates.Gone;
+                FindViewById<View>(Resource.Id.ShareButton).Visibility = ViewStates.Gone;
                 SlidingPanel.SetDrawerLockMode(DrawerLayout.LockModeLockedClosed);
                 SearchView.Enabled = false;
                 SlidingPanel.Enabled = false;
@@ -337,32 +337,32 @@ namespace CatalogueForms.Droid
 
         public LinearLayout BackButton
         {
-            get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.back_button)); }
+            get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backButton)); }
         }
 
         public LinearLayout MenuButton
         {
-            get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menu_button)); }
+            get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menuButton)); }
         }
 
         public Android.Support.V4.View.ViewPager ImageGallery
         {
-            get { return _imageGallery ?? (_imageGallery = FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.ImageGallery)); }
+            get { return _imageGallery ?? (_imageGallery = FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.imageGallery)); }
         }
 
         public TextView HeaderView
         {
-            get { return _headerView ?? (_headerView = FindViewById<TextView>(Resource.Id.HeaderView)); }
+            get { return _headerView ?? (_headerView = FindViewById<TextView>(Resource.Id.headerView)); }
         }
 
         public RelativeLayout ImageGalleryBody
         {
-            get { return _imageGalleryBody ?? (_imageGalleryBody = FindViewById<RelativeLayout>(Resource.Id.ImageGalleryBody)); }
+            get { return _imageGalleryBody ?? (_imageGalleryBody = FindViewById<RelativeLayout>(Resource.Id.imageGalleryBody)); }
         }
 
         public WebView HtmlView
         {
-            get { return _htmlView ?? (_htmlView = FindViewById<WebView>(Resource.Id.HtmlView)); }
+            get { return _htmlView ?? (_htmlView = FindViewById<WebView>(Resource.Id.htmlView)); }
         }
 
         public ImageButton PlayPauseButton
@@ -372,7 +372,7 @@ namespace CatalogueForms.Droid
 
         public CirclePageIndicator Indicator
         {
-            get { return _indicator ?? (_indicator = FindViewById<CirclePageIndicator>(Resource.Id.Indicator)); }
+            get { return _indicator ?? (_indicator = FindViewById<CirclePageIndicator>(Resource.Id.indicator)); }
         }
 
         private RelativeLayout SearchBar

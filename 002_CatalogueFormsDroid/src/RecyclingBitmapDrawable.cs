@@ -22,7 +22,7 @@ namespace CatalogueForms.Droid
         private int mDisplayRefCount = 0;
         private bool mHasBeenDisplayed;
 
-        public RecyclingBitmapDrawable(Resources res, Bitmap bitmap) : base(res, bitmap)
+        public RecyclingBitmapDrawable(Android.Content.Res.Resources res, Bitmap bitmap) : base(res, bitmap)
         {
             TotalBitmaps++;
         }

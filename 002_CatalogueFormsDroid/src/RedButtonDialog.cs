@@ -11,8 +11,6 @@ using Android.Provider;
 using Android.App;
 using DTO.Models.Settings;
 using static Android.Widget.CheckBox;
-using Android.Telephony;
-using Xamarin.Auth;
 
 namespace CatalogueForms.Droid
 {
@@ -90,17 +88,17 @@ namespace CatalogueForms.Droid
             emergencyButton1.SetMode(Resources.GetString(Resource.String.redbuttondialog_predefined_itemtext_112call), null, null, null);
             switch (settingsRedButtonModel.RedButtonType)
             {
-                case RedButtonTypeEnum.Number112:
+                case RedButtonTypeEnum.NOTHING:
                     // For Number112 only the first button is configured; the second button keeps
                     // its layout state.
                     emergencyButton1.SetMode(Resources.GetString(Resource.String.redbuttondialog_predefined_itemtext_112call), null, null, null);
                     break;
-                case RedButtonTypeEnum.Sms:
+                case RedButtonTypeEnum.SMS_PREDEFINED_NUMBER:
                     // SMS mode passes both predefined numbers; the click handler chooses which one
                     // is used.
                     emergencyButton2.SetMode(null, null, settingsRedButtonModel.SmsNumberPredefined1, settingsRedButtonModel.SmsNumberPredefined2);
                     break;
-                case RedButtonTypeEnum.Phone:
+                case RedButtonTypeEnum.CALL_PREDEFINED_NUMBER:
                     emergencyButton2.SetMode(null, settingsRedButtonModel.PhoneNumberPredefined, null, null);
                     break;
             }
@@ -142,21 +140,21 @@ namespace CatalogueForms.Droid
             {
                 switch (settingsRedButtonModel.RedButtonType)
                 {
-                    case RedButtonTypeEnum.Phone:
+                    case RedButtonTypeEnum.CALL_PREDEFINED_NUMBER:
                         {
                             var intent = new Intent(Intent.ActionDial);
                             intent.SetData(Android.Net.Uri.Parse("tel:" + settingsRedButtonModel.PhoneNumberPredefined));
                             StartActivity(intent);
                         }
                         break;
-                    case RedButtonTypeEnum.Sms:
+                    case RedButtonTypeEnum.SMS_PREDEFINED_NUMBER:
                         {
                             // Number 1 is the default; number 2 is used only when it is set and
                             // either SIM slot 2 is chosen or number 1 is empty.
                             string topNumber = settingsRedButtonModel.SmsNumberPredefined1;
                             if (!string.IsNullOrEmpty(settingsRedButtonModel.SmsNumberPredefined2))
                             {
-                                if ((settingsRedButtonModel.SimNum == SimNumEnum.Slot2) || string.IsNullOrEmpty(settingsRedButtonModel.SmsNumberPredefined1))
+                                if ((settingsRedButtonModel.SimNum == SimNumEnum.sim2) || string.IsNullOrEmpty(settingsRedButtonModel.SmsNumberPredefined1))
                                 {
                                     topNumber = settingsRedButtonModel.SmsNumberPredefined2;
                                 }
@@ -170,7 +168,7 @@ namespace CatalogueForms.Droid
                             StartActivity(intent);
                         }
                         break;
-                    case RedButtonTypeEnum.Number112:
+                    case RedButtonTypeEnum.NOTHING:
                         {
                             var intent = new Intent(Intent.ActionDial);
                             intent.SetData(Android.Net.Uri.Parse("tel:" + "112"));

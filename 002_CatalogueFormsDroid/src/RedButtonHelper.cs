@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Google.Analytics.Tracking;
 using System;
-using Android.Gms.Common;
 using Android.App;
 
 namespace CatalogueForms.Droid

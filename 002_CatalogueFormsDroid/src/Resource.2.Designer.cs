@@ -441,6 +441,26 @@ namespace CatalogueForms.Droid
 			// aapt resource value: 0x7f04008e
 			public const int zxingscannerfragmentlayout = 2130968718;
 			
+			public const int ActivitySearchResult = 2130968721;
+			
+			public const int FeedBackLayout = 2130968722;
+			
+			public const int FragmentDialog_RedButton = 2130968723;
+			
+			public const int Fragment_Dialog_Editable = 2130968724;
+			
+			public const int FullImageGallery = 2130968725;
+			
+			public const int NavigationList_Item = 2130968726;
+			
+			public const int NavigationPanelItem = 2130968727;
+			
+			public const int SettingsActivity = 2130968728;
+			
+			public const int activity_result_list_row = 2130968729;
+			
+			public const int layout_emergency_call_button = 2130968730;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -475,6 +495,8 @@ namespace CatalogueForms.Droid
 			
 			// aapt resource value: 0x7f030001
 			public const int splash_logo = 2130903041;
+			
+			public const int ic_action_goto = 2130903042;
 			
 			static Mipmap()
 			{
@@ -972,6 +994,46 @@ namespace CatalogueForms.Droid
 			
 			// aapt resource value: 0x7f0b0080
 			public const int yes = 2131427456;
+			
+			public const int CatalogueForm_share_share_link = 2131427490;
+			
+			public const int Catalogue_Loading = 2131427491;
+			
+			public const int Loading_Data = 2131427492;
+			
+			public const int Loading_Error = 2131427493;
+			
+			public const int NoConnection = 2131427494;
+			
+			public const int ServerError = 2131427495;
+			
+			public const int Settings_Add_New_Number_Btn = 2131427496;
+			
+			public const int Settings_Add_text_btn = 2131427497;
+			
+			public const int Settings_Change_Number_Btn = 2131427498;
+			
+			public const int Settings_Change_text_btn = 2131427499;
+			
+			public const int Settings_EnterNumbers = 2131427500;
+			
+			public const int ShareDialogTitle = 2131427501;
+			
+			public const int catalog_not_found = 2131427502;
+			
+			public const int catalog_null = 2131427503;
+			
+			public const int emptyString = 2131427504;
+			
+			public const int redbuttondialog_predefined_itemtext_112call = 2131427505;
+			
+			public const int settings_phone_dialog_hint = 2131427506;
+			
+			public const int settings_waitmessage = 2131427507;
+			
+			public const int subscribe_sms = 2131427508;
+			
+			public const int txt_test_message = 2131427509;
 			
 			static String()
 			{

@@ -20,6 +20,17 @@ namespace CatalogueForms.Droid
             public const int arrow = 2130837504;
             public const int star_off = 2130837505;
             public const int star_on = 2130837506;
+            public const int BtnCatalog = 2130837507;
+            public const int ImageEmty = 2130837508;
+            public const int btn_clear = 2130837509;
+            public const int btn_search = 2130837510;
+            public const int ic_action_refresh = 2130837511;
+            public const int ic_star = 2130837512;
+            public const int icon_refresh = 2130837513;
+            public const int pause_btn = 2130837514;
+            public const int play_btn = 2130837515;
+            public const int radiocat_green = 2130837516;
+            public const int radiocat_red = 2130837517;
 
             static Drawable()
             {
@@ -27,6 +38,19 @@ namespace CatalogueForms.Droid
             }
 
             private Drawable() { }
+        }
+        /// <summary>The dimension resource container.</summary>
+        public class Dimension
+        {
+            public const int abc_text_size_caption_material = 2131296256;
+            public const int toolbar_metrics = 2131296257;
+
+            static Dimension()
+            {
+                Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+
+            private Dimension() { }
         }
         /// <summary>The xml resource container.</summary>
         public class Xml

@@ -1060,6 +1060,138 @@ namespace CatalogueForms.Droid {
 			public const int withText = 2131558460;
 			
 			public const int wrap_content = 2131558446;
+			
+			public const int AcceptLic = 2131558922;
+			
+			public const int Btn_refuse = 2131558923;
+			
+			public const int Catalogue_MenuButton = 2131558924;
+			
+			public const int GlobalSearchButton = 2131558925;
+			
+			public const int ItemInfoText = 2131558926;
+			
+			public const int License_linearLayout = 2131558927;
+			
+			public const int MapSoundController = 2131558928;
+			
+			public const int NavigationBtnCatalog = 2131558929;
+			
+			public const int NavigationItemName = 2131558930;
+			
+			public const int NavigationListView = 2131558931;
+			
+			public const int PageTitle = 2131558932;
+			
+			public const int RadioButton_Sim1 = 2131558933;
+			
+			public const int RadioButton_Sim2 = 2131558934;
+			
+			public const int RootView = 2131558935;
+			
+			public const int ScrollViewProducts = 2131558936;
+			
+			public const int SearchBarLayout = 2131558937;
+			
+			public const int SearchQueryTitle = 2131558938;
+			
+			public const int SearchView = 2131558939;
+			
+			public const int Settings_CheckBox_Call_Elrario = 2131558940;
+			
+			public const int Settings_RadioButton_OnlySMS = 2131558941;
+			
+			public const int ShareButton = 2131558942;
+			
+			public const int ShareButtonClickable = 2131558943;
+			
+			public const int SoundButton = 2131558944;
+			
+			public const int ToFavouritesButtonImageView = 2131558945;
+			
+			public const int accept_linearLayout = 2131558946;
+			
+			public const int btnSearch = 2131558947;
+			
+			public const int button_dialog_editable_cotact = 2131558948;
+			
+			public const int catalogue_back_btn = 2131558949;
+			
+			public const int catalogue_forms_toolbar_title = 2131558950;
+			
+			public const int catalogue_item_imageView = 2131558951;
+			
+			public const int catalogue_item_imgRfrsh = 2131558952;
+			
+			public const int edittext_dialog_editable_text = 2131558953;
+			
+			public const int emailButton = 2131558954;
+			
+			public const int etSearch = 2131558955;
+			
+			public const int fullImage = 2131558956;
+			
+			public const int itemsExpListResult = 2131558957;
+			
+			public const int ivImage = 2131558958;
+			
+			public const int layoutDivider = 2131558959;
+			
+			public const int layoutRootSearchResult = 2131558960;
+			
+			public const int layoutSearchBar = 2131558961;
+			
+			public const int layout_elrario = 2131558962;
+			
+			public const int layout_phone1 = 2131558963;
+			
+			public const int layout_sms1 = 2131558964;
+			
+			public const int layout_sms2 = 2131558965;
+			
+			public const int mBackButton = 2131558966;
+			
+			public const int mMenuButton = 2131558967;
+			
+			public const int mMenuImage = 2131558968;
+			
+			public const int mainView = 2131558969;
+			
+			public const int menuImageButton = 2131558970;
+			
+			public const int notFoundResultsTextView = 2131558971;
+			
+			public const int phoneButton = 2131558972;
+			
+			public const int radioGroup = 2131558973;
+			
+			public const int redButton = 2131558974;
+			
+			public const int redButton2 = 2131558975;
+			
+			public const int redbuttondialog_cancel_button = 2131558976;
+			
+			public const int redbuttondialog_emergency1_button = 2131558977;
+			
+			public const int redbuttondialog_emergency2_button = 2131558978;
+			
+			public const int redbuttondialog_settings_button = 2131558979;
+			
+			public const int redbuttondialog_title_textview = 2131558980;
+			
+			public const int right_panel_list = 2131558981;
+			
+			public const int sim_settings_view = 2131558982;
+			
+			public const int tvName = 2131558983;
+			
+			public const int txt_button_elrario_title = 2131558984;
+			
+			public const int txt_button_phone1_title = 2131558985;
+			
+			public const int txt_button_sms1_title = 2131558986;
+			
+			public const int txt_button_sms2_title = 2131558987;
 		}
 		
 		public class Integer

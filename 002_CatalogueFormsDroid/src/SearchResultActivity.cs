@@ -13,7 +13,6 @@ using System.Text;
 using System.Threading.Tasks;
 using Android.Runtime;
 using Android.Graphics.Drawables;
-using Android.Graphics.Drawables.Shapes;
 using Android.Graphics;
 using SharedResources;
 using Android.Util;
@@ -93,7 +92,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backbutton));
+                return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backButton));
             }
         }
 
@@ -101,7 +100,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menubutton));
+                return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menuButton));
             }
         }
 

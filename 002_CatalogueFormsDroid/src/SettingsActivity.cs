@@ -125,7 +125,7 @@ namespace CatalogueForms.Droid
         /// </summary>
         public View RightPanel
         {
-            get { return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.right_panel)); }
+            get { return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.rightPanel)); }
         }
         public DrawerLayout SlidingPanel
         {
@@ -338,22 +338,22 @@ namespace CatalogueForms.Droid
             // SetRadioButtonState back to update the checks and panels.
             Settings_RadioButton_Omit.Click += delegate
             {
-                mPresenter.RedButtonTypeChoose(RedButtonTypeEnum.Omit);
+                mPresenter.RedButtonTypeChoose(RedButtonTypeEnum.NOTHING);
             };
 
             mRadioButton_Option_Call.Click += delegate
             {
-                mPresenter.RedButtonTypeChoose(RedButtonTypeEnum.Call);
+                mPresenter.RedButtonTypeChoose(RedButtonTypeEnum.CALL_PREDEFINED_NUMBER);
             };
 
             mRadioButton_Option_Sms.Click += delegate
             {
-                mPresenter.RedButtonTypeChoose(RedButtonTypeEnum.OnlySms);
+                mPresenter.RedButtonTypeChoose(RedButtonTypeEnum.SMS_PREDEFINED_NUMBER);
             };
 
             mRadioButton_Option_Call_Elrario.Click += delegate
             {
-                mPresenter.RedButtonTypeChoose(RedButtonTypeEnum.CallELRARIO);
+                mPresenter.RedButtonTypeChoose(RedButtonTypeEnum.CALL_ELRARIO);
             };
 
             mImageButton_Back.Click += delegate
@@ -442,19 +442,19 @@ namespace CatalogueForms.Droid
         {
             switch (redButtonTypeEnum)
             {
-                case RedButtonTypeEnum.CallELRARIO:
+                case RedButtonTypeEnum.CALL_ELRARIO:
                     TriggerRadioButtonObjects(mRadioButton_Option_Call_Elrario);
                     TriggerHideableObjects();
                     break;
-                case RedButtonTypeEnum.Call:
+                case RedButtonTypeEnum.CALL_PREDEFINED_NUMBER:
                     TriggerRadioButtonObjects(mRadioButton_Option_Call);
                     TriggerHideableObjects(Settings_LinearLayout_CallHideable);
                     break;
-                case RedButtonTypeEnum.OnlySms:
+                case RedButtonTypeEnum.SMS_PREDEFINED_NUMBER:
                     TriggerRadioButtonObjects(mRadioButton_Option_Sms);
                     TriggerHideableObjects(Settings_LinearLayout_OnlySMSHideable);
                     break;
-                case RedButtonTypeEnum.Omit:
+                case RedButtonTypeEnum.NOTHING:
                     TriggerRadioButtonObjects(Settings_RadioButton_Omit);
                     TriggerHideableObjects();
                     break;
@@ -467,9 +467,9 @@ namespace CatalogueForms.Droid
         /// </summary>
         public void SetSimState(DTO.Models.Settings.SimNumEnum simNum)
         {
-            if (simNum == SimNumEnum.Sim1 && RadioButton_Sim1 != null)
+            if (simNum == SimNumEnum.sim1 && RadioButton_Sim1 != null)
                 RadioButton_Sim1.Checked = true;
-            if (simNum == SimNumEnum.Sim2 && RadioButton_Sim2 != null)
+            if (simNum == SimNumEnum.sim2 && RadioButton_Sim2 != null)
                 RadioButton_Sim2.Checked = true;
         }
 
@@ -632,9 +632,9 @@ namespace CatalogueForms.Droid
         public void SetSimEnum(object sender, System.EventArgs e)
         {
             if ((RadioButton)sender == RadioButton_Sim1)
-                mPresenter.ChangeSimState(SimNumEnum.Sim1);
+                mPresenter.ChangeSimState(SimNumEnum.sim1);
             if ((RadioButton)sender == RadioButton_Sim2)
-                mPresenter.ChangeSimState(SimNumEnum.Sim2);
+                mPresenter.ChangeSimState(SimNumEnum.sim2);
         }
 
 

@@ -46,9 +46,9 @@ namespace CatalogueForms.Droid
                 mModel.SettingsPush = new SettingsPushModel();
             }
             // The stored Classic period type is always replaced with Individual on load.
-            if (mModel.SettingsPush.PeriodType == DayPeriodType.Classic)
+            if (mModel.SettingsPush.PeriodType == DayPeriodType.WEEKDAYS)
             {
-                mModel.SettingsPush.PeriodType = DayPeriodType.Individual;
+                mModel.SettingsPush.PeriodType = DayPeriodType.SINGLE;
             }
             SavePushModel(mModel.SettingsPush);
             // Nine entries per list: the defaults give quiet hours of 22:00 to 08:00, with 10:00
@@ -123,7 +123,7 @@ namespace CatalogueForms.Droid
             // An out-of-range stored value, e.g. from older data, falls back to NONE.
             if (!Enum.IsDefined(typeof(RedButtonTypeEnum), mModel.SettingsRedButton.RedButtonType))
             {
-                mModel.SettingsRedButton.RedButtonType = RedButtonTypeEnum.NONE;
+                mModel.SettingsRedButton.RedButtonType = RedButtonTypeEnum.NOTHING;
                 SaveRedButtonModel(mModel.SettingsRedButton);
             }
         }

@@ -568,21 +568,21 @@ namespace CatalogueForms.Droid
 
             SettingsPush_LinearLayout_DaysOptions.Click += (sender, args) =>
             {
-                mPresenter.SetPeriodType(DayPeriodType.Day);
+                mPresenter.SetPeriodType(DayPeriodType.SINGLE);
             };
 
             SettingsPush_RadioButton_Days.Click += (sender, args) =>
             {
-                mPresenter.SetPeriodType(DayPeriodType.Day);
+                mPresenter.SetPeriodType(DayPeriodType.SINGLE);
             };
 
             SettingsPush_LinearLayout_GroupOptions.Click += (sender, args) =>
             {
-                mPresenter.SetPeriodType(DayPeriodType.Group);
+                mPresenter.SetPeriodType(DayPeriodType.WEEKDAYS);
             };
             SettingsPush_RadioButton_Group.Click += (sender, args) =>
             {
-                mPresenter.SetPeriodType(DayPeriodType.Group);
+                mPresenter.SetPeriodType(DayPeriodType.WEEKDAYS);
             };
 
             // The index is copied into a local so each handler captures its own value instead of
@@ -736,12 +736,12 @@ namespace CatalogueForms.Droid
             SettingsPush_LinearLayout_DaysHideable.Visibility = ViewStates.Gone;
             SettingsPush_LinearLayout_GroupHideable.Visibility = ViewStates.Gone;
 
-            if (type == DayPeriodType.Group)
+            if (type == DayPeriodType.WEEKDAYS)
             {
                 SettingsPush_RadioButton_Group.Checked = true;
                 SettingsPush_LinearLayout_GroupHideable.Visibility = ViewStates.Visible;
             }
-            else if (type == DayPeriodType.Day)
+            else if (type == DayPeriodType.SINGLE)
             {
                 SettingsPush_RadioButton_Days.Checked = true;
                 SettingsPush_LinearLayout_DaysHideable.Visibility = ViewStates.Visible;

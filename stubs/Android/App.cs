@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android: Android.App activities, the application and the manifest attributes.
 using System;
+using System.Collections.Generic;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -16,6 +17,10 @@ namespace Android.App
         public bool MainLauncher { get; set; }
         public bool NoHistory { get; set; }
         public LaunchMode LaunchMode { get; set; }
+
+        public bool ClearTaskOnLaunch { get; set; }
+
+        public bool FinishOnTaskLaunch { get; set; }
         public string Theme { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
     }
@@ -74,11 +79,6 @@ namespace Android.App
             }
         }
 
-        public void StartActivity(Type type)
-        {
-            StartActivity(new Intent(this, type));
-        }
-
         public virtual void StartActivityForResult(Intent intent, int requestCode)
         {
             Host.Current.StartActivity(this, intent, requestCode);
@@ -117,6 +117,53 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
+        }
+
+        protected virtual void OnSaveInstanceState(Bundle outState)
+        {
+        }
+
+        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState)
+        {
+        }
+
+        public virtual void OnLowMemory()
+        {
+        }
+
+        public Window Window { get; } = new Window();
+
+        /// <summary>The fragments shown over the activity, by tag.</summary>
+        internal Dictionary<string, Fragment> Fragments { get; } = new Dictionary<string, Fragment>();
+
+        public IWindowManager WindowManager
+        {
+            get { return new WindowManagerImpl(); }
+        }
+
+        public View CurrentFocus
+        {
+            get { return null; }
+        }
+
+        public bool MoveTaskToBack(bool nonRoot)
+        {
+            Host.Current.MoveToBack();
+            return true;
+        }
+
+        public FragmentManager FragmentManager
+        {
+            get { return new FragmentManager(this); }
+        }
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+        {
+        }
+
+        public void RunOnUiThread(Java.Lang.IRunnable action)
+        {
+            RunOnUiThread(action.Run);
         }
 
         protected virtual void OnRestart()
@@ -211,9 +258,17 @@ namespace Android.App
 
 namespace Android.Content.PM
 {
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0,
+    }
+
     public enum LaunchMode
     {
         Multiple = 0,
         SingleTop = 1,
+        SingleTask = 2,
+        SingleInstance = 3,
     }
 }

@@ -45,7 +45,17 @@ namespace Android.Content
 
         public virtual Java.Lang.Object GetSystemService(string name)
         {
-            return name == InputMethodService ? new Views.InputMethods.InputMethodManager() : null;
+            switch (name)
+            {
+                case InputMethodService:
+                    return new Views.InputMethods.InputMethodManager();
+                case AudioService:
+                    return new Media.AudioManager();
+                case LocationService:
+                    return new Locations.LocationManager();
+                default:
+                    return null;
+            }
         }
 
         public string GetString(int resId, params Java.Lang.Object[] formatArgs)
@@ -66,6 +76,19 @@ namespace Android.Content
             }
         }
 
+        public const string AudioService = "audio";
+        public const string LocationService = "location";
+
+        public Res.AssetManager Assets
+        {
+            get { return new Res.AssetManager(); }
+        }
+
+        public void StartActivity(Type type)
+        {
+            StartActivity(new Intent(this, type));
+        }
+
         public virtual void StartActivity(Intent intent)
         {
             Host.Current.StartActivity(this, intent, -1);
@@ -76,13 +99,44 @@ namespace Android.Content
     {
     }
 
+    /// <summary>The device has no content providers the app asks for: every query finds nothing.</summary>
     public class ContentResolver : Java.Lang.Object
     {
+        public Database.ICursor Query(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+        {
+            return null;
+        }
     }
 
+    /// <summary>
+    /// An explicit intent names an activity class of the app; an implicit one (action, data, type)
+    /// goes to another app, which the device records.
+    /// </summary>
     public class Intent : Java.Lang.Object
     {
-        readonly Dictionary<string, object> extras = new Dictionary<string, object>();
+        public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionDial = "android.intent.action.DIAL";
+        public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionPick = "android.intent.action.PICK";
+        public const string ActionChooser = "android.intent.action.CHOOSER";
+        public const string ExtraText = "android.intent.extra.TEXT";
+        public const string ExtraIntent = "android.intent.extra.INTENT";
+        public const string ExtraTitle = "android.intent.extra.TITLE";
+
+        public Intent()
+        {
+        }
+
+        public Intent(string action)
+        {
+            Action = action;
+        }
+
+        public Intent(string action, Net.Uri uri)
+        {
+            Action = action;
+            Data = uri;
+        }
 
         public Intent(Context packageContext, Type type)
         {
@@ -92,16 +146,123 @@ namespace Android.Content
         /// <summary>The activity class the intent names (Android's ComponentName).</summary>
         internal Type Component { get; }
 
+        public string Action { get; private set; }
+
+        public Net.Uri Data { get; private set; }
+
+        public string Type { get; private set; }
+
+        /// <summary>The extras; null while there are none, as on Android.</summary>
+        public OS.Bundle Extras { get; private set; }
+
+        public Intent SetAction(string action)
+        {
+            Action = action;
+            return this;
+        }
+
+        public Intent SetData(Net.Uri data)
+        {
+            Data = data;
+            return this;
+        }
+
+        public Intent SetType(string type)
+        {
+            Type = type;
+            return this;
+        }
+
+        Intent Put(string name, object value)
+        {
+            (Extras ?? (Extras = new OS.Bundle())).Values[name] = value;
+            return this;
+        }
+
         public Intent PutExtra(string name, string value)
         {
-            extras[name] = value;
-            return this;
+            return Put(name, value);
+        }
+
+        public Intent PutExtra(string name, int value)
+        {
+            return Put(name, value);
+        }
+
+        public Intent PutExtra(string name, bool value)
+        {
+            return Put(name, value);
+        }
+
+        public Intent PutExtra(string name, IParcelable value)
+        {
+            return Put(name, value);
         }
 
         public string GetStringExtra(string name)
         {
-            return extras.TryGetValue(name, out var value) ? value as string : null;
+            return Extras?.GetString(name);
         }
+
+        public int GetIntExtra(string name, int defaultValue)
+        {
+            return Extras != null ? Extras.GetInt(name, defaultValue) : defaultValue;
+        }
+
+        public bool GetBooleanExtra(string name, bool defaultValue)
+        {
+            return Extras != null ? Extras.GetBoolean(name, defaultValue) : defaultValue;
+        }
+
+        /// <summary>Every intent to another app finds one here: the device takes it and records it.</summary>
+        public ComponentName ResolveActivity(PackageManager pm)
+        {
+            return Component != null ? new ComponentName(pm.ToString(), Component.FullName) : new ComponentName("device", Action);
+        }
+
+        public static Intent CreateChooser(Intent target, string title)
+        {
+            return new Intent(ActionChooser).Put(ExtraIntent, target).Put(ExtraTitle, title);
+        }
+
+        /// <summary>What the device shows of an intent to another app: action, data, type and extras.</summary>
+        public override string ToString()
+        {
+            var target = Extras?.Get(ExtraIntent) as Intent;
+            if (Action == ActionChooser && target != null)
+            {
+                return target.ToString();
+            }
+            var text = Action + (Data != null ? " " + Data : "") + (Type != null ? " type=" + Type : "");
+            return Extras == null ? text : text + " " + string.Join(" ", Extras.Values.Select(e => e.Key + "=" + e.Value));
+        }
+    }
+
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which)
+        {
+            Which = which;
+        }
+
+        public int Which { get; }
+    }
+
+    public interface IParcelable
+    {
+    }
+
+    public class ComponentName : Java.Lang.Object
+    {
+        public ComponentName(string pkg, string cls)
+        {
+            PackageName = pkg;
+            ClassName = cls;
+        }
+
+        public string PackageName { get; }
+
+        public string ClassName { get; }
     }
 
     public enum FileCreationMode
@@ -112,6 +273,7 @@ namespace Android.Content
     public interface ISharedPreferences
     {
         string GetString(string key, string defValue);
+        bool GetBoolean(string key, bool defValue);
         int GetInt(string key, int defValue);
         ISharedPreferencesEditor Edit();
     }
@@ -119,6 +281,7 @@ namespace Android.Content
     public interface ISharedPreferencesEditor
     {
         ISharedPreferencesEditor PutString(string key, string value);
+        ISharedPreferencesEditor PutBoolean(string key, bool value);
         ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor Clear();
         bool Commit();
@@ -142,7 +305,7 @@ namespace Android.Content
             {
                 foreach (var e in XDocument.Load(file).Root.Elements())
                 {
-                    values[(string)e.Attribute("name")] = e.Name == "int" ? (int)e.Attribute("value") : e.Value;
+                    values[(string)e.Attribute("name")] = e.Name == "int" ? (int)e.Attribute("value") : e.Name == "boolean" ? (bool)e.Attribute("value") : (object)e.Value;
                 }
             }
         }
@@ -153,6 +316,11 @@ namespace Android.Content
         }
 
         public int GetInt(string key, int defValue)
+        {
+            return Get(key, defValue);
+        }
+
+        public bool GetBoolean(string key, bool defValue)
         {
             return Get(key, defValue);
         }
@@ -182,6 +350,12 @@ namespace Android.Content
             }
 
             public ISharedPreferencesEditor PutString(string key, string value)
+            {
+                changes[key] = value;
+                return this;
+            }
+
+            public ISharedPreferencesEditor PutBoolean(string key, bool value)
             {
                 changes[key] = value;
                 return this;
@@ -219,8 +393,8 @@ namespace Android.Content
                         }
                     }
                     Directory.CreateDirectory(Path.GetDirectoryName(prefs.file));
-                    new XElement("map", prefs.values.Select(v => v.Value is int
-                        ? new XElement("int", new XAttribute("name", v.Key), new XAttribute("value", v.Value))
+                    new XElement("map", prefs.values.Select(v => v.Value is int || v.Value is bool
+                        ? new XElement(v.Value is int ? "int" : "boolean", new XAttribute("name", v.Key), new XAttribute("value", v.Value))
                         : new XElement("string", new XAttribute("name", v.Key), v.Value))).Save(prefs.file);
                 }
                 return true;

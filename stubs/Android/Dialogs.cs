@@ -1,5 +1,10 @@
 // Stand-in for Mono.Android: Android.App dialogs, which the device shows until it answers them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
+using Android.OS;
+using Android.Views;
 using StandIn;
 
 namespace Android.App
@@ -13,6 +18,9 @@ namespace Android.App
 
         public Context Context { get; }
 
+        /// <summary>What the dialog shows: a dialog fragment's view, for the device's screen.</summary>
+        internal Android.Views.View View { get; set; }
+
         public bool IsShowing { get; private set; }
 
         public void Show()
@@ -24,12 +32,30 @@ namespace Android.App
             }
         }
 
+        public Android.Views.Window Window { get; } = new Android.Views.Window();
+
+        public View CurrentFocus
+        {
+            get { return null; }
+        }
+
+        public event EventHandler DismissEvent;
+
+        public void SetCancelable(bool flag)
+        {
+        }
+
+        public void Hide()
+        {
+        }
+
         public void Dismiss()
         {
             if (IsShowing)
             {
                 IsShowing = false;
                 Host.Current.Dismiss(this);
+                DismissEvent?.Invoke(this, EventArgs.Empty);
             }
         }
     }
@@ -46,12 +72,190 @@ namespace Android.App
         {
             Message = message;
         }
+
+        public void SetTitle(string title)
+        {
+            Title = title;
+        }
+
+        internal string Title { get; private set; }
+
+        /// <summary>The buttons (positive, negative, neutral) and list rows the device can choose.</summary>
+        internal List<(string Text, EventHandler<DialogClickEventArgs> Handler)> Buttons { get; } = new List<(string, EventHandler<DialogClickEventArgs>)>();
+
+        internal string[] Items { get; set; }
+
+        internal EventHandler<DialogClickEventArgs> ItemHandler { get; set; }
+
+        public void SetButton(string text, EventHandler<DialogClickEventArgs> handler)
+        {
+            Buttons.Add((text, handler));
+        }
+
+        /// <summary>The user chose button or row N: rows first, then the buttons.</summary>
+        internal void Choose(int n)
+        {
+            var items = Items?.Length ?? 0;
+            if (n < items)
+            {
+                ItemHandler?.Invoke(this, new DialogClickEventArgs(n));
+            }
+            else
+            {
+                Buttons[n - items].Handler?.Invoke(this, new DialogClickEventArgs(n - items));
+            }
+            Dismiss();
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly AlertDialog dialog;
+
+            public Builder(Context context)
+            {
+                dialog = new AlertDialog(context);
+            }
+
+            public Builder SetTitle(string title)
+            {
+                dialog.SetTitle(title);
+                return this;
+            }
+
+            public Builder SetMessage(string message)
+            {
+                dialog.SetMessage(message);
+                return this;
+            }
+
+            public Builder SetCancelable(bool cancelable)
+            {
+                return this;
+            }
+
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
+            {
+                dialog.SetButton(text, handler);
+                return this;
+            }
+
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler)
+            {
+                dialog.SetButton(text, handler);
+                return this;
+            }
+
+            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler)
+            {
+                return SetNegativeButton(dialog.Context.Resources.GetString(textId), handler);
+            }
+
+            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
+            {
+                dialog.Items = items;
+                dialog.ItemHandler = handler;
+                return this;
+            }
+
+            public AlertDialog Create()
+            {
+                return dialog;
+            }
+
+            public AlertDialog Show()
+            {
+                dialog.Show();
+                return dialog;
+            }
+        }
     }
 
     public class ProgressDialog : AlertDialog
     {
+        public ProgressDialog(Context context, int theme) : base(context)
+        {
+        }
+
         public ProgressDialog(Context context) : base(context)
         {
+        }
+    }
+
+    public class FragmentManager : Java.Lang.Object
+    {
+        public Fragment FindFragmentByTag(string tag)
+        {
+            return Activity.Fragments.TryGetValue(tag, out var fragment) ? fragment : null;
+        }
+
+        internal FragmentManager(Activity activity)
+        {
+            Activity = activity;
+        }
+
+        internal Activity Activity { get; }
+    }
+
+    public class Fragment : Java.Lang.Object
+    {
+        public Activity Activity { get; internal set; }
+
+        public Bundle Arguments { get; set; }
+
+        public Content.Res.Resources Resources
+        {
+            get { return Activity.Resources; }
+        }
+
+        public virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            return null;
+        }
+
+        public virtual void OnActivityCreated(Bundle savedInstanceState)
+        {
+        }
+
+        public virtual void OnResume()
+        {
+        }
+
+        public virtual void OnDestroy()
+        {
+        }
+
+        public void StartActivity(Intent intent)
+        {
+            Activity.StartActivity(intent);
+        }
+    }
+
+    /// <summary>A fragment shown as a dialog over its activity: its view is what the device shows until it is dismissed.</summary>
+    public class DialogFragment : Fragment
+    {
+        public Dialog Dialog { get; private set; }
+
+        public void Show(FragmentManager manager, string tag)
+        {
+            Activity = manager.Activity;
+            Activity.Fragments[tag] = this;
+            Dialog = new Dialog(Activity);
+            OnCreate(Arguments);
+            Dialog.View = OnCreateView(Activity.LayoutInflater, null, null);
+            OnActivityCreated(null);
+            Dialog.Show();
+            OnResume();
+        }
+
+        public void Dismiss()
+        {
+            Dialog?.Dismiss();
+            Activity.Fragments.Remove(Activity.Fragments.FirstOrDefault(f => f.Value == this).Key ?? "");
+            OnDestroy();
         }
     }
 }

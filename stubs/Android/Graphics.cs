@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android: Android.Graphics colours and drawables (kept, never drawn).
 using System;
 using System.Globalization;
+using System.Linq;
 
 namespace Android.Graphics
 {
@@ -34,6 +35,69 @@ namespace Android.Graphics
             var value = uint.Parse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
             return new Color((int)(hex.Length == 6 ? value | 0xFF000000 : value));
         }
+    }
+
+    /// <summary>A picture: its size and where it came from (a drawable's name, a file, a download).</summary>
+    public sealed class Bitmap : Java.Lang.Object
+    {
+        internal Bitmap(string source, int width, int height)
+        {
+            Source = source;
+            Width = width;
+            Height = height;
+        }
+
+        internal string Source { get; }
+
+        public int Width { get; }
+
+        public int Height { get; }
+
+        public bool IsRecycled { get; private set; }
+
+        public void Recycle()
+        {
+            IsRecycled = true;
+        }
+
+        public override string ToString()
+        {
+            return Source;
+        }
+    }
+
+    public static class BitmapFactory
+    {
+        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id)
+        {
+            return new Bitmap(((Drawables.BitmapDrawable)res.GetDrawable(id)).Name, 1, 1);
+        }
+
+        /// <summary>A PNG or JPEG picture (its size read from its header), or null for other data, as Android returns.</summary>
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
+        {
+            var png = new byte[] { 0x89, 0x50, 0x4E, 0x47 };
+            if (length >= 24 && data.Skip(offset).Take(4).SequenceEqual(png))
+            {
+                int Int(int at) => data[offset + at] << 24 | data[offset + at + 1] << 16 | data[offset + at + 2] << 8 | data[offset + at + 3];
+                return new Bitmap("png " + Int(16) + "x" + Int(20), Int(16), Int(20));
+            }
+            if (length >= 3 && data[offset] == 0xFF && data[offset + 1] == 0xD8)
+            {
+                return new Bitmap("jpeg", 1, 1);
+            }
+            return null;
+        }
+    }
+
+    public class Point : Java.Lang.Object
+    {
+        public int X;
+        public int Y;
+    }
+
+    public class Matrix : Java.Lang.Object
+    {
     }
 
     public class PorterDuff : Java.Lang.Object
@@ -77,10 +141,37 @@ namespace Android.Graphics.Drawables
         }
     }
 
+    public class ColorDrawable : Drawable
+    {
+        public ColorDrawable(Color color)
+        {
+        }
+    }
+
+    public class StateListDrawable : Drawable
+    {
+        public void AddState(int[] stateSet, Drawable drawable)
+        {
+        }
+    }
+
     public class LayerDrawable : Drawable
     {
+        readonly Drawable[] layers;
+
+        public int NumberOfLayers
+        {
+            get { return layers.Length; }
+        }
+
+        public Drawable GetDrawable(int index)
+        {
+            return layers[index];
+        }
+
         public LayerDrawable(Drawable[] layers)
         {
+            this.layers = layers;
         }
     }
 
@@ -91,6 +182,14 @@ namespace Android.Graphics.Drawables
         {
             Name = name;
         }
+
+        public BitmapDrawable(Android.Content.Res.Resources res, Bitmap bitmap)
+        {
+            Bitmap = bitmap;
+            Name = bitmap?.ToString();
+        }
+
+        public Bitmap Bitmap { get; }
 
         internal string Name { get; }
     }

@@ -28,6 +28,9 @@ namespace StandIn
         public ResourceTable Table { get; }
         public Dictionary<string, ISharedPreferences> Preferences { get; } = new Dictionary<string, ISharedPreferences>();
 
+        /// <summary>The runtime permissions the user granted the app.</summary>
+        public HashSet<string> Granted { get; } = new HashSet<string>();
+
         protected Host(Assembly app, string dataDir)
         {
             App = app;
@@ -49,6 +52,9 @@ namespace StandIn
         public abstract void Finish(Activity activity);
 
         public abstract void Show(Dialog dialog);
+
+        /// <summary>The app's task goes to the background, as the home key sends it.</summary>
+        public abstract void MoveToBack();
 
         public abstract void Dismiss(Dialog dialog);
     }

@@ -3,9 +3,30 @@ using System;
 
 namespace Java.Lang
 {
-    public class Object
+    public class Object : IDisposable
     {
         readonly object value;
+
+        /// <summary>There is no Java peer here: every object has the same null handle.</summary>
+        public IntPtr Handle
+        {
+            get { return IntPtr.Zero; }
+        }
+
+        /// <summary>The Java class of the object, by its .NET name.</summary>
+        public Class Class
+        {
+            get { return new Class(GetType().FullName); }
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public static explicit operator int(Object value)
+        {
+            return (int)value.value;
+        }
 
         public Object()
         {
@@ -31,6 +52,41 @@ namespace Java.Lang
             return value != null ? value.ToString() : base.ToString();
         }
 
+    }
+
+    public sealed class Class : Object
+    {
+        internal Class(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
+
+    public sealed class Long : Object
+    {
+    }
+
+    public class ClassNotFoundException : Exception
+    {
+        public ClassNotFoundException(string message) : base(message)
+        {
+        }
+    }
+
+    public class NoSuchFieldError : Exception
+    {
+        public NoSuchFieldError(string message) : base(message)
+        {
+        }
+    }
+
+    public class IllegalStateException : Exception
+    {
+        public IllegalStateException(string message) : base(message)
+        {
+        }
     }
 
     public interface IRunnable
@@ -59,5 +115,26 @@ namespace Java.Lang.Reflect
     // ItemWrap imports this namespace without calling anything in it.
     public abstract class Method : Java.Lang.Object
     {
+    }
+}
+
+namespace Java.IO
+{
+    /// <summary>An open file of the app (an asset or a file under its data folder), by its path.</summary>
+    public sealed class FileDescriptor : Java.Lang.Object
+    {
+        internal FileDescriptor(string path)
+        {
+            Path = path;
+        }
+
+        internal string Path { get; }
+    }
+
+    public class FileNotFoundException : System.IO.FileNotFoundException
+    {
+        public FileNotFoundException(string message) : base(message)
+        {
+        }
     }
 }

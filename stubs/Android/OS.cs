@@ -7,6 +7,42 @@ namespace Android.OS
 {
     public sealed class Bundle : Java.Lang.Object
     {
+        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+
+        internal object Get(string key)
+        {
+            return Values.TryGetValue(key, out var value) ? value : null;
+        }
+
+        public string GetString(string key)
+        {
+            return Get(key) as string;
+        }
+
+        public int GetInt(string key, int defaultValue = 0)
+        {
+            return Get(key) is int value ? value : defaultValue;
+        }
+
+        public bool GetBoolean(string key, bool defaultValue = false)
+        {
+            return Get(key) is bool value ? value : defaultValue;
+        }
+
+        public void PutString(string key, string value)
+        {
+            Values[key] = value;
+        }
+
+        public void PutInt(string key, int value)
+        {
+            Values[key] = value;
+        }
+
+        public void PutBoolean(string key, bool value)
+        {
+            Values[key] = value;
+        }
     }
 
     public interface IBinder

@@ -18,6 +18,21 @@ namespace Android.Content.Res
             return ResourceTable.Format(GetString(id), formatArgs);
         }
 
+        public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
+
+        /// <summary>A dimen of Resources/values in pixels (dp and sp at the display's density).</summary>
+        public float GetDimension(int id)
+        {
+            var text = Host.Current.Table.Value("dimen", "Dimension", id);
+            var number = float.Parse(System.Text.RegularExpressions.Regex.Match(text, "^[0-9.]+").Value, System.Globalization.CultureInfo.InvariantCulture);
+            return text.EndsWith("px") ? number : number * DisplayMetrics.Density;
+        }
+
+        public int GetDimensionPixelSize(int id)
+        {
+            return (int)Math.Round(GetDimension(id));
+        }
+
         public Drawable GetDrawable(int id)
         {
             var table = Host.Current.Table;
@@ -31,6 +46,62 @@ namespace Android.Content.Res
             public NotFoundException(string message) : base(message)
             {
             }
+        }
+    }
+
+    /// <summary>The phone's display: 1080 x 1920 pixels at density 3.</summary>
+    public class DisplayMetrics : Java.Lang.Object
+    {
+        public float Density { get; } = 3f;
+
+        public int WidthPixels { get; } = 1080;
+
+        public int HeightPixels { get; } = 1920;
+    }
+
+    /// <summary>The app's Assets/ folder, next to the app.</summary>
+    public class AssetManager : Java.Lang.Object
+    {
+        public AssetFileDescriptor OpenFd(string fileName)
+        {
+            var path = System.IO.Path.Combine(Host.Current.AppDir, "Assets", fileName);
+            if (!System.IO.File.Exists(path))
+            {
+                throw new Java.IO.FileNotFoundException(fileName);
+            }
+            return new AssetFileDescriptor(path);
+        }
+
+        public System.IO.Stream Open(string fileName)
+        {
+            var path = System.IO.Path.Combine(Host.Current.AppDir, "Assets", fileName);
+            if (!System.IO.File.Exists(path))
+            {
+                throw new Java.IO.FileNotFoundException(fileName);
+            }
+            return System.IO.File.OpenRead(path);
+        }
+    }
+
+    public class AssetFileDescriptor : Java.Lang.Object
+    {
+        internal AssetFileDescriptor(string path)
+        {
+            FileDescriptor = new Java.IO.FileDescriptor(path);
+            Length = new System.IO.FileInfo(path).Length;
+        }
+
+        public Java.IO.FileDescriptor FileDescriptor { get; }
+
+        public long StartOffset
+        {
+            get { return 0; }
+        }
+
+        public long Length { get; }
+
+        public void Close()
+        {
         }
     }
 

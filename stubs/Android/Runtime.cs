@@ -1,4 +1,6 @@
 // Stand-in for Mono.Android: Android.Runtime, Android.Util, Android.Preferences and the framework's Android.Resource ids.
+using System;
+using System.Linq;
 using Android.Content;
 using StandIn;
 
@@ -35,6 +37,12 @@ namespace Android.Util
             Host.Current?.Record("log", "D/" + tag + ": " + msg);
             return 0;
         }
+
+        public static int Warn(string tag, string msg, Exception tr = null)
+        {
+            Host.Current?.Record("log", "W/" + tag + ": " + msg + (tr != null ? " " + tr.GetType().Name + ": " + tr.Message : ""));
+            return 0;
+        }
     }
 }
 
@@ -51,9 +59,50 @@ namespace Android.Preferences
 
 namespace Android.Net
 {
-    // ItemWrap imports this namespace without calling anything in it.
-    public abstract class Uri : Java.Lang.Object
+    /// <summary>scheme:scheme-specific-part, as Android parses it.</summary>
+    public class Uri : Java.Lang.Object, Content.IParcelable
     {
+        readonly string text;
+
+        Uri(string text)
+        {
+            this.text = text;
+        }
+
+        public static Uri Parse(string uriString)
+        {
+            return new Uri(uriString);
+        }
+
+        public string Scheme
+        {
+            get { return text.IndexOf(':') > 0 ? text.Substring(0, text.IndexOf(':')) : null; }
+        }
+
+        public string EncodedSchemeSpecificPart
+        {
+            get { return Scheme == null ? text : text.Substring(Scheme.Length + 1); }
+        }
+
+        public string Host
+        {
+            get { return System.Uri.TryCreate(text, System.UriKind.Absolute, out var u) ? u.Host : null; }
+        }
+
+        public string LastPathSegment
+        {
+            get { return Path?.Split('/').LastOrDefault(s => s.Length > 0); }
+        }
+
+        public string Path
+        {
+            get { return System.Uri.TryCreate(text, System.UriKind.Absolute, out var u) ? System.Uri.UnescapeDataString(u.AbsolutePath) : text; }
+        }
+
+        public override string ToString()
+        {
+            return text;
+        }
     }
 }
 
@@ -94,6 +143,84 @@ namespace Android.Text
         public enum TruncateAt
         {
             End = 2,
+        }
+    }
+}
+
+namespace Android.Runtime
+{
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : Attribute
+    {
+    }
+
+    public enum JniHandleOwnership
+    {
+        DoNotTransfer = 0,
+    }
+
+    /// <summary>There is no Java VM here: a class or field looked up through JNI is not found.</summary>
+    public static class JNIEnv
+    {
+        public static IntPtr FindClass(string classname)
+        {
+            throw new Java.Lang.ClassNotFoundException(classname);
+        }
+
+        public static IntPtr GetFieldID(IntPtr jclass, string name, string sig)
+        {
+            throw new Java.Lang.NoSuchFieldError(name);
+        }
+
+        public static void SetField(IntPtr jobject, IntPtr jfieldID, IntPtr val)
+        {
+        }
+    }
+}
+
+namespace Android
+{
+    public static class Manifest
+    {
+        public static class Permission
+        {
+            public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
+            public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
+            public const string ReadContacts = "android.permission.READ_CONTACTS";
+        }
+    }
+}
+
+namespace Android.OS
+{
+    public static class Build
+    {
+        public static string Brand { get; } = "standin";
+    }
+}
+
+namespace Android.Provider
+{
+    public static class ContactsContract
+    {
+        public static class CommonDataKinds
+        {
+            public static class Phone
+            {
+                public const string Number = "data1";
+
+                public static Net.Uri ContentUri { get; } = Net.Uri.Parse("content://com.android.contacts/data/phones");
+
+                public static class InterfaceConsts
+                {
+                    public const string ContactId = "contact_id";
+                }
+            }
+        }
+
+        public static class Contacts
+        {
+            public static Net.Uri ContentUri { get; } = Net.Uri.Parse("content://com.android.contacts/contacts");
         }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for the Android Support Library v4 (Xamarin.Android.Support.v4): fragment activity and drawer layout.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -8,6 +9,131 @@ namespace Android.Support.V4.App
 {
     public class FragmentActivity : Android.App.Activity
     {
+        public FragmentManager SupportFragmentManager
+        {
+            get { return new FragmentManager(this); }
+        }
+
+        protected virtual void OnResumeFragments()
+        {
+        }
+    }
+
+    public class FragmentManager : Android.App.FragmentManager
+    {
+        internal FragmentManager(Android.App.Activity activity) : base(activity)
+        {
+        }
+    }
+
+    public class Fragment : Android.App.Fragment
+    {
+    }
+
+    public class DialogFragment : Android.App.DialogFragment
+    {
+    }
+}
+
+namespace Android.Support.V4.Content
+{
+    public static class ContextCompat
+    {
+        public static Android.Content.PM.Permission CheckSelfPermission(Context context, string permission)
+        {
+            lock (StandIn.Host.Current.Granted)
+            {
+                return StandIn.Host.Current.Granted.Contains(permission) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied;
+            }
+        }
+    }
+}
+
+namespace Android.Support.V4.App
+{
+    /// <summary>The device's user accepts every permission the app asks for; the answer comes on the main looper.</summary>
+    public static class ActivityCompat
+    {
+        public static void RequestPermissions(Android.App.Activity activity, string[] permissions, int requestCode)
+        {
+            lock (StandIn.Host.Current.Granted)
+            {
+                StandIn.Host.Current.Granted.UnionWith(permissions);
+            }
+            StandIn.Host.Current.Record("permission", "granted " + string.Join(", ", permissions));
+            var results = permissions.Select(p => Android.Content.PM.Permission.Granted).ToArray();
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => activity.OnRequestPermissionsResult(requestCode, permissions, results));
+        }
+    }
+}
+
+namespace Android.Support.V4.View
+{
+    public abstract class PagerAdapter : Java.Lang.Object
+    {
+        public abstract int Count { get; }
+
+        public abstract Java.Lang.Object InstantiateItem(ViewGroup container, int position);
+
+        public abstract void DestroyItem(ViewGroup container, int position, Java.Lang.Object obj);
+
+        public abstract bool IsViewFromObject(Android.Views.View view, Java.Lang.Object obj);
+
+        public virtual void NotifyDataSetChanged()
+        {
+        }
+    }
+
+    /// <summary>Pages from its adapter; the current page is the one on the screen.</summary>
+    public class ViewPager : ViewGroup
+    {
+        PagerAdapter adapter;
+        int current;
+
+        public ViewPager(Context context) : base(context)
+        {
+        }
+
+        public PagerAdapter Adapter
+        {
+            get { return adapter; }
+            set
+            {
+                adapter = value;
+                current = 0;
+                Page();
+            }
+        }
+
+        public int CurrentItem
+        {
+            get { return current; }
+            set { SetCurrentItem(value, false); }
+        }
+
+        public void SetCurrentItem(int item, bool smoothScroll)
+        {
+            current = Math.Max(0, Math.Min(item, (adapter?.Count ?? 1) - 1));
+            Page();
+        }
+
+        /// <summary>The adapter's view of the current page is the pager's one child.</summary>
+        void Page()
+        {
+            foreach (var child in Children.ToList())
+            {
+                adapter?.DestroyItem(this, 0, child);
+            }
+            Children.Clear();
+            if (adapter != null && adapter.Count > 0)
+            {
+                var page = adapter.InstantiateItem(this, current);
+                if (page is Android.Views.View view && !Children.Contains(view))
+                {
+                    Children.Add(view);
+                }
+            }
+        }
     }
 }
 
@@ -16,28 +142,37 @@ namespace Android.Support.V4.Widget
     /// <summary>The first child is the content; the others are drawers, shown only while open.</summary>
     public class DrawerLayout : ViewGroup
     {
-        readonly HashSet<View> open = new HashSet<View>();
+        readonly HashSet<Android.Views.View> open = new HashSet<Android.Views.View>();
 
         public DrawerLayout(Context context) : base(context)
         {
         }
 
-        public bool IsDrawerOpen(View drawerView)
+        public const int LockModeLockedClosed = 1;
+
+        public int DrawerLockMode { get; private set; }
+
+        public void SetDrawerLockMode(int lockMode)
+        {
+            DrawerLockMode = lockMode;
+        }
+
+        public bool IsDrawerOpen(Android.Views.View drawerView)
         {
             return open.Contains(drawerView);
         }
 
-        public void OpenDrawer(View drawerView)
+        public void OpenDrawer(Android.Views.View drawerView)
         {
             open.Add(drawerView);
         }
 
-        public void CloseDrawer(View drawerView)
+        public void CloseDrawer(Android.Views.View drawerView)
         {
             open.Remove(drawerView);
         }
 
-        internal override IEnumerable<View> Shown
+        internal override IEnumerable<Android.Views.View> Shown
         {
             get { return Children.Take(1).Concat(Children.Skip(1).Where(open.Contains)); }
         }

@@ -31,7 +31,81 @@ namespace Android.Views
 
         public Context Context { get; }
 
+        public Content.Res.Resources Resources
+        {
+            get { return Context.Resources; }
+        }
+
         public int Id { get; set; } = -1;
+
+        public bool Focusable { get; set; } = true;
+
+        public bool FocusableInTouchMode { get; set; }
+
+        public bool IsFocused { get; private set; }
+
+        public ViewGroup.LayoutParams LayoutParameters { get; set; } = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+
+        public event EventHandler<FocusChangeEventArgs> FocusChange;
+
+        public bool RequestFocus()
+        {
+            if (!IsFocused)
+            {
+                IsFocused = true;
+                FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
+            }
+            return true;
+        }
+
+        public void ClearFocus()
+        {
+            if (IsFocused)
+            {
+                IsFocused = false;
+                FocusChange?.Invoke(this, new FocusChangeEventArgs(false));
+            }
+        }
+
+        public View FocusSearch(FocusSearchDirection direction)
+        {
+            return null;
+        }
+
+        public void BringToFront()
+        {
+        }
+
+        public void SetMinimumWidth(int minWidth)
+        {
+        }
+
+        public void SetPadding(int left, int top, int right, int bottom)
+        {
+        }
+
+        public void SetBackgroundResource(int resid)
+        {
+        }
+
+        public void SetBackgroundDrawable(Graphics.Drawables.Drawable d)
+        {
+        }
+
+        public bool CallOnClick()
+        {
+            return PerformClick();
+        }
+
+        public class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs(bool hasFocus)
+            {
+                HasFocus = hasFocus;
+            }
+
+            public bool HasFocus { get; }
+        }
 
         public ViewStates Visibility { get; set; }
 
@@ -61,6 +135,10 @@ namespace Android.Views
             return Id == id ? this : null;
         }
 
+        protected virtual void OnDetachedFromWindow()
+        {
+        }
+
         public virtual bool PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);
@@ -81,6 +159,27 @@ namespace Android.Views
             Children.Add(child);
         }
 
+        public virtual void RemoveView(View view)
+        {
+            Children.Remove(view);
+        }
+
+        public class LayoutParams : Java.Lang.Object
+        {
+            public const int MatchParent = -1;
+            public const int WrapContent = -2;
+
+            public LayoutParams(int width, int height)
+            {
+                Width = width;
+                Height = height;
+            }
+
+            public int Width { get; set; }
+
+            public int Height { get; set; }
+        }
+
         /// <summary>The children on the screen when this group is: all of them here, the open ones of a drawer.</summary>
         internal virtual IEnumerable<View> Shown
         {
@@ -93,8 +192,78 @@ namespace Android.Views
         }
     }
 
+    public enum ScrollbarStyles
+    {
+        OutsideOverlay = 33554432,
+    }
+
+    public enum FocusSearchDirection
+    {
+        Forward = 2,
+        Down = 130,
+    }
+
+    [Flags]
+    public enum GravityFlags
+    {
+        Top = 48,
+    }
+
+    [Flags]
+    public enum SoftInput
+    {
+        StateHidden = 2,
+        StateAlwaysHidden = 3,
+        StateVisible = 4,
+        StateAlwaysVisible = 5,
+        AdjustResize = 16,
+        AdjustPan = 32,
+    }
+
+    public enum WindowFeatures
+    {
+        NoTitle = 1,
+    }
+
+    public class Window : Java.Lang.Object
+    {
+        public bool RequestFeature(WindowFeatures featureId)
+        {
+            return true;
+        }
+
+        public void SetSoftInputMode(SoftInput mode)
+        {
+        }
+    }
+
+    public interface IWindowManager
+    {
+        Display DefaultDisplay { get; }
+    }
+
+    sealed class WindowManagerImpl : Java.Lang.Object, IWindowManager
+    {
+        public Display DefaultDisplay
+        {
+            get { return new Display(); }
+        }
+    }
+
+    /// <summary>The phone's screen: 1080 x 1920 pixels.</summary>
+    public class Display : Java.Lang.Object
+    {
+        public void GetSize(Graphics.Point outSize)
+        {
+            outSize.X = 1080;
+            outSize.Y = 1920;
+        }
+    }
+
     public enum Keycode
     {
+        Tab = 61,
+        Enter = 66,
         Back = 4,
         Menu = 82,
     }
@@ -102,16 +271,28 @@ namespace Android.Views
     public enum KeyEventActions
     {
         Down = 0,
+        Up = 1,
+    }
+
+    [Flags]
+    public enum KeyEventFlags
+    {
+        None = 0,
     }
 
     public class KeyEvent : Java.Lang.Object
     {
         public KeyEvent(KeyEventActions action, Keycode code)
         {
+            Action = action;
             KeyCode = code;
         }
 
         public Keycode KeyCode { get; }
+
+        public KeyEventActions Action { get; }
+
+        public KeyEventFlags Flags { get; }
 
         internal bool IsTracking { get; set; }
     }
@@ -140,6 +321,22 @@ namespace Android.Views
         public static LayoutInflater From(Context context)
         {
             return new LayoutInflater(context);
+        }
+
+        public static LayoutInflater FromContext(Context context)
+        {
+            return new LayoutInflater(context);
+        }
+
+        public View Inflate(int resource, ViewGroup root, bool attachToRoot)
+        {
+            var view = Inflate(resource, null);
+            if (root != null && attachToRoot)
+            {
+                root.AddView(view);
+                return root;
+            }
+            return view;
         }
 
         public View Inflate(int resource, ViewGroup root)
@@ -211,6 +408,14 @@ namespace Android.Views.InputMethods
     public enum HideSoftInputFlags
     {
         None = 0,
+        NotAlways = 2,
+    }
+
+    public enum ImeAction
+    {
+        Next = 5,
+        Done = 6,
+        Search = 3,
     }
 
     /// <summary>There is no on-screen keyboard: hiding it succeeds.</summary>

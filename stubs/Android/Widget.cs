@@ -1,5 +1,8 @@
 // Stand-in for Mono.Android: Android.Widget widgets, adapters and toasts.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Views.InputMethods;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
@@ -16,7 +19,72 @@ namespace Android.Widget
         {
         }
 
-        public string Text { get; set; } = "";
+        string text = "";
+        readonly List<ITextWatcher> watchers = new List<ITextWatcher>();
+
+        /// <summary>Setting the text tells the watchers, as typing does.</summary>
+        public string Text
+        {
+            get { return text; }
+            set
+            {
+                var old = text;
+                value = value ?? "";
+                if (old == value)
+                {
+                    return;
+                }
+                var s = new Java.Lang.String(value);
+                foreach (var watcher in watchers.ToArray())
+                {
+                    watcher.BeforeTextChanged(new Java.Lang.String(old), 0, old.Length, value.Length);
+                }
+                text = value;
+                foreach (var watcher in watchers.ToArray())
+                {
+                    watcher.OnTextChanged(s, 0, old.Length, value.Length);
+                }
+                TextChanged?.Invoke(this, new TextChangedEventArgs(s));
+                var editable = new Editable(value);
+                foreach (var watcher in watchers.ToArray())
+                {
+                    watcher.AfterTextChanged(editable);
+                }
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
+            }
+        }
+
+        public event EventHandler<TextChangedEventArgs> TextChanged;
+
+        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+
+        public event EventHandler<EditorActionEventArgs> EditorAction;
+
+        public void AddTextChangedListener(ITextWatcher watcher)
+        {
+            watchers.Add(watcher);
+        }
+
+        /// <summary>The keyboard's action key (Done, Search) pressed in this field.</summary>
+        internal void PerformEditorAction(ImeAction action)
+        {
+            EditorAction?.Invoke(this, new EditorActionEventArgs(action));
+        }
+
+        public class EditorActionEventArgs : EventArgs
+        {
+            public EditorActionEventArgs(ImeAction actionId, KeyEvent e = null)
+            {
+                ActionId = actionId;
+                Event = e;
+            }
+
+            public ImeAction ActionId { get; }
+
+            public KeyEvent Event { get; }
+
+            public bool Handled { get; set; }
+        }
 
         public string Hint { get; set; }
 
@@ -27,6 +95,30 @@ namespace Android.Widget
         }
 
         public void SetTextColor(ColorStateList colors)
+        {
+        }
+
+        public void SetTextColor(Graphics.Color color)
+        {
+        }
+
+        public void SetSingleLine(bool singleLine = true)
+        {
+        }
+
+        public void SetLines(int lines)
+        {
+        }
+
+        public void SetCursorVisible(bool visible)
+        {
+        }
+
+        public GravityFlags Gravity { get; set; }
+
+        public InputTypes InputType { get; set; }
+
+        public void SetFilters(IInputFilter[] filters)
         {
         }
     }
@@ -44,6 +136,12 @@ namespace Android.Widget
         {
         }
 
+        public ImageView(Context context, Android.Util.IAttributeSet attrs) : base(context)
+        {
+        }
+
+        public Drawable Drawable { get; private set; }
+
         /// <summary>The drawable resource shown, by name (star_on), for the device's screen.</summary>
         internal string Image { get; private set; }
 
@@ -52,8 +150,9 @@ namespace Android.Widget
             Image = ((BitmapDrawable)Context.Resources.GetDrawable(resId)).Name;
         }
 
-        public void SetImageDrawable(Drawable drawable)
+        public virtual void SetImageDrawable(Drawable drawable)
         {
+            Drawable = drawable;
             Image = (drawable as BitmapDrawable)?.Name;
         }
     }
@@ -62,6 +161,33 @@ namespace Android.Widget
     {
         public LinearLayout(Context context) : base(context)
         {
+        }
+
+        public LinearLayout(Context context, Android.Util.IAttributeSet attrs) : base(context)
+        {
+        }
+
+        public LinearLayout(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context)
+        {
+        }
+
+        public LinearLayout(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context)
+        {
+        }
+
+        protected LinearLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(Android.App.Application.Context)
+        {
+        }
+
+        public new class LayoutParams : ViewGroup.LayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public LayoutParams(int width, int height, float weight) : base(width, height)
+            {
+            }
         }
     }
 
@@ -96,9 +222,11 @@ namespace Android.Widget
 
         public abstract int Count { get; }
 
+        public IListAdapter Adapter { get; set; }
+
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
-        public bool PerformItemClick(View view, int position, long id)
+        public virtual bool PerformItemClick(View view, int position, long id)
         {
             ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
             return ItemClick != null;
@@ -126,8 +254,6 @@ namespace Android.Widget
         protected AbsListView(Context context) : base(context)
         {
         }
-
-        public IListAdapter Adapter { get; set; }
 
         public override int Count
         {
@@ -186,6 +312,291 @@ namespace Android.Widget
         public void Show()
         {
             Host.Current.Record("toast", text);
+        }
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context context) : base(context)
+        {
+        }
+    }
+
+    public class ImageButton : ImageView
+    {
+        public ImageButton(Context context) : base(context)
+        {
+        }
+    }
+
+    public class CompoundButton : Button
+    {
+        public CompoundButton(Context context) : base(context)
+        {
+        }
+
+        public bool Checked { get; set; }
+    }
+
+    public class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : base(context)
+        {
+        }
+    }
+
+    public class RadioButton : CompoundButton
+    {
+        public RadioButton(Context context) : base(context)
+        {
+        }
+    }
+
+    public class RadioGroup : LinearLayout
+    {
+        public RadioGroup(Context context) : base(context)
+        {
+        }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        /// <summary>Checks the button of that id alone, and tells the listener.</summary>
+        public void Check(int id)
+        {
+            foreach (var button in Children.OfType<RadioButton>())
+            {
+                button.Checked = button.Id == id;
+            }
+            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(id));
+        }
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(int checkedId)
+            {
+                CheckedId = checkedId;
+            }
+
+            public int CheckedId { get; }
+        }
+    }
+
+    public class RelativeLayout : ViewGroup
+    {
+        public RelativeLayout(Context context) : base(context)
+        {
+        }
+    }
+
+    public class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context context) : base(context)
+        {
+        }
+    }
+
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context)
+        {
+        }
+
+        public int ScrollY { get; private set; }
+
+        public void ComputeScroll()
+        {
+        }
+
+        public void ScrollBy(int x, int y)
+        {
+            ScrollY = Math.Max(0, ScrollY + y);
+        }
+
+        public void ScrollTo(int x, int y)
+        {
+            ScrollY = Math.Max(0, y);
+        }
+    }
+
+    public enum TranscriptMode
+    {
+        Disabled = 0,
+    }
+
+    public interface IExpandableListAdapter
+    {
+        int GroupCount { get; }
+        int GetChildrenCount(int groupPosition);
+        Java.Lang.Object GetChild(int groupPosition, int childPosition);
+        long GetChildId(int groupPosition, int childPosition);
+        View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent);
+        Java.Lang.Object GetGroup(int groupPosition);
+        long GetGroupId(int groupPosition);
+        View GetGroupView(int groupPosition, bool isExpanded, View convertView, ViewGroup parent);
+    }
+
+    public abstract class BaseExpandableListAdapter : Java.Lang.Object, IExpandableListAdapter
+    {
+        public abstract int GroupCount { get; }
+        public abstract bool HasStableIds { get; }
+        public abstract int GetChildrenCount(int groupPosition);
+        public abstract Java.Lang.Object GetChild(int groupPosition, int childPosition);
+        public abstract long GetChildId(int groupPosition, int childPosition);
+        public abstract View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent);
+        public abstract Java.Lang.Object GetGroup(int groupPosition);
+        public abstract long GetGroupId(int groupPosition);
+        public abstract View GetGroupView(int groupPosition, bool isExpanded, View convertView, ViewGroup parent);
+        public abstract bool IsChildSelectable(int groupPosition, int childPosition);
+
+        public virtual void NotifyDataSetChanged()
+        {
+        }
+    }
+
+    /// <summary>Its rows are the groups, each followed by its children while it is expanded; a tap on a child raises ChildClick.</summary>
+    public class ExpandableListView : ListView
+    {
+        readonly HashSet<int> expanded = new HashSet<int>();
+        IExpandableListAdapter groups;
+
+        public ExpandableListView(Context context) : base(context)
+        {
+        }
+
+        public TranscriptMode TranscriptMode { get; set; }
+
+        public bool FastScrollEnabled { get; set; }
+
+        public void SetAdapter(IExpandableListAdapter adapter)
+        {
+            groups = adapter;
+            expanded.Clear();
+            Adapter = new Rows(this);
+        }
+
+        public void SetGroupIndicator(Drawable groupIndicator)
+        {
+        }
+
+        public bool ExpandGroup(int groupPos, bool animate)
+        {
+            return expanded.Add(groupPos);
+        }
+
+        public override bool PerformItemClick(View view, int position, long id)
+        {
+            var (group, child) = ((Rows)Adapter).At(position);
+            if (child < 0)
+            {
+                if (!expanded.Remove(group))
+                {
+                    expanded.Add(group);
+                }
+                return true;
+            }
+            var e = new ChildClickEventArgs(this, view, group, child, groups.GetChildId(group, child));
+            ChildClick?.Invoke(this, e);
+            return ChildClick != null;
+        }
+
+        /// <summary>The flat list of rows the screen shows.</summary>
+        sealed class Rows : BaseAdapter
+        {
+            readonly ExpandableListView list;
+
+            public Rows(ExpandableListView list)
+            {
+                this.list = list;
+            }
+
+            IEnumerable<(int Group, int Child)> All()
+            {
+                for (var g = 0; g < list.groups.GroupCount; g++)
+                {
+                    yield return (g, -1);
+                    if (list.expanded.Contains(g))
+                    {
+                        for (var c = 0; c < list.groups.GetChildrenCount(g); c++)
+                        {
+                            yield return (g, c);
+                        }
+                    }
+                }
+            }
+
+            public (int Group, int Child) At(int position)
+            {
+                return All().ElementAt(position);
+            }
+
+            public override int Count
+            {
+                get { return All().Count(); }
+            }
+
+            public override Java.Lang.Object GetItem(int position)
+            {
+                var (g, c) = At(position);
+                return c < 0 ? list.groups.GetGroup(g) : list.groups.GetChild(g, c);
+            }
+
+            public override long GetItemId(int position)
+            {
+                var (g, c) = At(position);
+                return c < 0 ? list.groups.GetGroupId(g) : list.groups.GetChildId(g, c);
+            }
+
+            public override View GetView(int position, View convertView, ViewGroup parent)
+            {
+                var (g, c) = At(position);
+                return c < 0
+                    ? list.groups.GetGroupView(g, list.expanded.Contains(g), convertView, parent)
+                    : list.groups.GetChildView(g, c, c == list.groups.GetChildrenCount(g) - 1, convertView, parent);
+            }
+        }
+
+        public event EventHandler<ChildClickEventArgs> ChildClick;
+
+        public class ChildClickEventArgs : EventArgs
+        {
+            public ChildClickEventArgs(ExpandableListView parent, View clickedView, int groupPosition, int childPosition, long id)
+            {
+                Parent = parent;
+                ClickedView = clickedView;
+                GroupPosition = groupPosition;
+                ChildPosition = childPosition;
+                Id = id;
+            }
+
+            public ExpandableListView Parent { get; }
+            public View ClickedView { get; }
+            public int GroupPosition { get; }
+            public int ChildPosition { get; }
+            public long Id { get; }
+            public bool Handled { get; set; }
+        }
+    }
+
+    public class Scroller : Java.Lang.Object
+    {
+        public Scroller(Context context)
+        {
+        }
+
+        public Scroller(Context context, Android.Views.Animations.IInterpolator interpolator)
+        {
+        }
+
+        public Scroller(Context context, Android.Views.Animations.IInterpolator interpolator, bool flywheel)
+        {
+        }
+
+        public virtual void StartScroll(int startX, int startY, int dx, int dy, int duration)
+        {
+        }
+
+        public virtual void StartScroll(int startX, int startY, int dx, int dy)
+        {
         }
     }
 }

@@ -110,6 +110,11 @@ namespace StandIn
             looper.Enqueue(() => Remove(activity));
         }
 
+        public override void MoveToBack()
+        {
+            looper.Enqueue(Leave);
+        }
+
         public override void Show(Dialog dialog)
         {
             lock (dialogs)
@@ -129,6 +134,12 @@ namespace StandIn
         void Start(Activity caller, Intent intent, int requestCode)
         {
             var type = intent.Component;
+            if (type == null)
+            {
+                // Another app (dialer, messaging, browser, share sheet) takes the intent.
+                Record("intent", intent.ToString());
+                return;
+            }
             if (!Activities.TryGetValue(type, out var entry))
             {
                 throw new InvalidOperationException("Unable to find explicit activity class " + type.FullName + "; have you declared this activity in your AndroidManifest.xml?");

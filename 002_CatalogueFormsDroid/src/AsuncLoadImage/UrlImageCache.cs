@@ -1,4 +1,3 @@
-using CatalogueForms.BaseCommands;
 using ProtoBuf;
 using System;
 using System.IO;

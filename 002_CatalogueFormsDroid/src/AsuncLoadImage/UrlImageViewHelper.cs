@@ -60,4 +60,51 @@ namespace CatalogueForms.Droid.AsuncLoadImage
             }
         }
 	}
+
+	/// <summary>
+	/// Loads a picture into an ImageView: from UrlImageCache by the image id, else downloaded in
+	/// the background (through the system proxy setting) and cached under the id.
+	/// </summary>
+	public static class UrlImageViewHelper
+	{
+		static readonly System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
+
+		public static void SetUrlDrawable(ImageView imageView, string url, int id)
+		{
+			string key = id.ToString();
+			RecyclingBitmapDrawable cached = UrlImageCache.Instance.Get(key);
+			if (cached != null)
+			{
+				imageView.SetImageDrawable(cached);
+				return;
+			}
+			if (string.IsNullOrEmpty(url))
+			{
+				return;
+			}
+			System.Threading.Tasks.Task.Run(async () =>
+			{
+				try
+				{
+					byte[] data = await client.GetByteArrayAsync(url);
+					Bitmap bitmap = BitmapFactory.DecodeByteArray(data, 0, data.Length);
+					if (bitmap == null)
+					{
+						return;
+					}
+					new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
+					{
+						var drawable = new RecyclingBitmapDrawable(imageView.Context.Resources, bitmap);
+						drawable.setKey(key);
+						UrlImageCache.Instance.Put(key, drawable);
+						imageView.SetImageDrawable(drawable);
+					});
+				}
+				catch (System.Exception e)
+				{
+					Android.Util.Log.Warn("UrlImageViewHelper", url, e);
+				}
+			});
+		}
+	}
 }

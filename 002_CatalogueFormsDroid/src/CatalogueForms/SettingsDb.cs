@@ -127,7 +127,7 @@ namespace CatalogueForms
 
             // PeriodType and Regions are always set, whatever the constructor set. Seven regions,
             // all on.
-            pushModel.PeriodType = DayPeriodType.IndividualDays;
+            pushModel.PeriodType = DayPeriodType.SINGLE;
             pushModel.Regions = new List<bool>()
             {
                 true,true,true,true,true,true,true
@@ -135,11 +135,11 @@ namespace CatalogueForms
 
             var redButtonModel = new SettingsRedButtonModel();
             redButtonModel.IsCallElrario = true;
-            redButtonModel.RedButtonType = RedButtonTypeEnum.CallAndMessage;
+            redButtonModel.RedButtonType = RedButtonTypeEnum.CALL_ELRARIO;
             // The predefined SMS text comes from a string resource, so it follows the device
             // language.
             redButtonModel.SmsTextPredefined = Droid.ContextHolder.GetContext().GetString(Droid.Resource.String.subscribe_sms);
-            redButtonModel.SimNum = SimNumEnum.Sim1;
+            redButtonModel.SimNum = SimNumEnum.sim1;
 
             return new SettingsContainer()
             {

@@ -1,0 +1,110 @@
+// Stand-in for Mono.Android: Android.Locations, the device's one location (set by the device, handed to listeners).
+using System;
+using System.Collections.Generic;
+using Android.OS;
+using Android.Runtime;
+
+namespace Android.Locations
+{
+    public enum Availability
+    {
+        OutOfService = 0,
+        TemporarilyUnavailable = 1,
+        Available = 2,
+    }
+
+    public enum Accuracy
+    {
+        Fine = 1,
+        Coarse = 2,
+    }
+
+    public enum Power
+    {
+        Low = 1,
+    }
+
+    public class Location : Java.Lang.Object
+    {
+        public Location(string provider)
+        {
+            Provider = provider;
+        }
+
+        public string Provider { get; }
+
+        public double Latitude { get; set; }
+
+        public double Longitude { get; set; }
+
+        public float Accuracy { get; set; }
+    }
+
+    public class Criteria : Java.Lang.Object
+    {
+        public Accuracy Accuracy { get; set; }
+
+        public Power PowerRequirement { get; set; }
+    }
+
+    public interface ILocationListener
+    {
+        void OnLocationChanged(Location location);
+        void OnProviderDisabled(string provider);
+        void OnProviderEnabled(string provider);
+        void OnStatusChanged(string provider, [GeneratedEnum] Availability status, Bundle extras);
+    }
+
+    /// <summary>
+    /// The device's location service: GPS is on; the location is what the device was last told
+    /// (none at first), and a single-update request is answered once there is one.
+    /// </summary>
+    public class LocationManager : Java.Lang.Object, IDisposable
+    {
+        public const string GpsProvider = "gps";
+        static readonly List<ILocationListener> waiting = new List<ILocationListener>();
+        static Location current;
+
+        public bool IsProviderEnabled(string provider)
+        {
+            return true;
+        }
+
+        public Location GetLastKnownLocation(string provider)
+        {
+            return current;
+        }
+
+        public void RequestSingleUpdate(Criteria criteria, ILocationListener listener, Looper looper)
+        {
+            lock (waiting)
+            {
+                waiting.Add(listener);
+            }
+            if (current != null)
+            {
+                Deliver(current);
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+
+        /// <summary>The device moved: the listeners waiting for a fix get it on the main looper.</summary>
+        internal static void Deliver(Location location)
+        {
+            current = location;
+            List<ILocationListener> listeners;
+            lock (waiting)
+            {
+                listeners = new List<ILocationListener>(waiting);
+                waiting.Clear();
+            }
+            foreach (var listener in listeners)
+            {
+                new Handler(Looper.MainLooper).Post(() => listener.OnLocationChanged(location));
+            }
+        }
+    }
+}

@@ -1,0 +1,213 @@
+// Stand-in for Mono.Android: Android.Text watchers and editable text, Android.Telephony, Android.Database, Java.Interop.
+using System;
+using Android.Content;
+using Android.Views;
+
+namespace Java.Lang
+{
+    public interface ICharSequence
+    {
+    }
+
+    /// <summary>A string as Java's CharSequence.</summary>
+    public sealed class String : Object, ICharSequence
+    {
+        readonly string value;
+
+        public String(string value)
+        {
+            this.value = value;
+        }
+
+        public override string ToString()
+        {
+            return value;
+        }
+    }
+}
+
+namespace Android.Text
+{
+    public interface IEditable : Java.Lang.ICharSequence
+    {
+    }
+
+    public interface ITextWatcher
+    {
+        void AfterTextChanged(IEditable s);
+        void BeforeTextChanged(Java.Lang.ICharSequence s, int start, int count, int after);
+        void OnTextChanged(Java.Lang.ICharSequence s, int start, int before, int count);
+    }
+
+    public class AfterTextChangedEventArgs : EventArgs
+    {
+        public AfterTextChangedEventArgs(IEditable editable)
+        {
+            Editable = editable;
+        }
+
+        public IEditable Editable { get; }
+    }
+
+    public class TextChangedEventArgs : EventArgs
+    {
+        public TextChangedEventArgs(Java.Lang.ICharSequence text)
+        {
+            Text = text;
+        }
+
+        public Java.Lang.ICharSequence Text { get; }
+    }
+
+    /// <summary>The text of a field, as its watchers get it.</summary>
+    sealed class Editable : Java.Lang.Object, IEditable
+    {
+        readonly string text;
+
+        public Editable(string text)
+        {
+            this.text = text;
+        }
+
+        public override string ToString()
+        {
+            return text;
+        }
+    }
+}
+
+namespace Android.Telephony
+{
+    /// <summary>Nothing is sent from here: the app only takes the default manager.</summary>
+    public class SmsManager : Java.Lang.Object
+    {
+        public static SmsManager Default { get; } = new SmsManager();
+    }
+}
+
+namespace Android.Database
+{
+    public interface ICursor : IDisposable
+    {
+        int ColumnCount { get; }
+        string GetColumnName(int columnIndex);
+        int GetColumnIndex(string columnName);
+        bool MoveToFirst();
+        bool MoveToNext();
+        int GetInt(int columnIndex);
+        string GetString(int columnIndex);
+    }
+}
+
+namespace Java.Interop
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class ExportAttribute : Attribute
+    {
+    }
+}
+
+namespace Android.Views.Animations
+{
+    public interface IInterpolator
+    {
+    }
+}
+
+namespace Android.Text
+{
+    [Flags]
+    public enum InputTypes
+    {
+        ClassText = 1,
+        ClassPhone = 3,
+        TextFlagMultiLine = 131072,
+    }
+
+    public interface IInputFilter
+    {
+    }
+
+    public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
+    {
+        public InputFilterLengthFilter(int max)
+        {
+            Max = max;
+        }
+
+        public int Max { get; }
+    }
+
+    public interface ISpanned : Java.Lang.ICharSequence
+    {
+    }
+
+    public static class Html
+    {
+        /// <summary>The text of the HTML, tags out and entities decoded.</summary>
+        public static ISpanned FromHtml(string source)
+        {
+            var text = System.Text.RegularExpressions.Regex.Replace(source ?? "", "<br\\s*/?>|</p>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]+>", "");
+            return new Spanned(System.Net.WebUtility.HtmlDecode(text));
+        }
+
+        sealed class Spanned : Java.Lang.Object, ISpanned
+        {
+            readonly string text;
+
+            public Spanned(string text)
+            {
+                this.text = text;
+            }
+
+            public override string ToString()
+            {
+                return text;
+            }
+        }
+    }
+}
+
+namespace Android.Util
+{
+    public static class Patterns
+    {
+        public static Java.Util.Regex.Pattern EmailAddress { get; } = new Java.Util.Regex.Pattern("^[a-zA-Z0-9+._%\\-]{1,256}@[a-zA-Z0-9][a-zA-Z0-9\\-]{0,64}(\\.[a-zA-Z0-9][a-zA-Z0-9\\-]{0,25})+$");
+    }
+}
+
+namespace Java.Util.Regex
+{
+    public sealed class Pattern : Java.Lang.Object
+    {
+        readonly System.Text.RegularExpressions.Regex regex;
+
+        internal Pattern(string pattern)
+        {
+            regex = new System.Text.RegularExpressions.Regex(pattern);
+        }
+
+        public Matcher Matcher(string input)
+        {
+            return new Matcher(regex, input);
+        }
+    }
+
+    public sealed class Matcher : Java.Lang.Object
+    {
+        readonly System.Text.RegularExpressions.Regex regex;
+        readonly string input;
+
+        internal Matcher(System.Text.RegularExpressions.Regex regex, string input)
+        {
+            this.regex = regex;
+            this.input = input;
+        }
+
+        public bool Matches()
+        {
+            return regex.IsMatch(input);
+        }
+    }
+}
