@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Android.App;
+using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
@@ -8,6 +9,7 @@ using Android.Support.V4.Widget;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
+using CatalogueForms.Droid.AsuncLoadImage;
 using CatalogueForms.ViewModel;
 using DTO.Models;
 
@@ -16,9 +18,10 @@ namespace CatalogueForms.Droid
     /// <summary>
     /// The catalogue: the current category's entries, with the drawer of root entries. Other
     /// screens reach it by setting Model.Instance.CurrentCategory / CurrentItem; pushes and links
-    /// pass "ItemId", "CategoryId" and "MapId" extras.
+    /// pass "ItemId", "CategoryId" and "MapId" extras. Single task: a screen that starts it again
+    /// (a link, the instructions page) returns to this one, and what was above it closes.
     /// </summary>
-    [Activity(Theme = "@android:style/Theme.Light.NoTitleBar", ScreenOrientation = ScreenOrientation.Portrait)]
+    [Activity(Theme = "@android:style/Theme.Light.NoTitleBar", ScreenOrientation = ScreenOrientation.Portrait, LaunchMode = LaunchMode.SingleTask)]
     public class CatalogActivity : BaseFragmentActivity
     {
         #region Variables
@@ -162,6 +165,11 @@ namespace CatalogueForms.Droid
             VM.OnDataSaved += Saved;
             VM.Resume();
 
+            if (OpenCurrentItem())
+            {
+                return;
+            }
+
             var current = Model.Instance.CurrentCategory;
             if (current != null && current.Id == AppSettings.FavouritesId)
             {
@@ -242,7 +250,7 @@ namespace CatalogueForms.Droid
         }
 
         /// <summary>
-        /// Dispatches a tapped entry: the Favourites entry, or a category listed in place.
+        /// Dispatches a tapped entry: the Favourites entry, a category listed in place, or an item.
         /// </summary>
         private void OpenEntry(IViewItem entry)
         {
@@ -259,8 +267,58 @@ namespace CatalogueForms.Droid
                 // The open count is incremented on the shared model object, so the count persists
                 // beyond this screen.
                 category.TimesOpened++;
-                ShowCategory(category);
+                // A category that holds a single item opens that item.
+                var single = CatalogueViewModel.ItemToGoThroughtCategory(category);
+                if (single != null)
+                {
+                    Model.Instance.CurrentCategory = category;
+                    OpenItem(single);
+                }
+                else
+                {
+                    ShowCategory(category);
+                }
             }
+            else if (entry is Galnoria_ItemsTM)
+            {
+                OpenItem((Galnoria_ItemsTM)entry);
+            }
+        }
+
+        /// <summary>
+        /// Opens the current item's page: a search result, a link or a moved item set it; until
+        /// the licence is accepted and the instructions read, their pages (127, 73) come first.
+        /// </summary>
+        private bool OpenCurrentItem()
+        {
+            if (!Model.Instance.IsLicenseAccepted || !Model.Instance.IsInstructionRead)
+            {
+                var gate = Model.Instance.Items.FirstOrDefault(t => t.Id == (Model.Instance.IsLicenseAccepted ? 73 : 127));
+                if (gate != null)
+                {
+                    Model.Instance.CurrentItem = gate;
+                }
+            }
+
+            if (Model.Instance.CurrentItem == null)
+            {
+                return false;
+            }
+            OpenItem(Model.Instance.CurrentItem);
+            return true;
+        }
+
+        /// <summary>
+        /// Opens the item's page with "ItemId"; an item with no text of its own and a single
+        /// related item forwards to that one.
+        /// </summary>
+        private void OpenItem(Galnoria_ItemsTM item)
+        {
+            var target = VM.CanGoThroughtItem(item) ?? item;
+            Model.Instance.CurrentItem = target;
+            var intent = new Intent(this, typeof(ProductInfoViewSimple));
+            intent.PutExtra("ItemId", target.Id.ToString());
+            StartActivity(intent);
         }
 
         private void ShowCategory(Galnoria_CategoriesTM category)
@@ -384,6 +442,14 @@ namespace CatalogueForms.Droid
             ImageView imageView = convertView.FindViewById<ImageView>(Resource.Id.arrowImage);
             imageView.SetImageDrawable(ColorManager.GetCategoryImageDrawable(style, Resources.GetDrawable(Resource.Drawable.arrow)));
 
+            // The category's "icon" picture, as the quiz screen draws it.
+            ImageView image = convertView.FindViewById<ImageView>(Resource.Id.imageResult);
+            var icon = VM.GetCategoryImageName(item).FirstOrDefault(t => t.Item3.Contains("icon"));
+            if (icon != null)
+            {
+                image.SetUrlDrawable(icon.Item2, icon.Item1);
+            }
+
             LinearLayout infoMarker = convertView.FindViewById<LinearLayout>(Resource.Id.itemInfoMarker);
             TextView infoMarkerText = convertView.FindViewById<TextView>(Resource.Id.itemInfoMarkerText);
             if (item.ItemType != 10 && Model.Instance.GetNumberUnviewedItemsForCategory(item.Id) > 0)
@@ -429,6 +495,10 @@ namespace CatalogueForms.Droid
                 HideWaitDialog();
                 if (result)
                 {
+                    if (OpenCurrentItem())
+                    {
+                        return;
+                    }
                     // The update replaced the model's objects: the current category is found again
                     // by its id.
                     var root = Model.Instance.GetCategory(AppSettings.RootCategoryId);

@@ -444,6 +444,7 @@ namespace CatalogueForms.Droid
 
         private void InitEvents()
         {
+            FindViewById<ImageView>(Resource.Id.favouritesButton).Click += OnFavouritesButtonClick;
             ShareItemButtonClickable.Click += (sender, args) =>
                 {
                     List<string> Hrefs = new List<string>();

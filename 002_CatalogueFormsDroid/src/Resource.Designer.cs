@@ -1192,6 +1192,8 @@ namespace CatalogueForms.Droid {
 			public const int txt_button_sms1_title = 2131558986;
 			
 			public const int txt_button_sms2_title = 2131558987;
+			
+			public const int imageResult = 2131558988;
 		}
 		
 		public class Integer

@@ -38,6 +38,9 @@ namespace Android.Views
 
         public int Id { get; set; } = -1;
 
+        /// <summary>The group the view was added to.</summary>
+        internal ViewGroup Parent { get; set; }
+
         public bool Focusable { get; set; } = true;
 
         public bool FocusableInTouchMode { get; set; }
@@ -157,6 +160,7 @@ namespace Android.Views
         public virtual void AddView(View child)
         {
             Children.Add(child);
+            child.Parent = this;
         }
 
         public virtual void RemoveView(View view)

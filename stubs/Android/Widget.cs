@@ -336,6 +336,24 @@ namespace Android.Widget
         }
 
         public bool Checked { get; set; }
+
+        /// <summary>A tap checks a radio button within its group, and toggles a check box, before the click is told.</summary>
+        public override bool PerformClick()
+        {
+            if (this is RadioButton && Parent is RadioGroup group)
+            {
+                group.Check(Id);
+            }
+            else if (this is RadioButton)
+            {
+                Checked = true;
+            }
+            else
+            {
+                Checked = !Checked;
+            }
+            return base.PerformClick();
+        }
     }
 
     public class CheckBox : CompoundButton

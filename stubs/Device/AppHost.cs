@@ -145,7 +145,38 @@ namespace StandIn
                 throw new InvalidOperationException("Unable to find explicit activity class " + type.FullName + "; have you declared this activity in your AndroidManifest.xml?");
             }
             var top = stack.LastOrDefault();
-            if (top != null && top.Activity.GetType() == type && entry.LaunchMode == LaunchMode.SingleTop)
+            var running = entry.LaunchMode == LaunchMode.SingleTask ? stack.FirstOrDefault(e => e.Activity.GetType() == type) : null;
+            if (running != null && running != top)
+            {
+                // A single-task activity already running: the ones above it are finished, and it
+                // gets the new intent.
+                if (!top.Paused)
+                {
+                    top.Activity.Pause();
+                    top.Paused = true;
+                }
+                var above = stack.Skip(stack.IndexOf(running) + 1).Reverse().ToList();
+                lock (stack)
+                {
+                    stack.RemoveAll(above.Contains);
+                }
+                running.Activity.NewIntent(intent);
+                running.Activity.Restart();
+                running.Activity.Start();
+                running.Activity.Resume();
+                running.Paused = running.Stopped = false;
+                foreach (var gone in above)
+                {
+                    gone.Activity.Stop();
+                    gone.Activity.Destroy();
+                    lock (dialogs)
+                    {
+                        dialogs.RemoveAll(d => d.Context == gone.Activity);
+                    }
+                }
+                return;
+            }
+            if (top != null && top.Activity.GetType() == type && (entry.LaunchMode == LaunchMode.SingleTop || entry.LaunchMode == LaunchMode.SingleTask))
             {
                 top.Activity.Pause();
                 top.Activity.NewIntent(intent);

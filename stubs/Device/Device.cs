@@ -269,11 +269,22 @@ namespace StandIn
                     }
                     return;
                 case "tap":
-                    Need(words, 2, "tap ID");
+                    Need(words, 2, "tap ID [LINK TEXT]");
                     var view = Find<View>(words[1]);
                     if (!view.Enabled)
                     {
                         throw new DeviceException(words[1] + " is disabled.");
+                    }
+                    if (view is Android.Webkit.WebView web && words.Length > 2)
+                    {
+                        // A link of the page, by its text or address.
+                        var link = web.Links.FirstOrDefault(l => l.Text == words[2] || l.Href == words[2]);
+                        if (link.Href == null)
+                        {
+                            throw new DeviceException("No link \"" + words[2] + "\" on " + words[1] + ".");
+                        }
+                        web.Follow(link.Href);
+                        return;
                     }
                     view.PerformClick();
                     return;

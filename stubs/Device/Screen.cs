@@ -96,6 +96,14 @@ namespace StandIn
             {
                 return null;
             }
+            if (view is Android.Webkit.WebView web)
+            {
+                line += " \"" + web.Text + "\"" + string.Concat(web.Links.Select(l => " [link \"" + l.Text + "\" " + l.Href + "]"));
+            }
+            if (view is CompoundButton compound && compound.Checked)
+            {
+                line += " (checked)";
+            }
             if (view is ImageView image && image.Image != null)
             {
                 line += " [" + image.Image + "]";

@@ -47,6 +47,21 @@ namespace CatalogueForms.Tests
             return device;
         }
 
+        /// <summary>
+        /// Starts the app and, on a fresh install, accepts the licence and reads the instructions
+        /// on their pages, as a user does; the catalogue is then on the screen.
+        /// </summary>
+        public static Device StartAccepted(string dataFolder)
+        {
+            var device = Start(dataFolder);
+            if (Model.Instance.IsLicenseAccepted && Model.Instance.IsInstructionRead)
+                return device;
+            device.Run("tap License_linearLayout");
+            device.Run("tap AcceptLic");
+            Assert.IsType<CatalogActivity>(device.Current);
+            return device;
+        }
+
         private static void Clear(Type type, params string[] fields)
         {
             foreach (var field in fields)

@@ -21,7 +21,7 @@ namespace CatalogueForms.Tests
         [Fact]
         public void StartShowsTheVersionThenTheRootMenuFromTheServer()
         {
-            var device = App.Start(App.NewDataFolder());
+            var device = App.StartAccepted(App.NewDataFolder());
 
             var splash = device.Created.OfType<SplashActivity>().Single();
             Assert.Equal("Версия 1.0", splash.FindViewById<TextView>(Resource.Id.textVersion).Text);
@@ -40,7 +40,7 @@ namespace CatalogueForms.Tests
         [Fact]
         public void TappingACategoryListsItsEntriesAndBackReturnsThenLeaves()
         {
-            var device = App.Start(App.NewDataFolder());
+            var device = App.StartAccepted(App.NewDataFolder());
 
             device.Run("item item_list 0");
             var screen = device.Run("screen");
@@ -56,7 +56,7 @@ namespace CatalogueForms.Tests
         [Fact]
         public void TheUpdateEntryBringsWhatTheServerGotSince()
         {
-            var device = App.Start(App.NewDataFolder());
+            var device = App.StartAccepted(App.NewDataFolder());
             device.OnUiThread(() => Model.DataService.SendItem(r => { }, e => { }, "", "Дерево упало на дорогу", 53.9, 27.5, 53.9, 27.5, 10));
 
             device.Run("tap menuButton");
@@ -71,11 +71,11 @@ namespace CatalogueForms.Tests
         public void AFavouriteSurvivesARestartAndShowsUnderFavourites()
         {
             var data = App.NewDataFolder();
-            var device = App.Start(data);
+            var device = App.StartAccepted(data);
             device.OnUiThread(() => FavouritesController.Instance.Add(61, 201));
             device.Quit();
 
-            device = App.Start(data);
+            device = App.StartAccepted(data);
             var screen = device.Run("screen");
             Assert.Equal(RootEntries.Concat(new[] { "Избранное" }), App.Rows(screen, "item_list"));
             device.Run("item item_list " + RootEntries.Length);
@@ -92,11 +92,11 @@ namespace CatalogueForms.Tests
         public void WithTheServerDownTheSavedCatalogueOpens()
         {
             var data = App.NewDataFolder();
-            App.Start(data).Quit();
+            App.StartAccepted(data).Quit();
             server.Stop();
             try
             {
-                var device = App.Start(data);
+                var device = App.StartAccepted(data);
                 var screen = device.Run("screen");
 
                 Assert.Equal(RootEntries, App.Rows(screen, "item_list"));

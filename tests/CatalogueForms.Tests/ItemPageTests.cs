@@ -1,0 +1,89 @@
+using System.Linq;
+using CatalogueForms.Droid;
+using Xunit;
+
+namespace CatalogueForms.Tests
+{
+    [Collection("app")]
+    public class ItemPageTests
+    {
+        [Fact]
+        public void AnItemFromTheCatalogueShowsItsTitleAndDescription()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+
+            device.Run("item item_list 0");
+            device.Run("item item_list 1");
+            var screen = device.Run("screen");
+
+            Assert.IsType<ProductInfoViewSimple>(device.Current);
+            Assert.Contains("headerView TextView \"КАРТА ПОГОДЫ\"", screen);
+            Assert.Contains("Опасные явления погоды на карте.", screen);
+            device.Quit();
+        }
+
+        [Fact]
+        public void TheStarAddsTheItemToFavouritesAndTappingItAgainRemovesIt()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+            device.Run("item item_list 0");
+            device.Run("item item_list 0");
+
+            device.Run("tap favouritesButton");
+            device.Run("back");
+            device.Run("back");
+            var screen = device.Run("screen");
+            Assert.Equal("Избранное", App.Rows(screen, "item_list").Last());
+            device.Run("item item_list " + (App.Rows(screen, "item_list").Count - 1));
+            Assert.Equal(new[] { "Если начался пожар" }, App.Rows(device.Run("screen"), "item_list"));
+
+            device.Run("item item_list 0");
+            device.Run("tap favouritesButton");
+            device.Run("back");
+            Assert.DoesNotContain("Избранное", App.Rows(device.Run("screen"), "item_list"));
+            device.Quit();
+        }
+
+        [Fact]
+        public void AFreshInstallStaysOnTheLicenceUntilItIsAccepted()
+        {
+            var data = App.NewDataFolder();
+            var device = App.Start(data);
+            Assert.Contains("ЛИЦЕНЗИОННОЕ СОГЛАШЕНИЕ", device.Run("screen"));
+
+            // The page's own back is off, and the back key only sends the app to the background:
+            // the next start opens the licence again.
+            device.Run("back");
+            Assert.Contains("backButton LinearLayout (disabled)", device.Run("screen"));
+            device.Quit();
+            device = App.Start(data);
+            Assert.Contains("ЛИЦЕНЗИОННОЕ СОГЛАШЕНИЕ", device.Run("screen"));
+
+            device.Run("tap License_linearLayout");
+            var screen = device.Run("screen");
+            Assert.Contains("ИНСТРУКЦИЯ", screen);
+            device.Run("tap AcceptLic");
+            Assert.Equal("Каталог", App.Title(device.Run("screen")));
+            device.Quit();
+
+            device = App.Start(data);
+            Assert.IsType<CatalogActivity>(device.Current);
+            device.Quit();
+        }
+
+        [Fact]
+        public void AnItemLinkInTheDescriptionOpensThatItemAndBackReturns()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+            device.Run("item item_list 0");
+            device.Run("item item_list 0");
+
+            device.Run("tap htmlView Как пользоваться огнетушителем");
+            Assert.Contains("headerView TextView \"ОГНЕТУШИТЕЛЬ\"", device.Run("screen"));
+
+            device.Run("back");
+            Assert.Contains("headerView TextView \"ЕСЛИ НАЧАЛСЯ ПОЖАР\"", device.Run("screen"));
+            device.Quit();
+        }
+    }
+}
