@@ -279,6 +279,14 @@ namespace CatalogueForms.Droid
                     ShowCategory(category);
                 }
             }
+            else if (entry is Galnoria_ItemsTM && ((Galnoria_ItemsTM)entry).ItemType == 8)
+            {
+                // A picture-favourite row opens the item's favourite pictures.
+                Model.Instance.CurrentItem = (Galnoria_ItemsTM)entry;
+                var intent = new Intent(this, typeof(ProductsGalleryActivity));
+                intent.PutExtra("isFavourites", true);
+                StartActivity(intent);
+            }
             else if (entry is Galnoria_ItemsTM)
             {
                 OpenItem((Galnoria_ItemsTM)entry);

@@ -18,7 +18,6 @@ using DK.Ostebaronen.Droid.ViewPagerIndicator;
 using DTO.Models;
 using Java.Lang;
 using Java.Lang.Reflect;
-using DialogInterface = Android.Content.IDialogInterface;
 
 namespace CatalogueForms.Droid
 {
@@ -94,7 +93,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _shareButton ?? (_shareButton = FindViewById<ImageView>(Resource.Id.shareButton));
+                return _shareButton ?? (_shareButton = FindViewById<ImageView>(Resource.Id.ShareButton));
             }
         }
 

@@ -246,6 +246,13 @@ namespace CatalogueForms.Droid
                         FullScreenGalleryAdapter fullScreenAdapter = new FullScreenGalleryAdapter(this, gallery, emptyBitmap);
                         ImageGallery.Adapter = fullScreenAdapter;
                         ImageGallery.SetCurrentItem(currentIndex, false);
+
+                        // The contact choices (call, request a call, mail), as on the item page.
+                        if (Model.Instance.CurrentItem.ContactMe > 0)
+                        {
+                            SendMail.Click += SendMailButtonClick;
+                            SendMail.Visibility = ViewStates.Visible;
+                        }
                     }
                 }
 
@@ -315,8 +322,8 @@ namespace CatalogueForms.Droid
         }
 
         /// <summary>
-        /// Maps the tapped position through the indexes set when the list was built. Type 1 opens
-        /// the callback request form and type 2 the e-mail form.
+        /// Maps the tapped position through the indexes set when the list was built: the phone
+        /// call opens the dialer, type 1 the callback request form and type 2 the e-mail form.
         /// </summary>
         void ListClicked(object sender, DialogClickEventArgs e)
         {
@@ -324,7 +331,11 @@ namespace CatalogueForms.Droid
 
             int num = e.Which;
 
-            if (e.Which == mSelectRequestCall)
+            if (e.Which == mSelectPhoneCall)
+            {
+                ChooseNumber();
+            }
+            else if (e.Which == mSelectRequestCall)
             {
                 Intent intent = new Intent(this, typeof(FeedBackActivity));
                 intent.PutExtra("Type", 1);

@@ -11,7 +11,6 @@ using Android.OS;
 using Android.Support.V4.App;
 using Android.Support.V4.View;
 using Android.Text;
-using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 
@@ -181,17 +180,15 @@ namespace CatalogueForms.Droid
         {
             base.OnCreate(bundle);
 
-            SetContentView(Resource.Layout.FullScreenText);
+            SetContentView(Resource.Layout.FullScreenTextLayout);
 
-            // VM.CurrentItem is read before InitCheckState restores state, so it must already be
-            // set when the activity starts.
+            // The saved state is restored before the header reads VM.CurrentItem.
+            InitCheckState();
             var headerText = VM.CurrentItem.Name;
-            var _header = FindViewById<TextView>(Resource.Id.title_text);
+            var _header = FindViewById<TextView>(Resource.Id.titleText);
             _header.Text = headerText;
             _header.SetTextColor(Android.Graphics.Color.ParseColor("#445ba5"));
 
-            // Restore and save current state after the layout is set.
-            InitCheckState();
 
             MenuButton.Visibility = ViewStates.Invisible;
 
@@ -208,8 +205,8 @@ namespace CatalogueForms.Droid
 
         private void SetColors()
         {
-            RootView.SetBackgroundColor(ColorFactory.GetColor(ColorElementType.Background));
-            ToStartButton.SetBackgroundColor(ColorFactory.GetColor(ColorElementType.Header));
+            RootView.SetBackgroundColor(ColorFactory.GetColor(2));
+            ToStartButton.SetBackgroundColor(ColorFactory.GetColor(1));
             // Text colour changes while pressed; the unpressed state is listed first.
             ToStartButton.SetTextColor(new Android.Content.Res.ColorStateList(
                 new int[][]
@@ -224,10 +221,10 @@ namespace CatalogueForms.Droid
                 },
                 new int[]
                 {
-                    (int)ColorFactory.GetColor(ColorElementType.MenuItemBackground),
-                    (int)ColorFactory.GetColor(ColorElementType.MenuItemBackgroundPressed),
+                    (int)ColorFactory.GetColor(6),
+                    (int)ColorFactory.GetColor(7),
                 }));
-            ToEndButton.SetBackgroundColor(ColorFactory.GetColor(ColorElementType.Header));
+            ToEndButton.SetBackgroundColor(ColorFactory.GetColor(1));
             ToEndButton.SetTextColor(new Android.Content.Res.ColorStateList(
                 new int[][]
                 {
@@ -241,20 +238,20 @@ namespace CatalogueForms.Droid
                 },
                 new int[]
                 {
-                    (int)ColorFactory.GetColor(ColorElementType.MenuItemBackground),
-                    (int)ColorFactory.GetColor(ColorElementType.MenuItemBackgroundPressed),
+                    (int)ColorFactory.GetColor(6),
+                    (int)ColorFactory.GetColor(7),
                 }));
             Android.Graphics.Drawables.StateListDrawable stateListDrawable = new Android.Graphics.Drawables.StateListDrawable();
             stateListDrawable.AddState(new[] { Android.Resource.Attribute.StatePressed }, 
-                new Android.Graphics.Drawables.ColorDrawable(ColorFactory.GetColor(ColorElementType.HeaderPressed)));
+                new Android.Graphics.Drawables.ColorDrawable(ColorFactory.GetColor(1)));
             stateListDrawable.AddState(new[] { -Android.Resource.Attribute.StatePressed },
-                new Android.Graphics.Drawables.ColorDrawable(ColorFactory.GetColor(ColorElementType.Background)));
+                new Android.Graphics.Drawables.ColorDrawable(ColorFactory.GetColor(2)));
             MenuButton.SetBackgroundDrawable(stateListDrawable);
             Android.Graphics.Drawables.StateListDrawable backStateListDrawable = new Android.Graphics.Drawables.StateListDrawable();
             backStateListDrawable.AddState(new[] { Android.Resource.Attribute.StatePressed },
-                new Android.Graphics.Drawables.ColorDrawable(ColorFactory.GetColor(ColorElementType.HeaderPressed)));
+                new Android.Graphics.Drawables.ColorDrawable(ColorFactory.GetColor(1)));
             backStateListDrawable.AddState(new[] { -Android.Resource.Attribute.StatePressed },
-                new Android.Graphics.Drawables.ColorDrawable(ColorFactory.GetColor(ColorElementType.Background)));
+                new Android.Graphics.Drawables.ColorDrawable(ColorFactory.GetColor(2)));
             BackButton.SetBackgroundDrawable(backStateListDrawable);
         }
 

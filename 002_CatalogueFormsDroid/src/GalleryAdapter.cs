@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Android.App;
+using Android.Content;
 using Android.Support.V4.View;
 using Android.Views;
 using CatalogueForms.Droid.AsuncLoadImage;
@@ -13,12 +13,12 @@ namespace CatalogueForms.Droid
     /// </summary>
     public class GalleryAdapter : PagerAdapter
     {
-        Activity parent;
+        Context parent;
         IList<Tuple<int, string, string>> imageList;
 
         public event Action ClickEventHandler;
 
-        public GalleryAdapter(Activity _parent, IList<Tuple<int, string, string>> _imageList)
+        public GalleryAdapter(Context _parent, IList<Tuple<int, string, string>> _imageList)
         {
             this.parent = _parent;
             this.imageList = _imageList;
@@ -31,7 +31,7 @@ namespace CatalogueForms.Droid
 
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
-            View view = parent.LayoutInflater.Inflate(Resource.Layout.FullImageGallery, container, false);
+            View view = LayoutInflater.From(parent).Inflate(Resource.Layout.FullImageGallery, container, false);
             RecyclingImageView imageView = view.FindViewById<RecyclingImageView>(Resource.Id.fullImage);
             imageView.SetUrlDrawable(imageList[position].Item2, imageList[position].Item1);
             imageView.Click += (sender, e) => ClickEventHandler?.Invoke();

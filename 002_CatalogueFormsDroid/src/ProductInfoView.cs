@@ -149,7 +149,7 @@ namespace CatalogueForms.Droid
         public ImageView ShareButton
         {
             get
-            { return _shareButton ?? (_shareButton = FindViewById<ImageView>(Resource.Id.shareButton)); }
+            { return _shareButton ?? (_shareButton = FindViewById<ImageView>(Resource.Id.ShareButton)); }
         }
         public WebView HtmlView
         {
@@ -258,7 +258,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.right_panel));
+                return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.rightPanel));
             }
         }
         Android.Views.View _rightPanel;
@@ -290,7 +290,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _searchPanel ?? (_searchPanel = FindViewById<LinearLayout>(Resource.Id.searchPanel));
+                return _searchPanel ?? (_searchPanel = FindViewById<LinearLayout>(Resource.Id.SearchPanel));
             }
         }
 
@@ -450,9 +450,9 @@ namespace CatalogueForms.Droid
             // null description.
             if (!AddProperties() || string.IsNullOrEmpty(VM.CurrentItem.Description))
             {
-                PropertyContainer.SetBackgroundColor(Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.MainColor));
+                PropertyContainer.SetBackgroundColor(Droid.ColorFactory.GetColor(2));
                 HeaderView.SetBackgroundColor(Color.ParseColor("#445ba5"));
-                Indicator.SetBackgroundColor(Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.MainColor));
+                Indicator.SetBackgroundColor(Droid.ColorFactory.GetColor(2));
             }
 
 
@@ -834,12 +834,12 @@ namespace CatalogueForms.Droid
 
         private void SetColors()
         {
-            RootView.SetBackgroundColor(Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.MainColor));
+            RootView.SetBackgroundColor(Droid.ColorFactory.GetColor(2));
             GlobalSearchBar.SetBackgroundColor(Color.ParseColor("#001661"));
             HeaderView.SetTextColor(Color.ParseColor("#1C3585"));
-            Indicator.PageColor = Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.ActiveColor);
+            Indicator.PageColor = Droid.ColorFactory.GetColor(1);
 
-            SendMail.SetBackgroundColor(Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.ActiveColor));
+            SendMail.SetBackgroundColor(Droid.ColorFactory.GetColor(1));
 
             // The first state, "not pressed", must stay first: Android picks the first matching
             // state set.
@@ -848,8 +848,8 @@ namespace CatalogueForms.Droid
                             new int[]{-Android.Resource.Attribute.StatePressed},
                             new int[]{Android.Resource.Attribute.StatePressed},
                 }, new int[]{
-                        Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.ButtonBackgroundPressed),
-                        Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.ButtonBackgroundActive)
+                        Droid.ColorFactory.GetColor(6),
+                        Droid.ColorFactory.GetColor(7)
                 }));
 
             StateListDrawable menuButtonDrawable = new StateListDrawable();
@@ -1329,14 +1329,14 @@ namespace CatalogueForms.Droid
             // text stays aligned.
             if (position == 0 && VM.NavigationList.Count > 1)
             {
-                convertView.SetBackgroundColor(Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.MainColor));
+                convertView.SetBackgroundColor(Droid.ColorFactory.GetColor(2));
                 tView.SetTextColor(new Android.Content.Res.ColorStateList(
                     new int[][] {
                             new int[]{-Android.Resource.Attribute.StatePressed},
                             new int[]{Android.Resource.Attribute.StatePressed},
                 }, new int[]{
-                        Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.NavigationBartTextColor),
-                        Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.NavigationBarTextPressedColor)
+                        Droid.ColorFactory.GetColor(8),
+                        Droid.ColorFactory.GetColor(9)
                 }));
                 back.Visibility = ViewStates.Visible;
                 back.SetImageResource(Resource.Drawable.slider_bar_products);
@@ -1344,27 +1344,27 @@ namespace CatalogueForms.Droid
 
             else if (item.Id == AppSettings.RefreshId)
             {
-                convertView.SetBackgroundColor(Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.MainColor));
+                convertView.SetBackgroundColor(Droid.ColorFactory.GetColor(2));
                 tView.SetTextColor(new Android.Content.Res.ColorStateList(
                     new int[][] {
                             new int[]{-Android.Resource.Attribute.StatePressed},
                             new int[]{Android.Resource.Attribute.StatePressed},
                 }, new int[]{
-                        Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.NavigationBartTextColor),
-                        Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.NavigationBarTextPressedColor)
+                        Droid.ColorFactory.GetColor(8),
+                        Droid.ColorFactory.GetColor(9)
                 }));
                 back.Visibility = ViewStates.Visible;
                 back.SetImageResource(Resource.Drawable.LC_userinterface_refresh);
             }
             else
             {
-                convertView.SetBackgroundColor(Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.MainColor));
+                convertView.SetBackgroundColor(Droid.ColorFactory.GetColor(2));
                 tView.SetTextColor(new Android.Content.Res.ColorStateList(
                                 new int[][] {
                             new int[]{-Android.Resource.Attribute.StatePressed},
                             new int[]{Android.Resource.Attribute.StatePressed},
                         }, new int[]{
-                        Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.NavigationBartTextColor), Droid.ColorFactory.GetColor(ColorFactory.ColorKeys.NavigationBarTextPressedColor)}));
+                        Droid.ColorFactory.GetColor(8), Droid.ColorFactory.GetColor(9)}));
                 back.Visibility = ViewStates.Invisible;
             }
 

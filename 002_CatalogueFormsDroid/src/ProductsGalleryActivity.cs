@@ -19,7 +19,7 @@ namespace CatalogueForms.Droid
 	public class ProductsGalleryActivity : BaseFragmentActivity
 	{
 	    private LinearLayout _backButton;
-		public LinearLayout BackButton { get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.back_button)); } }
+		public LinearLayout BackButton { get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backButton)); } }
 
         private LinearLayout _menuButton;
         public LinearLayout MenuButton { get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.ScrollBarButton)); } }

@@ -461,6 +461,30 @@ namespace CatalogueForms.Droid
 			
 			public const int layout_emergency_call_button = 2130968730;
 			
+			public const int ProductsGalleryForm = 2130968731;
+			
+			public const int ImageWithTitle = 2130968732;
+			
+			public const int ProductInfo = 2130968733;
+			
+			public const int ADCustomView = 2130968734;
+			
+			public const int RelatedItemTemplate = 2130968735;
+			
+			public const int ListViewRowLayout = 2130968736;
+			
+			public const int NavigationTemplateFavouriteLied = 2130968737;
+			
+			public const int extraFieldTest = 2130968738;
+			
+			public const int FieldsContainerLayout = 2130968739;
+			
+			public const int ProductPropertyTest = 2130968740;
+			
+			public const int CheckboxLayout = 2130968741;
+			
+			public const int DetailedItemViewBodyLayout = 2130968742;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1034,6 +1058,22 @@ namespace CatalogueForms.Droid
 			public const int subscribe_sms = 2131427508;
 			
 			public const int txt_test_message = 2131427509;
+			
+			public const int page_out_of = 2131427510;
+			
+			public const int item_num_caption = 2131427511;
+			
+			public const int pictures_in_collection_caption = 2131427512;
+			
+			public const int callMe = 2131427513;
+			
+			public const int sendMessage = 2131427514;
+			
+			public const int cancelButton = 2131427515;
+			
+			public const int shareTitle = 2131427516;
+			
+			public const int unreachableCategoryName = 2131427517;
 			
 			static String()
 			{

@@ -31,6 +31,12 @@ namespace CatalogueForms.Droid
             public const int play_btn = 2130837515;
             public const int radiocat_green = 2130837516;
             public const int radiocat_red = 2130837517;
+            public const int Empty_greyOrange = 2130837518;
+            public const int br_list_holo_dark = 2130837519;
+            public const int slider_bar_products = 2130837520;
+            public const int LC_userinterface_refresh = 2130837521;
+            public const int product_informations_background = 2130837522;
+            public const int select_list_item_selector = 2130837523;
 
             static Drawable()
             {
@@ -44,6 +50,7 @@ namespace CatalogueForms.Droid
         {
             public const int abc_text_size_caption_material = 2131296256;
             public const int toolbar_metrics = 2131296257;
+            public const int text_medium_size = 2131296258;
 
             static Dimension()
             {
@@ -51,6 +58,18 @@ namespace CatalogueForms.Droid
             }
 
             private Dimension() { }
+        }
+        /// <summary>The array resource container.</summary>
+        public class Array
+        {
+            public const int ListNumbers = 2131361792;
+
+            static Array()
+            {
+                Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+
+            private Array() { }
         }
         /// <summary>The xml resource container.</summary>
         public class Xml

@@ -1194,6 +1194,88 @@ namespace CatalogueForms.Droid {
 			public const int txt_button_sms2_title = 2131558987;
 			
 			public const int imageResult = 2131558988;
+			
+			public const int full_screen_text_root_view = 2131558989;
+			
+			public const int text_pager = 2131558990;
+			
+			public const int toStart = 2131558991;
+			
+			public const int toEnd = 2131558992;
+			
+			public const int SearchScrollBarButton = 2131558993;
+			
+			public const int ScrollBarButton = 2131558994;
+			
+			public const int ScrollBarButtonInImage = 2131558995;
+			
+			public const int mygallery = 2131558996;
+			
+			public const int img = 2131558997;
+			
+			public const int tvImgTitle = 2131558998;
+			
+			public const int backButtonContainer = 2131558999;
+			
+			public const int imageButtonMain = 2131559000;
+			
+			public const int imageView3 = 2131559001;
+			
+			public const int MenuButtonContainer = 2131559002;
+			
+			public const int searchResultBar = 2131559003;
+			
+			public const int editTextSearch = 2131559004;
+			
+			public const int buttonSearch = 2131559005;
+			
+			public const int item_search_Bar = 2131559006;
+			
+			public const int item_search_text_count = 2131559007;
+			
+			public const int prevButton = 2131559008;
+			
+			public const int nextButton = 2131559009;
+			
+			public const int closeButton = 2131559010;
+			
+			public const int scrollView1 = 2131559011;
+			
+			public const int mainText = 2131559012;
+			
+			public const int pager = 2131559013;
+			
+			public const int productPropList = 2131559014;
+			
+			public const int webView1 = 2131559015;
+			
+			public const int Button02 = 2131559016;
+			
+			public const int mapLayout = 2131559017;
+			
+			public const int map = 2131559018;
+			
+			public const int imageView8 = 2131559019;
+			
+			public const int productsList = 2131559020;
+			
+			public const int bitmapView = 2131559021;
+			
+			public const int ft_back_view = 2131559022;
+			
+			public const int FieldContainer = 2131559023;
+			
+			public const int fieldsContainer = 2131559024;
+			
+			public const int container1 = 2131559025;
+			
+			public const int productsRoot = 2131559026;
+			
+			public const int detailedItemHeader = 2131559027;
+			
+			public const int htmlContainer = 2131559028;
+			
+			public const int relatedListView = 2131559029;
 		}
 		
 		public class Integer

@@ -157,6 +157,11 @@ namespace Android.App
             get { return new FragmentManager(this); }
         }
 
+        public virtual bool OnOptionsItemSelected(IMenuItem item)
+        {
+            return false;
+        }
+
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
         {
         }

@@ -73,6 +73,11 @@ namespace Android.App
             Message = message;
         }
 
+        public void SetView(View view)
+        {
+            View = view;
+        }
+
         public void SetTitle(string title)
         {
             Title = title;
@@ -119,6 +124,11 @@ namespace Android.App
             public Builder SetTitle(string title)
             {
                 dialog.SetTitle(title);
+                return this;
+            }
+
+            public Builder SetIconAttribute(int attrId)
+            {
                 return this;
             }
 
@@ -183,6 +193,12 @@ namespace Android.App
 
     public class FragmentManager : Java.Lang.Object
     {
+        /// <summary>A fragment of the activity's layout, by its id.</summary>
+        public T FindFragmentById<T>(int id) where T : Fragment
+        {
+            return Activity.Fragments.TryGetValue("#" + id, out var fragment) ? (T)fragment : null;
+        }
+
         public Fragment FindFragmentByTag(string tag)
         {
             return Activity.Fragments.TryGetValue(tag, out var fragment) ? fragment : null;
@@ -199,6 +215,8 @@ namespace Android.App
     public class Fragment : Java.Lang.Object
     {
         public Activity Activity { get; internal set; }
+
+        public View View { get; internal set; }
 
         public Bundle Arguments { get; set; }
 

@@ -121,6 +121,13 @@ namespace Android.OS
             return true;
         }
 
+        /// <summary>Runs the action on the looper once the delay has passed.</summary>
+        public bool PostDelayed(Action action, long delayMillis)
+        {
+            new Timer(_ => looper.Enqueue(action), null, delayMillis, Timeout.Infinite);
+            return true;
+        }
+
         public bool Post(Java.Lang.IRunnable r)
         {
             return Post(r.Run);

@@ -20,6 +20,11 @@ namespace Android.Content.Res
 
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
 
+        public string[] GetStringArray(int id)
+        {
+            return Host.Current.Table.Array(id);
+        }
+
         /// <summary>A dimen of Resources/values in pixels (dp and sp at the display's density).</summary>
         public float GetDimension(int id)
         {

@@ -86,6 +86,17 @@ namespace StandIn
             return element == "string" ? Unescape(e.Value) : e.Value.Trim();
         }
 
+        /// <summary>The items of a string-array in Resources/values.</summary>
+        public string[] Array(int id)
+        {
+            var name = Name("Array", id);
+            if (name == null || !values.TryGetValue("string-array/" + name, out var e))
+            {
+                throw new Resources.NotFoundException("String array resource ID #0x" + id.ToString("x") + " is not in Resources/values");
+            }
+            return e.Elements("item").Select(i => Unescape(i.Value)).ToArray();
+        }
+
         /// <summary>@string/name or a literal, as a layout attribute gives it.</summary>
         public string Text(string attribute)
         {

@@ -9,9 +9,15 @@ namespace Android
     /// <summary>The framework's own resource ids.</summary>
     public sealed class Resource
     {
+        public sealed class Id
+        {
+            public const int Home = 16908332;
+        }
+
         public sealed class Attribute
         {
             public const int StatePressed = 16842919;
+            public const int AlertDialogIcon = 16843605;
         }
     }
 }

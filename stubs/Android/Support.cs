@@ -82,6 +82,14 @@ namespace Android.Support.V4.View
         public virtual void NotifyDataSetChanged()
         {
         }
+
+        public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object)
+        {
+        }
+
+        public virtual void SetPrimaryItem(Android.Views.View container, int position, Java.Lang.Object @object)
+        {
+        }
     }
 
     /// <summary>Pages from its adapter; the current page is the one on the screen.</summary>
@@ -89,8 +97,14 @@ namespace Android.Support.V4.View
     {
         PagerAdapter adapter;
         int current;
+        Java.Lang.Object shown;
+        int shownAt;
 
         public ViewPager(Context context) : base(context)
+        {
+        }
+
+        public ViewPager(Context context, Android.Util.IAttributeSet attrs) : base(context)
         {
         }
 
@@ -120,19 +134,23 @@ namespace Android.Support.V4.View
         /// <summary>The adapter's view of the current page is the pager's one child.</summary>
         void Page()
         {
-            foreach (var child in Children.ToList())
+            if (shown != null)
             {
-                adapter?.DestroyItem(this, 0, child);
+                adapter?.DestroyItem(this, shownAt, shown);
             }
             Children.Clear();
+            shown = null;
             if (adapter != null && adapter.Count > 0)
             {
-                var page = adapter.InstantiateItem(this, current);
-                if (page is Android.Views.View view && !Children.Contains(view))
+                shown = adapter.InstantiateItem(this, current);
+                shownAt = current;
+                if (shown is Android.Views.View view && !Children.Contains(view))
                 {
-                    Children.Add(view);
+                    AddView(view);
                 }
+                adapter.SetPrimaryItem(this, current, shown);
             }
+            LayoutRequested = true;
         }
     }
 }
@@ -175,6 +193,42 @@ namespace Android.Support.V4.Widget
         internal override IEnumerable<Android.Views.View> Shown
         {
             get { return Children.Take(1).Concat(Children.Skip(1).Where(open.Contains)); }
+        }
+    }
+}
+
+namespace Android.Support.V4.App
+{
+    /// <summary>Each page is a fragment: its view is made when the page is shown.</summary>
+    public abstract class FragmentPagerAdapter : Android.Support.V4.View.PagerAdapter
+    {
+        readonly FragmentManager manager;
+
+        protected FragmentPagerAdapter(FragmentManager fm)
+        {
+            manager = fm;
+        }
+
+        public abstract Fragment GetItem(int position);
+
+        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+        {
+            var fragment = GetItem(position);
+            fragment.Activity = manager.Activity;
+            fragment.OnCreate(fragment.Arguments);
+            fragment.View = fragment.OnCreateView(manager.Activity.LayoutInflater, container, null);
+            container.AddView(fragment.View);
+            return fragment;
+        }
+
+        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object obj)
+        {
+            container.RemoveView(((Fragment)obj).View);
+        }
+
+        public override bool IsViewFromObject(Android.Views.View view, Java.Lang.Object obj)
+        {
+            return ((Fragment)obj).View == view;
         }
     }
 }

@@ -211,3 +211,115 @@ namespace Java.Util.Regex
         }
     }
 }
+
+namespace Android.Text
+{
+    public enum SpanTypes
+    {
+        ExclusiveExclusive = 33,
+    }
+
+    /// <summary>Text with styles; only the text is kept here.</summary>
+    public class SpannableString : Java.Lang.Object, ISpanned
+    {
+        readonly string text;
+
+        public SpannableString(string text)
+        {
+            this.text = text ?? "";
+        }
+
+        public int Length()
+        {
+            return text.Length;
+        }
+
+        public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags)
+        {
+        }
+
+        public override string ToString()
+        {
+            return text;
+        }
+    }
+
+    public class SpannableStringBuilder : Java.Lang.Object, IEditable, ISpanned
+    {
+        readonly System.Text.StringBuilder text = new System.Text.StringBuilder();
+
+        public SpannableStringBuilder()
+        {
+        }
+
+        public SpannableStringBuilder(string text)
+        {
+            this.text.Append(text);
+        }
+
+        public SpannableStringBuilder(Java.Lang.ICharSequence text)
+        {
+            this.text.Append(text?.ToString());
+        }
+
+        public SpannableStringBuilder Append(string text)
+        {
+            this.text.Append(text);
+            return this;
+        }
+
+        public SpannableStringBuilder Append(Java.Lang.ICharSequence text)
+        {
+            this.text.Append(text?.ToString());
+            return this;
+        }
+
+        public int Length()
+        {
+            return text.Length;
+        }
+
+        public override string ToString()
+        {
+            return text.ToString();
+        }
+    }
+
+    /// <summary>Text measured as on a phone screen: a character is half the text size wide, a line 1.2 times its height.</summary>
+    public class TextPaint : Java.Lang.Object
+    {
+        public float TextSize { get; set; } = 14;
+
+        public bool FakeBoldText { get; set; }
+
+        public float MeasureText(string text)
+        {
+            return text.Length * TextSize * 0.5f;
+        }
+
+        /// <summary>The line spacing of the font.</summary>
+        public float GetFontMetrics(Java.Lang.Object metrics)
+        {
+            return TextSize * 1.2f;
+        }
+    }
+}
+
+namespace Android.Text.Style
+{
+    public class StyleSpan : Java.Lang.Object
+    {
+        public StyleSpan(Android.Graphics.TypefaceStyle style)
+        {
+        }
+    }
+}
+
+namespace Android.Graphics
+{
+    public enum TypefaceStyle
+    {
+        Normal = 0,
+        Bold = 1,
+    }
+}

@@ -142,6 +142,52 @@ namespace Android.Views
         {
         }
 
+        public int Height
+        {
+            get { return MeasuredHeight; }
+        }
+
+        public int MeasuredWidth { get; private set; }
+
+        public int MeasuredHeight { get; private set; }
+
+        public event EventHandler<LayoutChangeEventArgs> LayoutChange;
+
+        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh)
+        {
+        }
+
+        /// <summary>Asks for a layout pass, as a change of content does.</summary>
+        internal bool LayoutRequested { get; set; } = true;
+
+        /// <summary>
+        /// The device's layout pass: a view is as wide as the screen and as high as its share of it
+        /// (1080 x 1600 for a pager or list); a view that asked for layout tells its listeners.
+        /// </summary>
+        internal void Layout()
+        {
+            if (MeasuredWidth == 0)
+            {
+                MeasuredWidth = 1080;
+                MeasuredHeight = 1600;
+                OnSizeChanged(MeasuredWidth, MeasuredHeight, 0, 0);
+            }
+            if (LayoutRequested)
+            {
+                LayoutRequested = false;
+                LayoutChange?.Invoke(this, new LayoutChangeEventArgs());
+            }
+        }
+
+        public class LayoutChangeEventArgs : EventArgs
+        {
+        }
+
+        public interface IOnKeyListener
+        {
+            bool OnKey(View v, Keycode keyCode, KeyEvent e);
+        }
+
         public virtual bool PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);
@@ -166,6 +212,11 @@ namespace Android.Views
         public virtual void RemoveView(View view)
         {
             Children.Remove(view);
+        }
+
+        public void RemoveAllViews()
+        {
+            Children.Clear();
         }
 
         public class LayoutParams : Java.Lang.Object
@@ -194,6 +245,11 @@ namespace Android.Views
         {
             return base.Find(id) ?? Children.Select(c => c.Find(id)).FirstOrDefault(v => v != null);
         }
+    }
+
+    public interface IMenuItem
+    {
+        int ItemId { get; }
     }
 
     public enum ScrollbarStyles
@@ -322,6 +378,11 @@ namespace Android.Views
             this.context = context;
         }
 
+        public Context Context
+        {
+            get { return context; }
+        }
+
         public static LayoutInflater From(Context context)
         {
             return new LayoutInflater(context);
@@ -357,6 +418,10 @@ namespace Android.Views
 
         View Build(XElement e, string file)
         {
+            if (e.Name.LocalName == "fragment")
+            {
+                return Fragment(e, file);
+            }
             var type = ViewType(e.Name.LocalName)
                 ?? throw new InflateException("Binary XML file " + file + " line #" + ((System.Xml.IXmlLineInfo)e).LineNumber + ": Error inflating class " + e.Name.LocalName);
             var ctor = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });
@@ -387,6 +452,32 @@ namespace Android.Views
                 group.AddView(Build(child, file));
             }
             return view;
+        }
+
+        /// <summary>
+        /// A &lt;fragment&gt; of the layout: the fragment class its class (or android:name) names, by its
+        /// simple name, made and kept by the activity under its id; its view takes the fragment's place.
+        /// </summary>
+        View Fragment(XElement e, string file)
+        {
+            var name = (string)e.Attribute("class") ?? (string)e.Attribute(android + "name") ?? "";
+            var simple = name.Substring(name.LastIndexOf('.') + 1);
+            var type = typeof(View).Assembly.GetTypes().Concat(Host.Current.App.GetTypes())
+                .FirstOrDefault(t => typeof(App.Fragment).IsAssignableFrom(t) && t.Name == simple)
+                ?? throw new InflateException("Binary XML file " + file + ": Error inflating class fragment " + name);
+            var fragment = (App.Fragment)Activator.CreateInstance(type);
+            var activity = context as App.Activity;
+            fragment.Activity = activity;
+            var id = (string)e.Attribute(android + "id");
+            var idValue = id != null ? Host.Current.Table.Id("Id", id.Substring(id.IndexOf('/') + 1)) : -1;
+            if (activity != null && idValue != -1)
+            {
+                activity.Fragments["#" + idValue] = fragment;
+            }
+            fragment.OnCreate(null);
+            fragment.View = fragment.OnCreateView(this, null, null) ?? new View(context);
+            fragment.View.Id = idValue;
+            return fragment.View;
         }
 
         /// <summary>A bare tag is a stand-in widget (TextView, ListView...); a dotted one names a class by its full name, in any case.</summary>

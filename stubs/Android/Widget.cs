@@ -102,6 +102,12 @@ namespace Android.Widget
         {
         }
 
+        public Java.Lang.ICharSequence TextFormatted
+        {
+            get { return new Java.Lang.String(Text); }
+            set { Text = value?.ToString(); }
+        }
+
         public void SetSingleLine(bool singleLine = true)
         {
         }
@@ -141,6 +147,10 @@ namespace Android.Widget
         }
 
         public Drawable Drawable { get; private set; }
+
+        public void SetImageLevel(int level)
+        {
+        }
 
         /// <summary>The drawable resource shown, by name (star_on), for the device's screen.</summary>
         internal string Image { get; private set; }
@@ -214,6 +224,44 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>Rows of a layout whose TextView shows each object's text.</summary>
+    public class ArrayAdapter<T> : BaseAdapter
+    {
+        readonly Context context;
+        readonly int resource;
+        readonly T[] objects;
+
+        public ArrayAdapter(Context context, int textViewResourceId, T[] objects)
+        {
+            this.context = context;
+            resource = textViewResourceId;
+            this.objects = objects;
+        }
+
+        public override int Count
+        {
+            get { return objects.Length; }
+        }
+
+        public override Java.Lang.Object GetItem(int position)
+        {
+            return objects[position]?.ToString();
+        }
+
+        public override long GetItemId(int position)
+        {
+            return position;
+        }
+
+        public override View GetView(int position, View convertView, ViewGroup parent)
+        {
+            var view = convertView ?? LayoutInflater.From(context).Inflate(resource, parent, false);
+            var text = view as TextView ?? throw new InvalidOperationException("ArrayAdapter requires the resource ID to be a TextView");
+            text.Text = objects[position]?.ToString();
+            return view;
+        }
+    }
+
     public abstract class AdapterView : ViewGroup
     {
         protected AdapterView(Context context) : base(context)
@@ -277,6 +325,8 @@ namespace Android.Widget
         public void SetSelection(int position)
         {
         }
+
+        public int DividerHeight { get; set; }
     }
 
     public enum ToastLength
@@ -404,6 +454,14 @@ namespace Android.Widget
         public RelativeLayout(Context context) : base(context)
         {
         }
+
+        public RelativeLayout(Context context, Android.Util.IAttributeSet attrs) : base(context)
+        {
+        }
+
+        public RelativeLayout(Context context, Android.Util.IAttributeSet attrs, int defStyle) : base(context)
+        {
+        }
     }
 
     public class FrameLayout : ViewGroup
@@ -433,6 +491,35 @@ namespace Android.Widget
         public void ScrollTo(int x, int y)
         {
             ScrollY = Math.Max(0, y);
+        }
+    }
+
+    /// <summary>A grid: its cells are laid out as rows of the list, from the adapter.</summary>
+    public class GridView : AbsListView
+    {
+        public GridView(Context context) : base(context)
+        {
+        }
+
+        public int NumColumns { get; set; }
+
+        public bool FastScrollEnabled { get; set; }
+
+        public void SetVerticalSpacing(int verticalSpacing)
+        {
+        }
+
+        public void SetHorizontalSpacing(int horizontalSpacing)
+        {
+        }
+
+        public void SetSelector(int resID)
+        {
+        }
+
+        public void SetNumColumns(int numColumns)
+        {
+            NumColumns = numColumns;
         }
     }
 

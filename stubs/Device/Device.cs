@@ -237,10 +237,19 @@ namespace StandIn
             }
         }
 
-        /// <summary>The layout pass after each command: the screen as text, list rows from their adapters.</summary>
+        /// <summary>The layout pass after each command: sizes and layout listeners, then the screen as text, list rows from their adapters.</summary>
         string Layout()
         {
             var text = new StringBuilder();
+            // Views get their size and tell their layout listeners before the screen is drawn.
+            Guard(() =>
+            {
+                foreach (var view in Screen.Shown(Current).ToList())
+                {
+                    view.Layout();
+                }
+            });
+            Settle();
             Guard(() => Screen.Render(this, host, text));
             return text.ToString();
         }
@@ -303,7 +312,13 @@ namespace StandIn
                     Find<EditText>(words[1]).Text = words[2];
                     return;
                 case "dialog":
-                    throw new DeviceException(Dialog == null ? "No dialog is open." : "The dialog has no buttons.");
+                    Need(words, 2, "dialog N");
+                    if (!(Dialog is AlertDialog alert) || !int.TryParse(words[1], out var choice) || choice < 0 || choice >= (alert.Items?.Length ?? 0) + alert.Buttons.Count)
+                    {
+                        throw new DeviceException(Dialog == null ? "No dialog is open." : "The dialog has no choice " + words[1] + ".");
+                    }
+                    alert.Choose(choice);
+                    return;
                 default:
                     throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, back, dialog N, wait, quit).");
             }
@@ -320,7 +335,9 @@ namespace StandIn
         /// <summary>A view on the screen by its Resource.Id name.</summary>
         T Find<T>(string idName) where T : View
         {
-            var view = Screen.Shown(Current).FirstOrDefault(v => v.Id != -1 && host.Table.Name("Id", v.Id) == idName);
+            // An open dialog with views of its own takes the taps.
+            var shown = Dialog?.View != null ? Screen.Shown(Dialog.View) : Screen.Shown(Current);
+            var view = shown.FirstOrDefault(v => v.Id != -1 && host.Table.Name("Id", v.Id) == idName);
             if (view == null)
             {
                 throw new DeviceException("No view " + idName + " on the screen.");

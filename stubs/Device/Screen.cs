@@ -22,7 +22,7 @@ namespace StandIn
             return activity?.Content == null ? Enumerable.Empty<View>() : Shown(activity.Content);
         }
 
-        static IEnumerable<View> Shown(View view)
+        public static IEnumerable<View> Shown(View view)
         {
             if (view.Visibility != ViewStates.Visible)
             {
@@ -65,7 +65,24 @@ namespace StandIn
             }
             if (device.Dialog is AlertDialog dialog)
             {
-                text.AppendLine("dialog " + dialog.GetType().Name + ": " + dialog.Message);
+                text.AppendLine("dialog " + dialog.GetType().Name + ": " + string.Join(" ", new[] { dialog.Title, dialog.Message }.Where(t => !string.IsNullOrEmpty(t))));
+                var choices = (dialog.Items ?? new string[0]).Concat(dialog.Buttons.Select(b => "[" + b.Text + "]")).ToList();
+                for (var i = 0; i < choices.Count; i++)
+                {
+                    text.AppendLine("  " + i + ": " + choices[i]);
+                }
+            }
+            else if (device.Dialog?.View != null)
+            {
+                text.AppendLine("dialog:");
+                foreach (var view in Shown(device.Dialog.View))
+                {
+                    var line = Describe(view, host);
+                    if (line != null)
+                    {
+                        text.AppendLine("  " + line);
+                    }
+                }
             }
         }
 
@@ -99,6 +116,10 @@ namespace StandIn
             if (view is Android.Webkit.WebView web)
             {
                 line += " \"" + web.Text + "\"" + string.Concat(web.Links.Select(l => " [link \"" + l.Text + "\" " + l.Href + "]"));
+            }
+            if (view is Android.Gms.Maps.MapSurface map)
+            {
+                line += " " + map.Map;
             }
             if (view is CompoundButton compound && compound.Checked)
             {
