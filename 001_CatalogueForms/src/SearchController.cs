@@ -67,12 +67,15 @@ namespace CatalogueForms
         }
 
         /// <summary>
-        /// Runs the search for text and tells whether it found nothing.
+        /// Tells whether a search for text finds nothing. The screens call it off the UI thread,
+        /// while Results belongs to the screen on the UI thread, so it searches on a controller of
+        /// its own.
         /// </summary>
         public bool IsEmpty(string text)
         {
-            Execute(text);
-            return Results.Count == 0;
+            var probe = new SearchController();
+            probe.Execute(text);
+            return probe.Results.Count == 0;
         }
 
         public void Clear()

@@ -68,6 +68,15 @@ namespace CatalogueForms.Droid
             get { return _favourites ?? (_favourites = FindViewById<ImageView>(Resource.Id.favouritesButton)); }
         }
 
+        private EditText _searchView;
+        public EditText SearchView
+        {
+            get { return _searchView ?? (_searchView = FindViewById<EditText>(Resource.Id.SearchView)); }
+        }
+
+        // An item's page is being opened: an update that lands meanwhile doesn't open it twice.
+        private bool _itemOpening;
+
         private ObservableCategoriesAdapter _adapter;
         private ObservableNavigationPanelAdapter _navigationAadapter;
 
@@ -107,6 +116,8 @@ namespace CatalogueForms.Droid
                 else
                     SlidingPanel.OpenDrawer(RightPanel);
             };
+
+            SearchView.FocusChange += SearchView_FocusChange;
 
             Favourites.Visibility = AppSettings.FavouritesEnabled ? ViewStates.Visible : ViewStates.Gone;
             Favourites.Click += OnFavouritesButtonClick;
@@ -150,6 +161,39 @@ namespace CatalogueForms.Droid
             }
         }
 
+        /// <summary>
+        /// The search field opens the search screen with its text, from the root category.
+        /// </summary>
+        private void SearchView_FocusChange(object sender, View.FocusChangeEventArgs e)
+        {
+            if (e.HasFocus)
+            {
+                var intent = new Intent(this, typeof(SearchResultActivity));
+                intent.PutExtra("query", SearchView.Text);
+                intent.PutExtra("categoryId", AppSettings.RootCategoryId);
+                StartActivity(intent);
+            }
+        }
+
+        /// <summary>
+        /// Back from a search result's page shows the results again; an empty query shows a toast.
+        /// </summary>
+        private void LoadSearchList()
+        {
+            if (!Model.Instance.SearchController.IsEmpty(Model.Instance.SearchController.SearchQuery))
+            {
+                var intent = new Intent(this, typeof(SearchResultActivity));
+                intent.PutExtra("query", Model.Instance.SearchController.SearchQuery);
+                Model.Instance.CurrentCategory = null;
+                Model.Instance.CurrentItem = null;
+                StartActivity(intent);
+            }
+            else
+            {
+                Toast.MakeText(this, "No results", ToastLength.Long).Show();
+            }
+        }
+
         private void OnFavouritesButtonClick(object sender, EventArgs e)
         {
             LoadFavouritesList();
@@ -158,12 +202,21 @@ namespace CatalogueForms.Droid
         protected override void OnResume()
         {
             base.OnResume();
+            _itemOpening = false;
 
             // The handlers are attached on resume and removed in OnPause, so Downloaded and Saved
             // run only while the screen is in the foreground and are never attached twice.
             VM.OnDataDownloaded += Downloaded;
             VM.OnDataSaved += Saved;
             VM.Resume();
+
+            // Focus is cleared first, so that resuming does not reopen the search screen.
+            SearchView.ClearFocus();
+            if (Model.Instance.SearchController.WasInSearch && Model.Instance.SearchController.SearchBackPressed)
+            {
+                LoadSearchList();
+                return;
+            }
 
             if (OpenCurrentItem())
             {
@@ -322,6 +375,7 @@ namespace CatalogueForms.Droid
         /// </summary>
         private void OpenItem(Galnoria_ItemsTM item)
         {
+            _itemOpening = true;
             var target = VM.CanGoThroughtItem(item) ?? item;
             Model.Instance.CurrentItem = target;
             var intent = new Intent(this, typeof(ProductInfoViewSimple));
@@ -503,7 +557,7 @@ namespace CatalogueForms.Droid
                 HideWaitDialog();
                 if (result)
                 {
-                    if (OpenCurrentItem())
+                    if (_itemOpening || OpenCurrentItem())
                     {
                         return;
                     }

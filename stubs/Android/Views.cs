@@ -190,6 +190,11 @@ namespace Android.Views
 
         public virtual bool PerformClick()
         {
+            // A tap on a text field gives it the focus first.
+            if (this is Widget.EditText && Focusable)
+            {
+                RequestFocus();
+            }
             Click?.Invoke(this, EventArgs.Empty);
             return Click != null;
         }

@@ -145,11 +145,11 @@ namespace StandIn
                 throw new InvalidOperationException("Unable to find explicit activity class " + type.FullName + "; have you declared this activity in your AndroidManifest.xml?");
             }
             var top = stack.LastOrDefault();
-            var running = entry.LaunchMode == LaunchMode.SingleTask ? stack.FirstOrDefault(e => e.Activity.GetType() == type) : null;
+            var running = entry.LaunchMode == LaunchMode.SingleTask || entry.LaunchMode == LaunchMode.SingleInstance ? stack.FirstOrDefault(e => e.Activity.GetType() == type) : null;
             if (running != null && running != top)
             {
-                // A single-task activity already running: the ones above it are finished, and it
-                // gets the new intent.
+                // A single-task (or single-instance) activity already running: the ones above it
+                // are finished, and it gets the new intent.
                 if (!top.Paused)
                 {
                     top.Activity.Pause();

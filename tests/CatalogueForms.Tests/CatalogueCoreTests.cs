@@ -51,9 +51,12 @@ namespace CatalogueForms.Tests
             search.Execute("аптеч");
             Assert.Equal(new[] { 10, 3 }, search.Results.Select(t => t.Id));
             Assert.True(search.IsEmpty("батар"));
+            // IsEmpty runs off the UI thread: it leaves the screen's results as they are.
+            Assert.Equal(new[] { 10, 3 }, search.Results.Select(t => t.Id));
 
             Model.Instance.CataloguePreferences.SearchType = SearchType.WithDescription;
             Assert.False(search.IsEmpty("батар"));
+            search.Execute("батар");
             Assert.Equal(11, search.Results.Single().Id);
             Assert.Equal("батар", search.SearchQuery);
         }
