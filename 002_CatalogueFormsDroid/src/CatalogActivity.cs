@@ -97,11 +97,16 @@ namespace CatalogueForms.Droid
 
             SetContentView(Resource.Layout.CatalogLayout);
 
-            // A push or a link names the category to open.
+            // A push or a link names the category or the item to open.
             int categoryId;
             if (int.TryParse(Intent.GetStringExtra("CategoryId"), out categoryId) && Model.Instance.GetCategory(categoryId) != null)
             {
                 Model.Instance.CurrentCategory = Model.Instance.GetCategory(categoryId);
+            }
+            int itemId;
+            if (int.TryParse(Intent.GetStringExtra("ItemId"), out itemId) && Model.Instance.Items.Any(t => t.Id == itemId))
+            {
+                Model.Instance.CurrentItem = Model.Instance.Items.First(t => t.Id == itemId);
             }
 
             BackButton.Click += (sender, e) =>
@@ -370,7 +375,8 @@ namespace CatalogueForms.Droid
         }
 
         /// <summary>
-        /// Opens the item's page with "ItemId"; an item with no text of its own and a single
+        /// Opens the item's page with "ItemId": the weather map for item 50, the notification
+        /// settings for item 149, else the item page. An item with no text of its own and a single
         /// related item forwards to that one.
         /// </summary>
         private void OpenItem(Galnoria_ItemsTM item)
@@ -378,7 +384,8 @@ namespace CatalogueForms.Droid
             _itemOpening = true;
             var target = VM.CanGoThroughtItem(item) ?? item;
             Model.Instance.CurrentItem = target;
-            var intent = new Intent(this, typeof(ProductInfoViewSimple));
+            var screen = target.Id == 50 ? typeof(ProductInfoViewWeatherMap) : target.Id == 149 ? typeof(SettingsPushActivity) : typeof(ProductInfoViewSimple);
+            var intent = new Intent(this, screen);
             intent.PutExtra("ItemId", target.Id.ToString());
             StartActivity(intent);
         }

@@ -36,10 +36,10 @@ namespace CatalogueForms.Droid
         public ProductInfoViewModel VM { get { return _vm ?? (_vm = (ProductInfoViewModel)new ProductInfoViewModel()); } }
 
 		LinearLayout _backButton;
-		public LinearLayout BackButton { get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.back_button)); } }
+		public LinearLayout BackButton { get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backButton)); } }
 
 		LinearLayout _menuButton;
-		public LinearLayout MenuButton { get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menu_button)); } }
+		public LinearLayout MenuButton { get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menuButton)); } }
 
         LinearLayout _closePopupButton;
         public LinearLayout ClosePopupButton { get { return _closePopupButton ?? (_closePopupButton = FindViewById<LinearLayout>(Resource.Id.product_image_close_container)); } }
@@ -592,7 +592,7 @@ namespace CatalogueForms.Droid
             {
             }
 
-            if (IsOnlineHelper.IsOnline(this))
+            if (NetworkUtils.IsOnline())
             {
                 DownloadObtalixInfo(obtalixPhenInfoJson =>
                 {
@@ -1496,7 +1496,7 @@ namespace CatalogueForms.Droid
         {
             if (convertView == null)
             {
-                convertView = LayoutInflater.Inflate(Resource.Layout.NavigationListItem, null);
+                convertView = LayoutInflater.Inflate(Resource.Layout.NavigationList_Item, null);
             }
             var title = convertView.FindViewById<TextView>(Resource.Id.navigation_item_title);
             var icon = convertView.FindViewById<ImageView>(Resource.Id.navigation_item_icon);
@@ -1540,7 +1540,7 @@ namespace CatalogueForms.Droid
             {
                 SlidingPanel.CloseDrawer(RightPanel);
             }
-            if (IsOnlineHelper.IsOnline(this))
+            if (NetworkUtils.IsOnline())
             {
                 DownloadObtalixInfo(obtalixPhenInfoJson =>
                 {

@@ -493,6 +493,10 @@ namespace CatalogueForms.Droid
 			private Layout()
 			{
 			}
+			
+			public const int SettingsPushLayout = 2130968743;
+			
+			public const int cell_slide_panel_item = 2130968744;
 		}
 
 		public class Menu
@@ -1083,6 +1087,18 @@ namespace CatalogueForms.Droid
 			private String()
 			{
 			}
+			
+			public const int EmptyItemName = 2131427518;
+			
+			public const int MapPhenUpdateTime = 2131427519;
+			
+			public const int MapPhenUpdated = 2131427520;
+			
+			public const int dataLoaded = 2131427521;
+			
+			public const int noNewDataFromServer = 2131427522;
+			
+			public const int text_donotset = 2131427523;
 		}
 	}
 }

@@ -37,6 +37,27 @@ namespace CatalogueForms.Droid
             public const int LC_userinterface_refresh = 2130837521;
             public const int product_informations_background = 2130837522;
             public const int select_list_item_selector = 2130837523;
+            public const int a_back_to_informace = 2130837524;
+            public const int a_menu_ikona_aktualni = 2130837525;
+            public const int map_background = 2130837526;
+            public const int map_fire_button = 2130837527;
+            public const int map_fire_button_on = 2130837528;
+            public const int map_forest_button = 2130837529;
+            public const int map_forest_button_on = 2130837530;
+            public const int map_home_button = 2130837531;
+            public const int map_home_button_on = 2130837532;
+            public const int map_pin1 = 2130837533;
+            public const int map_pin1_transparent = 2130837534;
+            public const int map_pin2 = 2130837535;
+            public const int map_pin2_transparent = 2130837536;
+            public const int map_pin_5class = 2130837537;
+            public const int map_pin_podtopl = 2130837538;
+            public const int map_pin_zapret = 2130837539;
+            public const int map_water_button = 2130837540;
+            public const int map_water_button_on = 2130837541;
+            public const int navigation_home_icon = 2130837542;
+            public const int navigation_refresh_icon = 2130837543;
+            public const int logo = 2130837544;
 
             static Drawable()
             {

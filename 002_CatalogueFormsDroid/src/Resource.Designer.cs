@@ -1276,6 +1276,50 @@ namespace CatalogueForms.Droid {
 			public const int htmlContainer = 2131559028;
 			
 			public const int relatedListView = 2131559029;
+			
+			public const int headerMiddleText = 2131559030;
+			
+			public const int header_imageButton_back = 2131559031;
+			
+			public const int imgBlank = 2131559032;
+			
+			public const int imgConnection = 2131559033;
+			
+			public const int layout_view_navigation = 2131559034;
+			
+			public const int modelsListMenuLayout = 2131559035;
+			
+			public const int nameTextView = 2131559036;
+			
+			public const int navigation_item_arrow = 2131559037;
+			
+			public const int navigation_item_icon = 2131559038;
+			
+			public const int navigation_item_title = 2131559039;
+			
+			public const int navigation_map_fragment = 2131559040;
+			
+			public const int navigation_map_fragment_container = 2131559041;
+			
+			public const int product_image_close_container = 2131559042;
+			
+			public const int product_phen_info_view = 2131559043;
+			
+			public const int product_phen_info_webView = 2131559044;
+			
+			public const int product_phen_map_fire = 2131559045;
+			
+			public const int product_phen_map_forest = 2131559046;
+			
+			public const int product_phen_map_home = 2131559047;
+			
+			public const int product_phen_map_water = 2131559048;
+			
+			public const int product_webView = 2131559049;
+			
+			public const int right_menu = 2131559050;
+			
+			public const int right_menu_drawer_layout = 2131559051;
 		}
 		
 		public class Integer

@@ -40,7 +40,7 @@ namespace CatalogueForms.Droid
 
         public Android.Support.V4.Widget.DrawerLayout SlidingPanel {
             get {
-                return _slidingPanel ?? (_slidingPanel = FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.slidingPanel));
+                return _slidingPanel ?? (_slidingPanel = FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.SlidingPanel));
             }
         }
 
@@ -133,7 +133,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _navigationListView ?? (_navigationListView = FindViewById<ListView>(Resource.Id.navigation_listview));
+                return _navigationListView ?? (_navigationListView = FindViewById<ListView>(Resource.Id.NavigationListView));
             }
         }
 
@@ -156,25 +156,25 @@ namespace CatalogueForms.Droid
             // first row falls through to the refresh or plain styling.
             if (position == 0 && VM.NavigationList.Count > 1)
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorEnum.BgLevel2));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                 text.SetTextColor(new Android.Content.Res.ColorStateList(new[] { new[] { -Android.Resource.Attribute.StatePressed }, new[] { +Android.Resource.Attribute.StatePressed } },
-                    new[] { (int)ColorFactory.GetColor(ColorEnum.Gray6), (int)ColorFactory.GetColor(ColorEnum.Gray7) }));
+                    new[] { (int)ColorFactory.GetColor(AppSettings.DrawerHeader), (int)ColorFactory.GetColor(AppSettings.DrawerHeaderActive) }));
                 img.Visibility = ViewStates.Visible;
                 img.SetImageResource(Resource.Drawable.a_back_to_informace);
             }
             else if (item.Id == AppSettings.RefreshId)
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorEnum.BgLevel2));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                 text.SetTextColor(new Android.Content.Res.ColorStateList(new[] { new[] { -Android.Resource.Attribute.StatePressed }, new[] { +Android.Resource.Attribute.StatePressed } },
-                    new[] { (int)ColorFactory.GetColor(ColorEnum.Gray6), (int)ColorFactory.GetColor(ColorEnum.Gray7) }));
+                    new[] { (int)ColorFactory.GetColor(AppSettings.DrawerHeader), (int)ColorFactory.GetColor(AppSettings.DrawerHeaderActive) }));
                 img.Visibility = ViewStates.Visible;
                 img.SetImageResource(Resource.Drawable.a_menu_ikona_aktualni);
             }
             else
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorEnum.BgLevel2));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                 text.SetTextColor(new Android.Content.Res.ColorStateList(new[] { new[] { -Android.Resource.Attribute.StatePressed }, new[] { +Android.Resource.Attribute.StatePressed } },
-                    new[] { (int)ColorFactory.GetColor(ColorEnum.Gray6), (int)ColorFactory.GetColor(ColorEnum.Gray7) }));
+                    new[] { (int)ColorFactory.GetColor(AppSettings.DrawerHeader), (int)ColorFactory.GetColor(AppSettings.DrawerHeaderActive) }));
 
                 // Invisible rather than Gone, so text in plain rows stays aligned with rows that
                 // show an icon.

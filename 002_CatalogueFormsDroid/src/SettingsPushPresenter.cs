@@ -4,7 +4,6 @@ using Android.Util;
 using Android.App;
 using CatalogueForms.Droid.Services;
 using DTO.Models.Settings;
-using Firebase.Iid;
 
 namespace CatalogueForms.Droid
 {
@@ -19,7 +18,7 @@ namespace CatalogueForms.Droid
 
 		public SettingsPushPresenter ()
 		{
-			model = new SettingsPushModel ();
+			model = new SettingsPushInteractor ();
 		}
 
 		public void SetTime (int hour, int min, DayValue dayOfWeek, bool start)

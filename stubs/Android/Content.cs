@@ -53,6 +53,10 @@ namespace Android.Content
                     return new Media.AudioManager();
                 case LocationService:
                     return new Locations.LocationManager();
+                case NotificationService:
+                    return new App.NotificationManager();
+                case ConnectivityService:
+                    return new Net.ConnectivityManager();
                 default:
                     return null;
             }
@@ -78,6 +82,8 @@ namespace Android.Content
 
         public const string AudioService = "audio";
         public const string LocationService = "location";
+        public const string NotificationService = "notification";
+        public const string ConnectivityService = "connectivity";
 
         public Res.AssetManager Assets
         {
@@ -197,6 +203,11 @@ namespace Android.Content
         public Intent PutExtra(string name, IParcelable value)
         {
             return Put(name, value);
+        }
+
+        public bool HasExtra(string name)
+        {
+            return Extras != null && Extras.Values.ContainsKey(name);
         }
 
         public string GetStringExtra(string name)

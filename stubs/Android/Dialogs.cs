@@ -193,6 +193,11 @@ namespace Android.App
 
     public class FragmentManager : Java.Lang.Object
     {
+        public Fragment FindFragmentById(int id)
+        {
+            return FindFragmentById<Fragment>(id);
+        }
+
         /// <summary>A fragment of the activity's layout, by its id.</summary>
         public T FindFragmentById<T>(int id) where T : Fragment
         {
@@ -219,6 +224,11 @@ namespace Android.App
         public View View { get; internal set; }
 
         public Bundle Arguments { get; set; }
+
+        public Context Context
+        {
+            get { return Activity; }
+        }
 
         public Content.Res.Resources Resources
         {
@@ -261,12 +271,17 @@ namespace Android.App
         {
             Activity = manager.Activity;
             Activity.Fragments[tag] = this;
-            Dialog = new Dialog(Activity);
             OnCreate(Arguments);
-            Dialog.View = OnCreateView(Activity.LayoutInflater, null, null);
+            Dialog = OnCreateDialog(Arguments) ?? new Dialog(Activity);
+            Dialog.View = Dialog.View ?? OnCreateView(Activity.LayoutInflater, null, null);
             OnActivityCreated(null);
             Dialog.Show();
             OnResume();
+        }
+
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState)
+        {
+            return null;
         }
 
         public void Dismiss()
@@ -274,6 +289,38 @@ namespace Android.App
             Dialog?.Dismiss();
             Activity.Fragments.Remove(Activity.Fragments.FirstOrDefault(f => f.Value == this).Key ?? "");
             OnDestroy();
+        }
+    }
+
+    /// <summary>A time picker: the device sets its time (type time HH:MM) and answers it with OK.</summary>
+    public class TimePickerDialog : AlertDialog
+    {
+        readonly EventHandler<TimeSetEventArgs> callback;
+
+        public TimePickerDialog(Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base(context)
+        {
+            callback = callBack;
+            Hour = hourOfDay;
+            Minute = minute;
+            SetButton("OK", (sender, e) => callback?.Invoke(this, new TimeSetEventArgs(Hour, Minute)));
+            SetButton("Отмена", null);
+        }
+
+        internal int Hour { get; set; }
+
+        internal int Minute { get; set; }
+
+        public class TimeSetEventArgs : EventArgs
+        {
+            public TimeSetEventArgs(int hourOfDay, int minute)
+            {
+                HourOfDay = hourOfDay;
+                Minute = minute;
+            }
+
+            public int HourOfDay { get; }
+
+            public int Minute { get; }
         }
     }
 }

@@ -19,6 +19,21 @@ namespace Android.Graphics
             return new Color(alpha << 24 | red << 16 | green << 8 | blue);
         }
 
+        public static Color Transparent
+        {
+            get { return new Color(0); }
+        }
+
+        public static Color White
+        {
+            get { return new Color(unchecked((int)0xFFFFFFFF)); }
+        }
+
+        public static Color Black
+        {
+            get { return new Color(unchecked((int)0xFF000000)); }
+        }
+
         public static implicit operator int(Color color)
         {
             return color.argb;

@@ -53,6 +53,9 @@ namespace StandIn
 
         public abstract void Show(Dialog dialog);
 
+        /// <summary>A notification shown under its id (null takes it away).</summary>
+        public abstract void Notify(int id, Notification notification);
+
         /// <summary>The app's task goes to the background, as the home key sends it.</summary>
         public abstract void MoveToBack();
 

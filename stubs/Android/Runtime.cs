@@ -202,6 +202,15 @@ namespace Android.OS
     public static class Build
     {
         public static string Brand { get; } = "standin";
+
+        /// <summary>The device runs Android 8.0 (API 26).</summary>
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt
+            {
+                get { return BuildVersionCodes.O; }
+            }
+        }
     }
 }
 

@@ -323,3 +323,35 @@ namespace Android.Graphics
         Bold = 1,
     }
 }
+
+namespace Org.Json
+{
+    public class JSONException : Exception
+    {
+        public JSONException(string message) : base(message)
+        {
+        }
+    }
+
+    /// <summary>A JSON object parsed from its text; text that is no JSON object throws JSONException, as on Android.</summary>
+    public class JSONObject : Java.Lang.Object
+    {
+        public JSONObject(string json)
+        {
+            try
+            {
+                using (var document = System.Text.Json.JsonDocument.Parse(json ?? ""))
+                {
+                    if (document.RootElement.ValueKind != System.Text.Json.JsonValueKind.Object)
+                    {
+                        throw new JSONException("Value of type " + document.RootElement.ValueKind + " cannot be converted to JSONObject");
+                    }
+                }
+            }
+            catch (System.Text.Json.JsonException e)
+            {
+                throw new JSONException(e.Message);
+            }
+        }
+    }
+}

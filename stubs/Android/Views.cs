@@ -95,6 +95,11 @@ namespace Android.Views
         {
         }
 
+        public bool Post(Action action)
+        {
+            return new OS.Handler(OS.Looper.MainLooper).Post(action);
+        }
+
         public bool CallOnClick()
         {
             return PerformClick();
@@ -292,6 +297,13 @@ namespace Android.Views
 
     public class Window : Java.Lang.Object
     {
+        /// <summary>The window's root view; what is posted to it runs on the main looper.</summary>
+        public View DecorView { get; } = new View(Android.App.Application.Context);
+
+        public void SetStatusBarColor(Graphics.Color color)
+        {
+        }
+
         public bool RequestFeature(WindowFeatures featureId)
         {
             return true;

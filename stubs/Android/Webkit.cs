@@ -146,22 +146,65 @@ namespace Android.Webkit
             }
         }
 
-        /// <summary>The page's links: address and text.</summary>
+        /// <summary>
+        /// The page's links: address and text. An element with an onclick is a link too, its
+        /// address "javascript:" and the call.
+        /// </summary>
         internal List<(string Href, string Text)> Links
         {
             get
             {
-                return Regex.Matches(Html ?? "", "<a\\s[^>]*href=\"([^\"]*)\"[^>]*>(.*?)</a>", RegexOptions.Singleline | RegexOptions.IgnoreCase)
-                    .Select(m => (m.Groups[1].Value, Regex.Replace(m.Groups[2].Value, "<[^>]+>", "").Trim())).ToList();
+                var html = Html ?? "";
+                var anchors = Regex.Matches(html, "<a\\s[^>]*href=\"([^\"]*)\"[^>]*>(.*?)</a>", RegexOptions.Singleline | RegexOptions.IgnoreCase)
+                    .Select(m => (Index: m.Index, Href: m.Groups[1].Value, Text: m.Groups[2].Value));
+                var clicks = Regex.Matches(html, "<(\\w+)[^>]*\\sonclick\\s*=\\s*([\"'])(.*?)\\2[^>]*>(.*?)</\\1>", RegexOptions.Singleline | RegexOptions.IgnoreCase)
+                    .Select(m => (Index: m.Index, Href: "javascript:" + m.Groups[3].Value, Text: m.Groups[4].Value));
+                return anchors.Concat(clicks).OrderBy(l => l.Index)
+                    .Select(l => (l.Href, System.Net.WebUtility.HtmlDecode(Regex.Replace(l.Text, "<[^>]+>", "")).Trim())).ToList();
             }
         }
 
         /// <summary>The user taps a link of the page: the client may take it, else the view loads it.</summary>
         internal void Follow(string href)
         {
-            if (client == null || !client.ShouldOverrideUrlLoading(this, href))
+            if (href.StartsWith("javascript:", StringComparison.Ordinal))
+            {
+                Call(href.Substring("javascript:".Length));
+            }
+            else if (client == null || !client.ShouldOverrideUrlLoading(this, href))
             {
                 LoadUrl(href);
+            }
+        }
+
+        /// <summary>
+        /// Runs an onclick call such as open_region("1"): no script engine runs here, but a page
+        /// function that only hands its arguments to the app's JavaScript interface
+        /// (function f(data) { Bridge.Method(data); }) calls that interface's method, as the page
+        /// would.
+        /// </summary>
+        void Call(string script)
+        {
+            var call = Regex.Match(script.Trim().TrimEnd(';'), "^(\\w+)\\((.*)\\)$", RegexOptions.Singleline);
+            if (!call.Success)
+            {
+                return;
+            }
+            var values = Regex.Matches(call.Groups[2].Value, "\"([^\"]*)\"|'([^']*)'|([^,\\s]+)")
+                .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value).ToList();
+            var function = Regex.Match(Html ?? "", "function\\s+" + call.Groups[1].Value + "\\s*\\(([^)]*)\\)\\s*\\{\\s*(\\w+)\\.(\\w+)\\(([^)]*)\\)\\s*;?\\s*\\}");
+            if (!function.Success || !bridges.TryGetValue(function.Groups[2].Value, out var bridge))
+            {
+                return;
+            }
+            var parameters = function.Groups[1].Value.Split(',').Select(p => p.Trim()).ToList();
+            var arguments = function.Groups[4].Value.Split(',', StringSplitOptions.RemoveEmptyEntries)
+                .Select(a => parameters.IndexOf(a.Trim()))
+                .Select(i => (object)(i >= 0 && i < values.Count ? values[i] : null)).ToArray();
+            var method = bridge.GetType().GetMethod(function.Groups[3].Value);
+            if (method != null && method.GetCustomAttributes(typeof(JavascriptInterfaceAttribute), false).Length > 0)
+            {
+                method.Invoke(bridge, arguments);
             }
         }
     }

@@ -385,7 +385,33 @@ namespace Android.Widget
         {
         }
 
-        public bool Checked { get; set; }
+        bool isChecked;
+
+        /// <summary>Setting it tells CheckedChange when it changes, as on Android.</summary>
+        public bool Checked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked != value)
+                {
+                    isChecked = value;
+                    CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                }
+            }
+        }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked)
+            {
+                IsChecked = isChecked;
+            }
+
+            public bool IsChecked { get; }
+        }
 
         /// <summary>A tap checks a radio button within its group, and toggles a check box, before the click is told.</summary>
         public override bool PerformClick()

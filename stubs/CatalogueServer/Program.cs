@@ -22,6 +22,9 @@ app.MapGet("{**path}", (HttpContext c) =>
 {
     var host = c.Request.Host.Host.ToLowerInvariant();
     var path = c.Request.Path.Value ?? "";
+    // The hazard-map service (ProductInfoViewWeatherMap): the regions' phenomena and the districts' data.
+    if (host == Hosts.Phen && (path == "/ru/getPhenInfo/" || path == "/ru/map/getPhenData/"))
+        return Results.Text(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", path.Contains("map") ? "phen-data.json" : "phen-info.json")), "application/json");
     if (host == Hosts.Images || Hosts.Known(host) && Wire.IsImage(path))
         lock (Store.Gate) return Results.Bytes(Store.Upload(path) ?? Wire.Png, "image/png");
     return Results.NotFound();
@@ -56,6 +59,7 @@ namespace CatalogueServer
     /// UserMailLoginActivity, NotificationGenerator, SettingsBuilder).</summary>
     static class Hosts
     {
+        public const string Phen = "phen-map.example";
         public static readonly string[] Catalogue = { "m.catalogue.example", "catalogue.example", "m.service.example", "m.rescue-service.example" };
         public static readonly string[] Messages = { "app.catalogue.example", "app.emergency-service.example", "app.rescue-service.example" };
         public const string Images = "m.catalogue-server.example";

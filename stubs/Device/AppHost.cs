@@ -110,6 +110,22 @@ namespace StandIn
             looper.Enqueue(() => Remove(activity));
         }
 
+        /// <summary>The notifications shown, by id, in the order they came.</summary>
+        public List<(int Id, Notification Notification)> Notifications { get; } = new List<(int, Notification)>();
+
+        public override void Notify(int id, Notification notification)
+        {
+            lock (Notifications)
+            {
+                Notifications.RemoveAll(n => n.Id == id);
+                if (notification != null)
+                {
+                    Notifications.Add((id, notification));
+                    Record("notification", notification.ToString());
+                }
+            }
+        }
+
         public override void MoveToBack()
         {
             looper.Enqueue(Leave);

@@ -309,7 +309,23 @@ namespace StandIn
                     return;
                 case "type":
                     Need(words, 3, "type ID TEXT");
+                    if (words[1] == "time" && Dialog is TimePickerDialog picker)
+                    {
+                        // The open time picker's hours and minutes, HH:MM.
+                        var time = words[2].Split(':');
+                        if (time.Length != 2 || !int.TryParse(time[0], out var hour) || !int.TryParse(time[1], out var minute) || hour < 0 || hour > 23 || minute < 0 || minute > 59)
+                        {
+                            throw new DeviceException("Usage: type time HH:MM");
+                        }
+                        picker.Hour = hour;
+                        picker.Minute = minute;
+                        return;
+                    }
                     Find<EditText>(words[1]).Text = words[2];
+                    return;
+                case "map":
+                    Need(words, 3, "map ID marker N | map ID polygon N | map ID LAT LON");
+                    TapMap(Find<Android.Gms.Maps.MapSurface>(words[1]).Map, words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries));
                     return;
                 case "dialog":
                     Need(words, 2, "dialog N");
@@ -320,7 +336,29 @@ namespace StandIn
                     alert.Choose(choice);
                     return;
                 default:
-                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, back, dialog N, wait, quit).");
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., back, dialog N, wait, quit).");
+            }
+        }
+
+        /// <summary>A tap on the map: on marker N or polygon N as `screen` numbers them, or on a point.</summary>
+        static void TapMap(Android.Gms.Maps.GoogleMap map, string[] args)
+        {
+            if (args.Length == 2 && args[0] == "marker" && int.TryParse(args[1], out var m) && m >= 0 && m < map.Markers.Count)
+            {
+                map.TapMarker(m);
+            }
+            else if (args.Length == 2 && args[0] == "polygon" && int.TryParse(args[1], out var p) && p >= 0 && p < map.Polygons.Count && map.Polygons[p].Clickable)
+            {
+                map.TapPolygon(p);
+            }
+            else if (args.Length == 2 && double.TryParse(args[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var lat)
+                && double.TryParse(args[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var lon))
+            {
+                map.TapPoint(new Android.Gms.Maps.Model.LatLng(lat, lon));
+            }
+            else
+            {
+                throw new DeviceException("The map has no " + string.Join(" ", args) + " (" + map.Markers.Count + " markers, " + map.Polygons.Count + " polygons).");
             }
         }
 

@@ -65,7 +65,8 @@ namespace StandIn
             }
             if (device.Dialog is AlertDialog dialog)
             {
-                text.AppendLine("dialog " + dialog.GetType().Name + ": " + string.Join(" ", new[] { dialog.Title, dialog.Message }.Where(t => !string.IsNullOrEmpty(t))));
+                var time = dialog is TimePickerDialog picker ? picker.Hour.ToString("00") + ":" + picker.Minute.ToString("00") : null;
+                text.AppendLine("dialog " + dialog.GetType().Name + ": " + string.Join(" ", new[] { dialog.Title, dialog.Message, time }.Where(t => !string.IsNullOrEmpty(t))));
                 var choices = (dialog.Items ?? new string[0]).Concat(dialog.Buttons.Select(b => "[" + b.Text + "]")).ToList();
                 for (var i = 0; i < choices.Count; i++)
                 {

@@ -42,6 +42,7 @@ namespace CatalogueForms.Tests
             Clear(typeof(PicFavouritesController), "instance");
             Clear(typeof(UserManager), "mInstance");
             Clear(typeof(ContextHolder), "mContext", "mCatalogActivityContext");
+            Clear(typeof(SettingsController), "mInstance");
             var device = new Device(dataFolder);
             device.Start();
             return device;

@@ -13,12 +13,12 @@ namespace CatalogueForms.Tests
             var device = App.StartAccepted(App.NewDataFolder());
 
             device.Run("item item_list 0");
-            device.Run("item item_list 1");
+            device.Run("item item_list 0");
             var screen = device.Run("screen");
 
             Assert.IsType<ProductInfoViewSimple>(device.Current);
-            Assert.Contains("headerView TextView \"КАРТА ПОГОДЫ\"", screen);
-            Assert.Contains("Опасные явления погоды на карте.", screen);
+            Assert.Contains("headerView TextView \"ЕСЛИ НАЧАЛСЯ ПОЖАР\"", screen);
+            Assert.Contains("Выведите людей. Не пользуйтесь лифтом.", screen);
             device.Quit();
         }
 

@@ -81,7 +81,7 @@ namespace CatalogueForms.Droid.Services
             {
                 // When offline, or when the helper rejects the phenomena, nothing is shown and the
                 // push is not recorded.
-                if (IsOnlineHelper.IsOnline(ContextHolder.GetContext()))
+                if (NetworkUtils.IsOnline())
                 {
                     ProductInfoViewWeatherMap.DownloadObtalixInfo((obtalixPhenInfoJson) =>
                     {

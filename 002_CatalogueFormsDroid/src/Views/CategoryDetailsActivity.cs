@@ -1157,7 +1157,7 @@ namespace CatalogueForms.Droid.Views
 
             mElrarioRatingButton.Click += (a, b) => {
                 var catid = VM.CurrentCategory.Id;
-                if (!IsOnlineHelper.IsOnline(this))
+                if (!NetworkUtils.IsOnline())
                 {
                     if (!IsFinishing)
                         Toast.MakeText(this, "Нет подключения к интернету", ToastLength.Long).Show();

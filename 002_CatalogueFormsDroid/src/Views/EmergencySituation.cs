@@ -1249,7 +1249,7 @@ namespace CatalogueForms.Droid.Views
 				SlidingPanel.CloseDrawer(RightPanel);
 			}
 
-			if (IsOnlineHelper.IsOnline(this))
+			if (NetworkUtils.IsOnline())
 			{
 				Model.Instance.Update();
 			}

@@ -736,7 +736,7 @@ namespace CatalogueForms.Droid.Views
 
 			// The data refresh runs only when the device is online. Otherwise a toast says there
 			// is no internet connection.
-			if (IsOnlineHelper.IsOnline(this))
+			if (NetworkUtils.IsOnline())
 			{
 				Model.Instance.Update();
 			}

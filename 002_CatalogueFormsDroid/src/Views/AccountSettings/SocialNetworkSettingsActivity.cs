@@ -425,7 +425,7 @@ namespace CatalogueForms.Droid.Views.AccountSettings
 		/// </summary>
 		public void CallActivity(OAuth1Authenticator auth)
 		{
-			if (IsOnlineHelper.IsOnline(this))
+			if (NetworkUtils.IsOnline())
 			{
 				var intent =  auth.GetUI(this);
 				StartActivity(intent);

@@ -6,12 +6,12 @@ namespace CatalogueForms.Droid
     /// Loads the settings once in the constructor. SaveModel writes back the same instance GetModel
     /// returns, so edits made on that object are what get saved.
     /// </summary>
-    public class SettingsPushModel : ISettingsPushModel
+    public class SettingsPushInteractor : ISettingsPushModel
     {
         ISettingsPushRepository repository;
         DTO.Models.Settings.SettingsPushModel model;
 
-        public SettingsPushModel()
+        public SettingsPushInteractor()
         {
             repository = new SettingsPushRepository();
             model = repository.GetSettings();
