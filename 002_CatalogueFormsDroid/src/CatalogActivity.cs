@@ -229,6 +229,12 @@ namespace CatalogueForms.Droid
             }
 
             var current = Model.Instance.CurrentCategory;
+            // Back from a quiz's questions: its test page shows the result.
+            if (current != null && current.ParentId == 38)
+            {
+                StartActivity(typeof(Views.CategoryDetailsActivity));
+                return;
+            }
             if (current != null && current.Id == AppSettings.FavouritesId)
             {
                 LoadFavouritesList();
@@ -325,9 +331,15 @@ namespace CatalogueForms.Droid
                 // The open count is incremented on the shared model object, so the count persists
                 // beyond this screen.
                 category.TimesOpened++;
-                // A category that holds a single item opens that item.
+                // A category that holds a single item opens that item; a quiz (a category under
+                // 38) opens its test page.
                 var single = CatalogueViewModel.ItemToGoThroughtCategory(category);
-                if (single != null)
+                if (category.ParentId == 38)
+                {
+                    Model.Instance.CurrentCategory = category;
+                    StartActivity(typeof(Views.CategoryDetailsActivity));
+                }
+                else if (single != null)
                 {
                     Model.Instance.CurrentCategory = category;
                     OpenItem(single);
@@ -376,15 +388,18 @@ namespace CatalogueForms.Droid
 
         /// <summary>
         /// Opens the item's page with "ItemId": the weather map for item 50, the notification
-        /// settings for item 149, else the item page. An item with no text of its own and a single
-        /// related item forwards to that one.
+        /// settings for item 149, the account for the rating for item 128, else the item page. An
+        /// item with no text of its own and a single related item forwards to that one.
         /// </summary>
         private void OpenItem(Galnoria_ItemsTM item)
         {
             _itemOpening = true;
             var target = VM.CanGoThroughtItem(item) ?? item;
             Model.Instance.CurrentItem = target;
-            var screen = target.Id == 50 ? typeof(ProductInfoViewWeatherMap) : target.Id == 149 ? typeof(SettingsPushActivity) : typeof(ProductInfoViewSimple);
+            var screen = target.Id == 50 ? typeof(ProductInfoViewWeatherMap)
+                : target.Id == 149 ? typeof(SettingsPushActivity)
+                : target.Id == 128 ? typeof(Views.AccountSettings.SocialNetworkSettingsActivity)
+                : typeof(ProductInfoViewSimple);
             var intent = new Intent(this, screen);
             intent.PutExtra("ItemId", target.Id.ToString());
             StartActivity(intent);

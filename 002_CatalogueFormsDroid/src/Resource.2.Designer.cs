@@ -497,6 +497,26 @@ namespace CatalogueForms.Droid
 			public const int SettingsPushLayout = 2130968743;
 			
 			public const int cell_slide_panel_item = 2130968744;
+			
+			public const int AsideMenuItemTemplate = 2130968745;
+			
+			public const int NavigatinPanelItem = 2130968746;
+			
+			public const int SocialNetworkSettings = 2130968747;
+			
+			public const int TestRating = 2130968748;
+			
+			public const int TestRating_Item = 2130968749;
+			
+			public const int answer_template = 2130968750;
+			
+			public const int item_settingsnavigation = 2130968751;
+			
+			public const int leftview_item = 2130968752;
+			
+			public const int question = 2130968753;
+			
+			public const int test_layout_view = 2130968754;
 		}
 
 		public class Menu
@@ -1099,6 +1119,22 @@ namespace CatalogueForms.Droid
 			public const int noNewDataFromServer = 2131427522;
 			
 			public const int text_donotset = 2131427523;
+			
+			public const int NameNotAvilable = 2131427524;
+			
+			public const int connection_error = 2131427525;
+			
+			public const int error_data_reciving = 2131427526;
+			
+			public const int navigation_item_category_none = 2131427527;
+			
+			public const int no_name = 2131427528;
+			
+			public const int progress_saving_data = 2131427529;
+			
+			public const int str_wait_updating_data = 2131427530;
+			
+			public const int wait_updating_data_fail = 2131427531;
 		}
 	}
 }

@@ -58,6 +58,25 @@ namespace CatalogueForms.Droid
             public const int navigation_home_icon = 2130837542;
             public const int navigation_refresh_icon = 2130837543;
             public const int logo = 2130837544;
+            public const int FB_logged_in = 2130837545;
+            public const int Icon = 2130837546;
+            public const int TestAlert = 2130837547;
+            public const int TestFalse = 2130837548;
+            public const int TestTrue = 2130837549;
+            public const int aside_menu_about_arrow = 2130837550;
+            public const int back = 2130837551;
+            public const int done = 2130837552;
+            public const int fb_small = 2130837553;
+            public const int ic_arrow_down_style_2 = 2130837554;
+            public const int ic_launcher_twitter = 2130837555;
+            public const int ic_refresh_style_2_service = 2130837556;
+            public const int icon_close = 2130837557;
+            public const int icon_fresh = 2130837558;
+            public const int refresh = 2130837559;
+            public const int refresh_value = 2130837560;
+            public const int twitter_small = 2130837561;
+            public const int vk_logo = 2130837562;
+            public const int vk_small = 2130837563;
 
             static Drawable()
             {
@@ -72,6 +91,10 @@ namespace CatalogueForms.Droid
             public const int abc_text_size_caption_material = 2131296256;
             public const int toolbar_metrics = 2131296257;
             public const int text_medium_size = 2131296258;
+            public const int app_list_item_square_image_margin = 2131296259;
+            public const int marker_height = 2131296260;
+            public const int marker_width = 2131296261;
+            public const int web_view_text_font = 2131296262;
 
             static Dimension()
             {

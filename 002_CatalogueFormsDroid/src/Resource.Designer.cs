@@ -1320,6 +1320,108 @@ namespace CatalogueForms.Droid {
 			public const int right_menu = 2131559050;
 			
 			public const int right_menu_drawer_layout = 2131559051;
+			
+			public const int AsideMenuListview = 2131559052;
+			
+			public const int BsideMenu = 2131559053;
+			
+			public const int ItemArrow = 2131559054;
+			
+			public const int ItemNameTextView = 2131559055;
+			
+			public const int LayoutRight = 2131559056;
+			
+			public const int LeftPanelList = 2131559057;
+			
+			public const int base_navigation_back_button = 2131559058;
+			
+			public const int base_navigation_menu_button = 2131559059;
+			
+			public const int base_navigation_title = 2131559060;
+			
+			public const int btnShare = 2131559061;
+			
+			public const int btnTestReply = 2131559062;
+			
+			public const int btnTestResult = 2131559063;
+			
+			public const int btn_reply = 2131559064;
+			
+			public const int catalogueRightNavigationList = 2131559065;
+			
+			public const int catalogueRightPanel = 2131559066;
+			
+			public const int cb = 2131559067;
+			
+			public const int circle_indicator = 2131559068;
+			
+			public const int currentRating = 2131559069;
+			
+			public const int headerTitle = 2131559070;
+			
+			public const int imageButton_Back = 2131559071;
+			
+			public const int imageView_Menu = 2131559072;
+			
+			public const int ivMenu = 2131559073;
+			
+			public const int layoutIndex = 2131559074;
+			
+			public const int lefticon1 = 2131559075;
+			
+			public const int lefticoniv_10 = 2131559076;
+			
+			public const int linProgressBar = 2131559077;
+			
+			public const int list = 2131559078;
+			
+			public const int mainLayout = 2131559079;
+			
+			public const int menu_toggle = 2131559080;
+			
+			public const int navigationMenu_listView = 2131559081;
+			
+			public const int nextBtn = 2131559082;
+			
+			public const int parentCategoryPngImage = 2131559083;
+			
+			public const int percentTextView = 2131559084;
+			
+			public const int placeTextView = 2131559085;
+			
+			public const int previousBtn = 2131559086;
+			
+			public const int propertyLayout = 2131559087;
+			
+			public const int questionsList = 2131559088;
+			
+			public const int refreshImage = 2131559089;
+			
+			public const int scrollProducts = 2131559090;
+			
+			public const int searchQuery = 2131559091;
+			
+			public const int settingsPngImage = 2131559092;
+			
+			public const int slidingResultsPanel = 2131559093;
+			
+			public const int socialImageView = 2131559094;
+			
+			public const int textViewTimer = 2131559095;
+			
+			public const int timeTextView = 2131559096;
+			
+			public const int txtQuestionCount = 2131559097;
+			
+			public const int txtQuestionTime = 2131559098;
+			
+			public const int viewPagerForGallery = 2131559099;
+			
+			public const int view_pager = 2131559100;
+			
+			public const int viewpager = 2131559101;
+			
+			public const int webView = 2131559102;
 		}
 		
 		public class Integer

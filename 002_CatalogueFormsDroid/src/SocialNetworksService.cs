@@ -53,7 +53,7 @@ namespace CatalogueForms.Droid
                 case SocialNetworksType.Twitter:
                     TwAuth();
                     break;
-                case SocialNetworksType.Vkontakte:
+                case SocialNetworksType.VKontakte:
                     VkAuth();
                     break;
                 case SocialNetworksType.None:
@@ -162,7 +162,7 @@ namespace CatalogueForms.Droid
                         var user = result.response.FirstOrDefault();
                         SocialNetwork sn = new SocialNetwork
                         {
-                            Type = SocialNetworksType.Vkontakte,
+                            Type = SocialNetworksType.VKontakte,
                             Token = token,
                             Id = userId,
                             UserName = user.first_name + " " + user.last_name

@@ -6,16 +6,19 @@ using StandIn;
 
 namespace Google.Analytics.Tracking
 {
-    public class EasyTracker : Java.Lang.Object
+    public class Tracker : Java.Lang.Object
+    {
+        public void Send(IDictionary<string, string> hit)
+        {
+            Host.Current.Record("log", "analytics: " + string.Join(" ", hit.Select(f => f.Key + "=" + f.Value)));
+        }
+    }
+
+    public class EasyTracker : Tracker
     {
         public static EasyTracker GetInstance(Context context)
         {
             return new EasyTracker();
-        }
-
-        public void Send(IDictionary<string, string> hit)
-        {
-            Host.Current.Record("log", "analytics: " + string.Join(" ", hit.Select(f => f.Key + "=" + f.Value)));
         }
     }
 

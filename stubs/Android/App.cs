@@ -67,6 +67,11 @@ namespace Android.App
             return Content?.FindViewById<T>(id);
         }
 
+        public View FindViewById(int id)
+        {
+            return Content?.FindViewById(id);
+        }
+
         public void RunOnUiThread(Action action)
         {
             if (Looper.MyLooper() == Looper.MainLooper)
@@ -155,6 +160,10 @@ namespace Android.App
         public FragmentManager FragmentManager
         {
             get { return new FragmentManager(this); }
+        }
+
+        public virtual void OnDetachedFromWindow()
+        {
         }
 
         public virtual bool OnOptionsItemSelected(IMenuItem item)

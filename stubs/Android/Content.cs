@@ -161,6 +161,14 @@ namespace Android.Content
         /// <summary>The extras; null while there are none, as on Android.</summary>
         public OS.Bundle Extras { get; private set; }
 
+        public ActivityFlags Flags { get; private set; }
+
+        public Intent AddFlags(ActivityFlags flags)
+        {
+            Flags |= flags;
+            return this;
+        }
+
         public Intent SetAction(string action)
         {
             Action = action;
@@ -257,6 +265,13 @@ namespace Android.Content
         }
 
         public int Which { get; }
+    }
+
+    [Flags]
+    public enum ActivityFlags
+    {
+        NewTask = 268435456,
+        ClearTop = 67108864,
     }
 
     public interface IParcelable

@@ -45,8 +45,14 @@ namespace Android.App
         {
         }
 
+        /// <summary>Off the screen without being dismissed: Show brings it back.</summary>
         public void Hide()
         {
+            if (IsShowing)
+            {
+                IsShowing = false;
+                Host.Current.Dismiss(this);
+            }
         }
 
         public void Dismiss()
@@ -124,6 +130,17 @@ namespace Android.App
             public Builder SetTitle(string title)
             {
                 dialog.SetTitle(title);
+                return this;
+            }
+
+            public Builder SetIcon(int iconId)
+            {
+                return this;
+            }
+
+            public Builder SetCustomTitle(View customTitleView)
+            {
+                dialog.SetTitle((customTitleView as Android.Widget.TextView)?.Text);
                 return this;
             }
 

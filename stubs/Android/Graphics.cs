@@ -29,6 +29,26 @@ namespace Android.Graphics
             get { return new Color(unchecked((int)0xFFFFFFFF)); }
         }
 
+        public static Color LightGreen
+        {
+            get { return new Color(unchecked((int)0xFF90EE90)); }
+        }
+
+        public static Color LightGray
+        {
+            get { return new Color(unchecked((int)0xFFD3D3D3)); }
+        }
+
+        public static Color DarkGray
+        {
+            get { return new Color(unchecked((int)0xFFA9A9A9)); }
+        }
+
+        public static Color Ivory
+        {
+            get { return new Color(unchecked((int)0xFFFFFFF0)); }
+        }
+
         public static Color Black
         {
             get { return new Color(unchecked((int)0xFF000000)); }
@@ -113,6 +133,12 @@ namespace Android.Graphics
 
     public class Matrix : Java.Lang.Object
     {
+    }
+
+    [Flags]
+    public enum PaintFlags
+    {
+        StrikeThruText = 16,
     }
 
     public class PorterDuff : Java.Lang.Object

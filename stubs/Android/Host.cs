@@ -28,6 +28,9 @@ namespace StandIn
         public ResourceTable Table { get; }
         public Dictionary<string, ISharedPreferences> Preferences { get; } = new Dictionary<string, ISharedPreferences>();
 
+        /// <summary>The sign-in whose provider page is open, waiting for the user.</summary>
+        public Xamarin.Auth.Authenticator PendingSignIn { get; set; }
+
         /// <summary>The runtime permissions the user granted the app.</summary>
         public HashSet<string> Granted { get; } = new HashSet<string>();
 

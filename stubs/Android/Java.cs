@@ -52,6 +52,17 @@ namespace Java.Lang
             return value != null ? value.ToString() : base.ToString();
         }
 
+        /// <summary>A wrapped value (a tag of 6, a string) equals another wrapping of the same value, as Java's boxes do.</summary>
+        public override bool Equals(object obj)
+        {
+            return value != null ? obj is Object other && Equals(value, other.value) : ReferenceEquals(this, obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return value != null ? value.GetHashCode() : base.GetHashCode();
+        }
+
     }
 
     public sealed class Class : Object

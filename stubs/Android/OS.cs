@@ -14,6 +14,11 @@ namespace Android.OS
             return Values.TryGetValue(key, out var value) ? value : null;
         }
 
+        public bool ContainsKey(string key)
+        {
+            return Values.ContainsKey(key);
+        }
+
         public string GetString(string key)
         {
             return Get(key) as string;

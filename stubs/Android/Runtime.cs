@@ -9,6 +9,11 @@ namespace Android
     /// <summary>The framework's own resource ids.</summary>
     public sealed class Resource
     {
+        public sealed class Drawable
+        {
+            public const int IcDialogAlert = 17301543;
+        }
+
         public sealed class Id
         {
             public const int Home = 16908332;
@@ -35,6 +40,13 @@ namespace Android.Runtime
 
 namespace Android.Util
 {
+    public enum ComplexUnitType
+    {
+        Px = 0,
+        Dip = 1,
+        Sp = 2,
+    }
+
     /// <summary>Logcat: lines the device keeps with what happened, without showing them on the screen.</summary>
     public static class Log
     {

@@ -125,10 +125,31 @@ namespace Android.Support.V4.View
             set { SetCurrentItem(value, false); }
         }
 
+        public int OffscreenPageLimit { get; set; } = 1;
+
+        public event EventHandler<PageScrolledEventArgs> PageScrolled;
+
         public void SetCurrentItem(int item, bool smoothScroll)
         {
             current = Math.Max(0, Math.Min(item, (adapter?.Count ?? 1) - 1));
             Page();
+            PageScrolled?.Invoke(this, new PageScrolledEventArgs(current, 0, 0));
+        }
+
+        public class PageScrolledEventArgs : EventArgs
+        {
+            public PageScrolledEventArgs(int position, float positionOffset, int positionOffsetPixels)
+            {
+                Position = position;
+                PositionOffset = positionOffset;
+                PositionOffsetPixels = positionOffsetPixels;
+            }
+
+            public int Position { get; }
+
+            public float PositionOffset { get; }
+
+            public int PositionOffsetPixels { get; }
         }
 
         /// <summary>The adapter's view of the current page is the pager's one child.</summary>
@@ -229,6 +250,18 @@ namespace Android.Support.V4.App
         public override bool IsViewFromObject(Android.Views.View view, Java.Lang.Object obj)
         {
             return ((Fragment)obj).View == view;
+        }
+    }
+
+    /// <summary>The state-keeping variant: here it pages its fragments the same way.</summary>
+    public abstract class FragmentStatePagerAdapter : FragmentPagerAdapter
+    {
+        protected FragmentStatePagerAdapter(FragmentManager fm) : base(fm)
+        {
+        }
+
+        protected FragmentStatePagerAdapter(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(null)
+        {
         }
     }
 }

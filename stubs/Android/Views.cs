@@ -75,6 +75,15 @@ namespace Android.Views
             return null;
         }
 
+        public View FindViewWithTag(Java.Lang.Object tag)
+        {
+            return Tag != null && Tag.Equals(tag) ? this : (this as ViewGroup)?.Children.Select(c => c.FindViewWithTag(tag)).FirstOrDefault(v => v != null);
+        }
+
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+        }
+
         public void BringToFront()
         {
         }
@@ -136,6 +145,11 @@ namespace Android.Views
         public T FindViewById<T>(int id) where T : View
         {
             return (T)Find(id);
+        }
+
+        public View FindViewById(int id)
+        {
+            return Find(id);
         }
 
         internal virtual View Find(int id)
@@ -229,6 +243,17 @@ namespace Android.Views
             Children.Clear();
         }
 
+        public class MarginLayoutParams : LayoutParams
+        {
+            public MarginLayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public void SetMargins(int left, int top, int right, int bottom)
+            {
+            }
+        }
+
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
@@ -265,6 +290,7 @@ namespace Android.Views
     public enum ScrollbarStyles
     {
         OutsideOverlay = 33554432,
+        OutsideInset = 50331648,
     }
 
     public enum FocusSearchDirection
@@ -276,6 +302,7 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
+        Center = 17,
         Top = 48,
     }
 

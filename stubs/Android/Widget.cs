@@ -102,6 +102,12 @@ namespace Android.Widget
         {
         }
 
+        public Graphics.PaintFlags PaintFlags { get; set; }
+
+        public void SetTextSize(Android.Util.ComplexUnitType unit, float size)
+        {
+        }
+
         public Java.Lang.ICharSequence TextFormatted
         {
             get { return new Java.Lang.String(Text); }
@@ -189,8 +195,20 @@ namespace Android.Widget
         {
         }
 
-        public new class LayoutParams : ViewGroup.LayoutParams
+        /// <summary>A child of a linear layout gets its kind of layout parameters, as Android gives them.</summary>
+        public override void AddView(View child)
         {
+            if (!(child.LayoutParameters is LayoutParams))
+            {
+                child.LayoutParameters = new LayoutParams(child.LayoutParameters.Width, child.LayoutParameters.Height);
+            }
+            base.AddView(child);
+        }
+
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public float Weight { get; set; }
+
             public LayoutParams(int width, int height) : base(width, height)
             {
             }
@@ -327,6 +345,8 @@ namespace Android.Widget
         }
 
         public int DividerHeight { get; set; }
+
+        public Drawable Divider { get; set; }
     }
 
     public enum ToastLength
@@ -488,6 +508,17 @@ namespace Android.Widget
         public RelativeLayout(Context context, Android.Util.IAttributeSet attrs, int defStyle) : base(context)
         {
         }
+    }
+
+    public class ProgressBar : View
+    {
+        public ProgressBar(Context context) : base(context)
+        {
+        }
+
+        public int Progress { get; set; }
+
+        public int Max { get; set; } = 100;
     }
 
     public class FrameLayout : ViewGroup

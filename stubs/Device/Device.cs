@@ -278,8 +278,9 @@ namespace StandIn
                     }
                     return;
                 case "tap":
-                    Need(words, 2, "tap ID [LINK TEXT]");
-                    var view = Find<View>(words[1]);
+                    Need(words, 2, "tap ID [N | LINK TEXT]");
+                    // Rows drawn from one template repeat an id: N picks the Nth of them.
+                    var view = words.Length > 2 && int.TryParse(words[2], out var nth) ? Find<View>(words[1], nth) : Find<View>(words[1]);
                     if (!view.Enabled)
                     {
                         throw new DeviceException(words[1] + " is disabled.");
@@ -323,6 +324,24 @@ namespace StandIn
                     }
                     Find<EditText>(words[1]).Text = words[2];
                     return;
+                case "signin":
+                    // The provider's sign-in page the app opened: the user signs in as ID NAME, or cancels.
+                    Need(words, 2, "signin ID NAME | signin cancel");
+                    var signIn = host.PendingSignIn ?? throw new DeviceException("No sign-in page is open.");
+                    if (words[1] != "cancel")
+                    {
+                        Need(words, 3, "signin ID NAME");
+                    }
+                    host.PendingSignIn = null;
+                    if (words[1] == "cancel")
+                    {
+                        signIn.OnCancelled();
+                    }
+                    else
+                    {
+                        signIn.OnSucceeded(signIn.SignedIn(words[1], words[2]));
+                    }
+                    return;
                 case "map":
                     Need(words, 3, "map ID marker N | map ID polygon N | map ID LAT LON");
                     TapMap(Find<Android.Gms.Maps.MapSurface>(words[1]).Map, words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries));
@@ -336,7 +355,7 @@ namespace StandIn
                     alert.Choose(choice);
                     return;
                 default:
-                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., back, dialog N, wait, quit).");
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., signin ID NAME, back, dialog N, wait, quit).");
             }
         }
 
@@ -370,12 +389,12 @@ namespace StandIn
             }
         }
 
-        /// <summary>A view on the screen by its Resource.Id name.</summary>
-        T Find<T>(string idName) where T : View
+        /// <summary>A view on the screen by its Resource.Id name (the Nth where several have it).</summary>
+        T Find<T>(string idName, int nth = 0) where T : View
         {
             // An open dialog with views of its own takes the taps.
             var shown = Dialog?.View != null ? Screen.Shown(Dialog.View) : Screen.Shown(Current);
-            var view = shown.FirstOrDefault(v => v.Id != -1 && host.Table.Name("Id", v.Id) == idName);
+            var view = shown.Where(v => v.Id != -1 && host.Table.Name("Id", v.Id) == idName).ElementAtOrDefault(nth);
             if (view == null)
             {
                 throw new DeviceException("No view " + idName + " on the screen.");

@@ -66,10 +66,11 @@ namespace CatalogueForms
 
         public void Save(SocialNetwork model)
         {
-            // When a social login with a type other than None is already stored, test results are
-            // cleared before the new model is written. The stored value is read again here, so
-            // Save costs a Load.
-            if (Load().Type != SocialNetworksType.None)
+            // When a social login is already stored (a type other than None, or the Error type an
+            // empty account has), test results are cleared before the new model is written. The
+            // stored value is read again here, so Save costs a Load.
+            var storedType = Load().Type;
+            if (storedType != SocialNetworksType.None && storedType != SocialNetworksType.Error)
             {
                 Model.Instance.ClearTestResults();
             }

@@ -15,8 +15,6 @@ using Android.Webkit;
 using Android.Widget;
 
 using CatalogueForms.Droid.AsuncLoadImage;
-using CatalogueForms.Droid.Data;
-using CatalogueForms.Droid.Helpers;
 using CatalogueForms.Droid.Interfaces;
 using CatalogueForms.Droid.Services;
 using CatalogueForms.Droid.Views.AccountSettings;
@@ -453,7 +451,7 @@ namespace CatalogueForms.Droid.Views
             mViewPagerForGallery = FindViewById<ViewPager>(Resource.Id.viewPagerForGallery);
             mSearchBarLayout = FindViewById<RelativeLayout>(Resource.Id.layoutSearchBar);
             mSearchQuery = FindViewById<EditText>(Resource.Id.searchQuery);
-            mSearchButton = FindViewById<Button>(Resource.Id.searchButton);
+            mSearchButton = FindViewById<Button>(Resource.Id.search_button);
             mBackButton = FindViewById<LinearLayout>(Resource.Id.base_navigation_back_button);
             mMenuButton = FindViewById<LinearLayout>(Resource.Id.base_navigation_menu_button);
             mTitleView = FindViewById<TextView>(Resource.Id.base_navigation_title);
@@ -1031,7 +1029,7 @@ namespace CatalogueForms.Droid.Views
             Model.Instance.LinkNavigationContoller.WasLinkTransaction = false;
             Model.Instance.LinkNavigationContoller.ClearList();
             var itemWrap = (ItemWrap)((AbsListView)sender).Adapter.GetItem(e.Position);
-            var selectedValue = (DTO.Models.Galnoria_CategoriesTM)(itemWrap.value);
+            var selectedValue = itemWrap.value as DTO.Models.Galnoria_CategoriesTM;
 
 
             // Going to another category always passes through ExitMessage, which prompts if a test
@@ -1077,7 +1075,7 @@ namespace CatalogueForms.Droid.Views
             });
 
             // Non-blocking save. The list refresh below does not wait for it.
-            Model.Instance.SaveToFileAsync(block: false);
+            Model.Instance.SaveToFileAsync(onlySave: false);
             adapter.NotifyDataSetChanged();
         }
 
@@ -1097,9 +1095,12 @@ namespace CatalogueForms.Droid.Views
                             
                             if (mTimer != null)
                                 mTimer.Stop();
-                            Model.Instance.SaveToFileAsync(block: false);
+                            Model.Instance.SaveToFileAsync(onlySave: false);
+                            // A drawer row may hold an item: the catalogue then opens it.
                             var tempCategory = itemWrap.value as Galnoria_CategoriesTM;
-                            VM.SetCurrentCategory(tempCategory.Id);
+                            if (tempCategory != null)
+                                VM.SetCurrentCategory(tempCategory.Id);
+                            Model.Instance.CurrentItem = itemWrap.value as Galnoria_ItemsTM;
                             ((Context)this).StartActivity(typeof(CatalogActivity));
                         })
                         .SetNegativeButton("Нет", (a, b) =>
@@ -1113,8 +1114,9 @@ namespace CatalogueForms.Droid.Views
             }
             else
             {
-                VM.SetCurrentCategory((itemWrap.value as Galnoria_CategoriesTM).Id);
-                Model.Instance.CurrentItem = null;
+                if (itemWrap.value is Galnoria_CategoriesTM)
+                    VM.SetCurrentCategory((itemWrap.value as Galnoria_CategoriesTM).Id);
+                Model.Instance.CurrentItem = itemWrap.value as Galnoria_ItemsTM;
                 VM.CurrentItem = null;
                 this.StartActivity(typeof(CatalogActivity));
             }
@@ -1130,7 +1132,7 @@ namespace CatalogueForms.Droid.Views
                         {
                             Model.Instance.CurrentCategory.TestStatus = 2;
                             adapter.NotifyDataSetChanged();
-                            Model.Instance.SaveToFileAsync(block: false);
+                            Model.Instance.SaveToFileAsync(onlySave: false);
 
                         })
                         .SetCancelable(false)

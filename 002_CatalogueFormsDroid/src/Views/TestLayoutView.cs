@@ -33,7 +33,7 @@ namespace CatalogueForms.Droid.Views
         {
             get
             {
-                return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.back_button));
+                return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backButton));
             }
         }
         public LinearLayout MenuButton
@@ -367,7 +367,7 @@ namespace CatalogueForms.Droid.Views
         {           
             mQuestionIndexView = FindViewById(Resource.Id.layoutIndex) as TextView;
             mViewPager = FindViewById(Resource.Id.viewpager) as ViewPager;
-            mQestiountIndexBottomView = FindViewById(Resource.Id.questionIndex) as TextView;
+            mQestiountIndexBottomView = FindViewById(Resource.Id.question_index) as TextView;
             mTimerView = FindViewById(Resource.Id.textViewTimer) as TextView;
             mPrevious = FindViewById(Resource.Id.previousBtn) as Button;
             mNext = FindViewById(Resource.Id.nextBtn) as Button;          

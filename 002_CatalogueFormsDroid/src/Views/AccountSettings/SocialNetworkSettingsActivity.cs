@@ -9,9 +9,6 @@ using CatalogueForms.Droid.Interfaces;
 using Google.Analytics.Tracking;
 using CatalogueForms.ViewModel;
 using Xamarin.Auth;
-using ZXing.Mobile;
-using Xamarin.Facebook;
-using Xamarin.Facebook.Login;
 using Android.Support.V4.Widget;
 using CatalogueForms.Droid.Utils;
 using SharedResources;
@@ -43,7 +40,7 @@ namespace CatalogueForms.Droid.Views.AccountSettings
 		private DrawerLayout _slidingPanel;
 		public DrawerLayout SlidingPanel { get { return _slidingPanel ?? (_slidingPanel = FindViewById<DrawerLayout>(Resource.Id.drawer_layout)); } }
 		private LinearLayout _menuButton;
-		public LinearLayout MenuButton { get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.MenuButton)); } }
+		public LinearLayout MenuButton { get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menuButton)); } }
 		private ListView _navigationListView;
 
 		private NavigationViewModel _vm;
@@ -131,8 +128,9 @@ namespace CatalogueForms.Droid.Views.AccountSettings
 		}
 
 		/// <summary>
-		/// Called by the presenter on every model change. None shows the login buttons; any other
-		/// type shows the account, its icon and user name, then applies the exit-after-login rules.
+		/// Called by the presenter on every model change. None, or the Error type of an account that
+		/// is not signed in, shows the login buttons; any other type shows the account, its icon
+		/// and user name, then applies the exit-after-login rules.
 		/// </summary>
 		public void SetSocialNetwork(SocialNetworksType type, string userName)
 		{
@@ -141,7 +139,7 @@ namespace CatalogueForms.Droid.Views.AccountSettings
 				WaitDialog.Dismiss();
 			
 
-			if (type == SocialNetworksType.None)
+			if (type == SocialNetworksType.None || type == SocialNetworksType.Error)
 			{
 				SocialNetworkSettings_LinerLayout_BodyLogin.Visibility = ViewStates.Visible;
 				SocialNetworkSettings_LinerLayout_BodyLogged.Visibility = ViewStates.Gone;
@@ -157,7 +155,7 @@ namespace CatalogueForms.Droid.Views.AccountSettings
 				case SocialNetworksType.Twitter:
 					SocialNetworkSettings_ImageView_Logged.SetImageDrawable(Resources.GetDrawable(Resource.Drawable.twitter_small));
 					break;
-				case SocialNetworksType.Vk:
+				case SocialNetworksType.VKontakte:
 					SocialNetworkSettings_ImageView_Logged.SetImageDrawable(Resources.GetDrawable(Resource.Drawable.vk_small));
 					break;
 				case SocialNetworksType.Facebook:
@@ -201,11 +199,11 @@ namespace CatalogueForms.Droid.Views.AccountSettings
 
 		public void InitEvents()
 		{
-			SocialNetworkSettings_LinearLayout_TwitterLogin.Click += (a, b) => LoginPressed(SocialNetworksType.Twitter);
-			SocialNetworkSettings_LinearLayout_VkLogin.Click += (a, b) => LoginPressed(SocialNetworksType.Vk);
-			SocialNetworkSettings_LinearLayout_FacebookLogin.Click += (a, b) => LoginPressed(SocialNetworksType.Facebook);
+			SocialNetworkSettings_LinearLayout_TwitterLogin.Click += (a, b) => mPresenter.LoginPressed(SocialNetworksType.Twitter);
+			SocialNetworkSettings_LinearLayout_VkLogin.Click += (a, b) => mPresenter.LoginPressed(SocialNetworksType.VKontakte);
+			SocialNetworkSettings_LinearLayout_FacebookLogin.Click += (a, b) => mPresenter.LoginPressed(SocialNetworksType.Facebook);
 			// Logout goes through the same login path with the None type.
-			SocialNetworkSettings_Button_Logout.Click += (a, b) => LoginPressed(SocialNetworksType.None);
+			SocialNetworkSettings_Button_Logout.Click += (a, b) => mPresenter.LoginPressed(SocialNetworksType.None);
 
 			mImageButton_Back.Click += (sender, e) =>
 			{
@@ -340,45 +338,45 @@ namespace CatalogueForms.Droid.Views.AccountSettings
 			title.Visibility = ViewStates.Visible;
             if (position == 0 && VM.NavigationList.Count > 1)
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsBackground));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                 title.SetTextColor(new Android.Content.Res.ColorStateList(new[]
                 {
                     new[] { -Android.Resource.Attribute.StatePressed },
                     new[] {  Android.Resource.Attribute.StatePressed }
                 },
                 new int[] {
-                    ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsForeground),
-                    ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsForegroundActivated)
+                    ColorFactory.GetColor(AppSettings.DrawerHeader),
+                    ColorFactory.GetColor(AppSettings.DrawerHeaderActive)
                  }));
 				arrowImage.Visibility = ViewStates.Visible;
 				arrowImage.SetImageResource (Resource.Drawable.aside_menu_about_arrow);
             }
             else if(item.Id == AppSettings.RefreshId)
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsBackground));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                 title.SetTextColor(new Android.Content.Res.ColorStateList(new[]
                 {
                     new[] { -Android.Resource.Attribute.StatePressed },
                     new[] {  Android.Resource.Attribute.StatePressed }
                 },
                 new int[] {
-                    ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsForeground),
-                    ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsForegroundActivated)
+                    ColorFactory.GetColor(AppSettings.DrawerHeader),
+                    ColorFactory.GetColor(AppSettings.DrawerHeaderActive)
                  }));
 				arrowImage.Visibility = ViewStates.Visible;
 				arrowImage.SetImageResource (Resource.Drawable.refresh);
             }
             else
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsBackground));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                 title.SetTextColor(new Android.Content.Res.ColorStateList(new[]
                 {
                     new[] { -Android.Resource.Attribute.StatePressed },
                     new[] {  Android.Resource.Attribute.StatePressed }
                 },
                 new int[] {
-                    ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsForeground),
-                    ColorFactory.GetColor(ColorFactory.Element.AsideMenuSettingsForegroundActivated)
+                    ColorFactory.GetColor(AppSettings.DrawerHeader),
+                    ColorFactory.GetColor(AppSettings.DrawerHeaderActive)
                  }));
                 arrowImage.Visibility = ViewStates.Invisible;
             }

@@ -41,7 +41,7 @@ namespace CatalogueForms.Droid.Views.TestRating
         private Android.Support.V4.Widget.DrawerLayout _slidingPanel = null;
         public Android.Support.V4.Widget.DrawerLayout SlidingPanel
         {
-            get { return _slidingPanel ?? (_slidingPanel = FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.sliding_panel)); }
+            get { return _slidingPanel ?? (_slidingPanel = FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.SlidingPanel)); }
         }
 
         private LinearLayout _menuButton = null;
@@ -145,7 +145,7 @@ namespace CatalogueForms.Droid.Views.TestRating
         {
             mImageButton_Back = FindViewById<ImageView>(Resource.Id.imageButton_Back);
             mTitleView = FindViewById<TextView>(Resource.Id.titleView);
-            ListViewLayout = FindViewById<ListView>(Resource.Id.listViewLayout);
+            ListViewLayout = FindViewById<ListView>(Resource.Id.ListViewLayout);
             CurrentResult = FindViewById<TextView>(Resource.Id.currentRating);
         }
 
@@ -205,33 +205,33 @@ namespace CatalogueForms.Droid.Views.TestRating
             {
                 if ((position == 0) && (VM.NavigationList.Count > 1))
                 {
-                    convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.BlueNavigationBarColor));
+                    convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                     title.SetTextColor(new Android.Content.Res.ColorStateList(new int[][] {
                     new int[] {-Android.Resource.Attribute.StatePressed},
                     new int[] {Android.Resource.Attribute.StatePressed}},
-                    new int[] {ColorFactory.GetColor(ColorType.BlackColor),ColorFactory.GetColor(ColorType.RedColor) })
+                    new int[] {ColorFactory.GetColor(AppSettings.DrawerHeader),ColorFactory.GetColor(AppSettings.DrawerHeaderActive) })
                     );
                     checkBox.Visibility = ViewStates.Visible;
                     checkBox.SetImageResource(Resource.Drawable.icon_close);
                 }
                 else if (item.Id == AppSettings.RefreshId)
                 {
-                    convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.BlueNavigationBarColor));
+                    convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                     title.SetTextColor(new Android.Content.Res.ColorStateList(new int[][] {
                     new int[] {-Android.Resource.Attribute.StatePressed},
                     new int[] {Android.Resource.Attribute.StatePressed}},
-                    new int[] {ColorFactory.GetColor(ColorType.BlackColor),ColorFactory.GetColor(ColorType.RedColor) })
+                    new int[] {ColorFactory.GetColor(AppSettings.DrawerHeader),ColorFactory.GetColor(AppSettings.DrawerHeaderActive) })
                     );
                     checkBox.Visibility = ViewStates.Visible;
                     checkBox.SetImageResource(Resource.Drawable.icon_fresh);
                 }
                 else
                 {
-                    convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.BlueNavigationBarColor));
+                    convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
                     title.SetTextColor(new Android.Content.Res.ColorStateList(new int[][] {
                     new int[] {-Android.Resource.Attribute.StatePressed},
                     new int[] {Android.Resource.Attribute.StatePressed}},
-                    new int[] {ColorFactory.GetColor(ColorType.BlackColor),ColorFactory.GetColor(ColorType.RedColor) })
+                    new int[] {ColorFactory.GetColor(AppSettings.DrawerHeader),ColorFactory.GetColor(AppSettings.DrawerHeaderActive) })
                     );
                     checkBox.Visibility = ViewStates.Invisible;
                 }

@@ -37,6 +37,16 @@ namespace CatalogueForms.Droid.Views.TestRating
 
 		public void LoadDataFromServer()
 		{				
+			// Without a test ("testid" or a saved state) there is no result to send or rank: the
+			// waiting UI is released with the empty rating.
+			if (currentTestResult == null)
+			{
+				if (OnModelChange != null)
+				{
+					OnModelChange();
+				}
+				return;
+			}
 			// The score is sent first, and the rating is fetched only after that reply, so the
 			// list can include the new result. Every path, including both errors, raises
 			// OnModelChange so the waiting UI is released.

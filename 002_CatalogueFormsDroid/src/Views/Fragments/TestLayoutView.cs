@@ -16,7 +16,7 @@ using Android.Content;
 using System;
 using Android.Content.PM;
 
-namespace CatalogueForms.Droid
+namespace CatalogueForms.Droid.Views.Fragments
 {
     /// <summary>
     /// Pages the filtered questions. Each page is a QuestionFragment that gets only its position
@@ -107,7 +107,7 @@ namespace CatalogueForms.Droid
             for (int i = 0; i < VM.Fields.Count; i++)
             {
                 var answerTemplate = inflater.Inflate(Resource.Layout.answer_template, null);
-                answerTemplate.FindViewById<TextView>(Resource.Id.answer_text).Text = VM.Fields[i].value;
+                answerTemplate.FindViewById<TextView>(Resource.Id.answerText).Text = VM.Fields[i].value;
                 // The field id is the tag, and later steps find each answer row by it with
                 // FindViewWithTag.
                 answerTemplate.Tag = VM.Fields[i].fieldId;
@@ -167,7 +167,7 @@ namespace CatalogueForms.Droid
                 }
                 else
                 {
-                    linear.FindViewById<TextView>(Resource.Id.answer_text).PaintFlags = PaintFlags.StrikeThruText;
+                    linear.FindViewById<TextView>(Resource.Id.answerText).PaintFlags = PaintFlags.StrikeThruText;
                     linear.SetBackgroundColor(Color.LightGray);
                 }
                 //Подсчёт верных и неверных
@@ -259,7 +259,7 @@ namespace CatalogueForms.Droid
                     if (field.currectAnswer == 0)
                     {
                         color = Color.LightGray;
-                        linear.FindViewById<TextView>(Resource.Id.answer_text).PaintFlags = PaintFlags.StrikeThruText;
+                        linear.FindViewById<TextView>(Resource.Id.answerText).PaintFlags = PaintFlags.StrikeThruText;
                     }
                     linear.SetBackgroundColor(color);
                     mReply.Visibility = ViewStates.Gone;
