@@ -103,6 +103,11 @@ namespace CatalogueForms.Droid
             {
                 Model.Instance.CurrentCategory = Model.Instance.GetCategory(categoryId);
             }
+            int channelId;
+            if (int.TryParse(Intent.GetStringExtra("MapId"), out channelId))
+            {
+                MessagesModel.Instance.CurrentChannel = MessagesModel.Instance.Channels.FirstOrDefault(t => t.Id == channelId) ?? MessagesModel.Instance.CurrentChannel;
+            }
             int itemId;
             if (int.TryParse(Intent.GetStringExtra("ItemId"), out itemId) && Model.Instance.Items.Any(t => t.Id == itemId))
             {
@@ -235,6 +240,12 @@ namespace CatalogueForms.Droid
                 StartActivity(typeof(Views.CategoryDetailsActivity));
                 return;
             }
+            // The messages category (a push or a link names it) shows its channel.
+            if (current != null && current.Id == 118)
+            {
+                OpenMessages();
+                return;
+            }
             if (current != null && current.Id == AppSettings.FavouritesId)
             {
                 LoadFavouritesList();
@@ -332,12 +343,17 @@ namespace CatalogueForms.Droid
                 // beyond this screen.
                 category.TimesOpened++;
                 // A category that holds a single item opens that item; a quiz (a category under
-                // 38) opens its test page.
+                // 38) opens its test page, and the messages category its channel.
                 var single = CatalogueViewModel.ItemToGoThroughtCategory(category);
                 if (category.ParentId == 38)
                 {
                     Model.Instance.CurrentCategory = category;
                     StartActivity(typeof(Views.CategoryDetailsActivity));
+                }
+                else if (category.Id == 118)
+                {
+                    Model.Instance.CurrentCategory = category;
+                    OpenMessages();
                 }
                 else if (single != null)
                 {
@@ -361,6 +377,15 @@ namespace CatalogueForms.Droid
             {
                 OpenItem((Galnoria_ItemsTM)entry);
             }
+        }
+
+        /// <summary>
+        /// The messages of the current channel, the first one when none is chosen yet.
+        /// </summary>
+        private void OpenMessages()
+        {
+            MessagesModel.Instance.CurrentChannel = MessagesModel.Instance.CurrentChannel ?? MessagesModel.Instance.Channels.FirstOrDefault();
+            StartActivity(typeof(MessagesListActivity));
         }
 
         /// <summary>

@@ -1,5 +1,8 @@
 using Android.App;
+using Android.Content;
+using Android.OS;
 using Android.Provider;
+using Android.Telephony;
 
 namespace CatalogueForms.Droid
 {
@@ -11,6 +14,18 @@ namespace CatalogueForms.Droid
         public static string DeviceId
         {
             get { return Settings.Secure.GetString(Application.Context.ContentResolver, Settings.Secure.AndroidId); }
+        }
+
+        /// <summary>The phone's IMEI, from the telephony service.</summary>
+        public static string IMEI
+        {
+            get { return ((TelephonyManager)Application.Context.GetSystemService(Context.TelephonyService)).DeviceId; }
+        }
+
+        /// <summary>The phone's maker and model.</summary>
+        public static string Name
+        {
+            get { return Build.Manufacturer + " " + Build.Model; }
         }
     }
 }

@@ -8,7 +8,6 @@ using Android.OS;
 using Android.Gms.Maps;
 using Android.Net;
 using Android.Text;
-using Android.Text.Method;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
@@ -18,21 +17,17 @@ using CatalogueForms.ViewModel.Messages;
 using DTO.Models;
 using Android.Gms.Maps.Model;
 using Android.Gms.Common;
-using Model = CatalogueForms.Droid.Model;
+using Model = CatalogueForms.Model;
 
 
 using Google.Analytics.Tracking;
 using Android.Support.V4.View;
-using Mime;
 using CatalogueForms.Droid.AsuncLoadImage;
-using DTO.Models.Additional;
 using Android.Support.V4.Widget;
 using Android.Graphics.Drawables;
 using Android.Content.Res;
 using Android.Support.V4.Content;
 using Android.Text.Style;
-using Java.Util.Zip;
-using Org.Xml.Sax;
 using Exception = Java.Lang.Exception;
 using Orientation = Android.Widget.Orientation;
 
@@ -102,7 +97,7 @@ namespace CatalogueForms.Droid
 
         public RelativeLayout RootView
         {
-            get { return _rootView ?? (_rootView = FindViewById<RelativeLayout>(Resource.Id.rootView)); }
+            get { return _rootView ?? (_rootView = FindViewById<RelativeLayout>(Resource.Id.RootView)); }
         }
 
         public LinearLayout BackButton
@@ -121,11 +116,11 @@ namespace CatalogueForms.Droid
         }
         public LinearLayout PropertyContainer
         {
-            get { return _propertyContainer ?? (_propertyContainer = FindViewById<LinearLayout>(Resource.Id.property_container)); }
+            get { return _propertyContainer ?? (_propertyContainer = FindViewById<LinearLayout>(Resource.Id.propertyContainer)); }
         }
         public ViewPager ImageGallery
         {
-            get { return _imageGallery ?? (_imageGallery = FindViewById<ViewPager>(Resource.Id.image_gallery)); }
+            get { return _imageGallery ?? (_imageGallery = FindViewById<ViewPager>(Resource.Id.imageGallery)); }
         }
         public DK.Ostebaronen.Droid.ViewPagerIndicator.CirclePageIndicator Indicator
         {
@@ -148,17 +143,17 @@ namespace CatalogueForms.Droid
 
         public LinearLayout MapFragmentContainer
         {
-            get { return _mapFragmentContainer ?? (_mapFragmentContainer = FindViewById<LinearLayout>(Resource.Id.map_layout)); }
+            get { return _mapFragmentContainer ?? (_mapFragmentContainer = FindViewById<LinearLayout>(Resource.Id.mapLayout)); }
         }
 
         public ImageView SearchButton
         {
-            get { return _searchButton ?? (_searchButton = FindViewById<ImageView>(Resource.Id.searchButton)); }
+            get { return _searchButton ?? (_searchButton = FindViewById<ImageView>(Resource.Id.search_button)); }
         }
 
         public RelativeLayout ImageGalleryBody
         {
-            get { return _imageGalleryBody ?? (_imageGalleryBody = FindViewById<RelativeLayout>(Resource.Id.image_gallery_body)); }
+            get { return _imageGalleryBody ?? (_imageGalleryBody = FindViewById<RelativeLayout>(Resource.Id.imageGalleryBody)); }
         }
 
         public RelativeLayout GlobalSearchBar
@@ -183,14 +178,14 @@ namespace CatalogueForms.Droid
 
         public DrawerLayout SlidingPanel
         {
-            get { return _slidingPanel ?? (_slidingPanel = FindViewById<DrawerLayout>(Resource.Id.slidingPanel)); }
+            get { return _slidingPanel ?? (_slidingPanel = FindViewById<DrawerLayout>(Resource.Id.SlidingPanel)); }
         }
        
         /// Search Panel
 
         public View SearchPanel
         {
-            get { return _searchPanel ?? (_searchPanel = FindViewById<LinearLayout>(Resource.Id.searchPanel)); }
+            get { return _searchPanel ?? (_searchPanel = FindViewById<LinearLayout>(Resource.Id.SearchPanel)); }
         }
 
         public EditText SearchEditQuery
@@ -377,7 +372,7 @@ namespace CatalogueForms.Droid
             // second pass.
             if (_googleMap == null)
             {
-                var mapFragment = FragmentManager.FindFragmentById<MapFragment>(Resource.Id.map_fragment);
+                var mapFragment = FragmentManager.FindFragmentById<MapFragment>(Resource.Id.mapFragment);
                 mapFragment.GetMapAsync(this);
                 return;
             }
@@ -413,7 +408,7 @@ namespace CatalogueForms.Droid
                     GC.Collect();
                     _googleMap.Clear();
                 }
-                var mapFragment = FragmentManager.FindFragmentById<MapFragment>(Resource.Id.map_fragment);
+                var mapFragment = FragmentManager.FindFragmentById<MapFragment>(Resource.Id.mapFragment);
                 var position = new LatLng(lat.Value, lon.Value);
                 var marker = new MarkerOptions();
                 marker.SetPosition(position);
@@ -575,10 +570,10 @@ namespace CatalogueForms.Droid
 
         private void SetColors()
         {
-            RootView.SetBackgroundColor(ColorFactory.GetColor(ColorType.ColorStrip));
+            RootView.SetBackgroundColor(ColorFactory.GetColor(2));
             GlobalSearchBar.SetBackgroundColor(Color.ParseColor("#001661"));
-            Indicator.PageColor = ColorFactory.GetColor(ColorType.MenuColor);
-            SendMail.SetBackgroundColor(ColorFactory.GetColor(ColorType.MenuColor));
+            Indicator.PageColor = ColorFactory.GetColor(1);
+            SendMail.SetBackgroundColor(ColorFactory.GetColor(1));
 
             // The button text colour switches between the normal and pressed menu text colours.
             SendMail.SetTextColor(new ColorStateList(
@@ -595,8 +590,8 @@ namespace CatalogueForms.Droid
                 },
                 new[]
                 {
-                    (int) ColorFactory.GetColor(ColorType.MenuButtonTextColor),
-                    (int) ColorFactory.GetColor(ColorType.MenuButtonTextColorPressed)
+                    (int) ColorFactory.GetColor(6),
+                    (int) ColorFactory.GetColor(7)
                 }));
 
             var states = new StateListDrawable();
@@ -733,15 +728,15 @@ namespace CatalogueForms.Droid
             // the filtered adapter list.
             if (position == 0 && VM.NavigationList.Count > 1)
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.ColorStrip));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(2));
                 viewTitle.SetTextColor(new ColorStateList(
                     new[] {
                         new [] { -Android.Resource.Attribute.StatePressed },
                         new [] { Android.Resource.Attribute.StatePressed }
                     },
                     new[] {
-                        (int)ColorFactory.GetColor(ColorType.LeftPanelHeaderColor),
-                        (int)ColorFactory.GetColor(ColorType.LeftPanelHeaderColorPressed)
+                        (int)ColorFactory.GetColor(8),
+                        (int)ColorFactory.GetColor(9)
                     }));
 
                 indicator.Visibility = ViewStates.Visible;
@@ -749,15 +744,15 @@ namespace CatalogueForms.Droid
             }
             else if (item.Id == AppSettings.RefreshId)
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.ColorStrip));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(2));
                 viewTitle.SetTextColor(new ColorStateList(
                     new[] {
                         new [] { -Android.Resource.Attribute.StatePressed },
                         new [] { Android.Resource.Attribute.StatePressed }
                     },
                     new[] {
-                        (int)ColorFactory.GetColor(ColorType.LeftPanelHeaderColor),
-                        (int)ColorFactory.GetColor(ColorType.LeftPanelHeaderColorPressed)
+                        (int)ColorFactory.GetColor(8),
+                        (int)ColorFactory.GetColor(9)
                     }));
 
                 indicator.Visibility = ViewStates.Visible;
@@ -765,15 +760,15 @@ namespace CatalogueForms.Droid
             }
             else
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.ColorStrip));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(2));
                 viewTitle.SetTextColor(new ColorStateList(
                     new[] {
                         new [] { -Android.Resource.Attribute.StatePressed },
                         new [] { Android.Resource.Attribute.StatePressed }
                     },
                     new[] {
-                        (int)ColorFactory.GetColor(ColorType.LeftPanelHeaderColor),
-                        (int)ColorFactory.GetColor(ColorType.LeftPanelHeaderColorPressed)
+                        (int)ColorFactory.GetColor(8),
+                        (int)ColorFactory.GetColor(9)
                     }));
 
                 indicator.Visibility = ViewStates.Invisible;

@@ -14,26 +14,18 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using CatalogueForms.Droid.Utils;
-using CatalogueForms.Droid.Resources;
 using CatalogueForms.ViewModel;
 using DTO.Models;
 using Android.Locations;
 using Android.Provider;
-using CatalogueForms.Droid.Constants;
 using CatalogueForms.Droid.Views;
 using Android.Media;
-using CatalogueForms.Droid.Utils.Analitics;
 using Android.Support.V4.View;
-using CyraRel.Droid.Receivers;
-using Android.Graphics.Drawables.Shapes;
 using DK.Ostebaronen.Droid.ViewPagerIndicator;
 using CatalogueForms.Droid.AsuncLoadImage;
 using Android.Text.Style;
-using CatalogueForms.Droid.Utils.Ioc;
 using Android.Views.InputMethods;
 using CatalogueForms.ViewModel.Messages;
-using CatalogueForms.Classes;
-using CatalogueForms.Model;
 using Google.Analytics.Tracking;
 
 namespace CatalogueForms.Droid
@@ -98,7 +90,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _shareButton ?? (_shareButton = FindViewById<ImageView>(Resource.Id.shareButton));
+                return _shareButton ?? (_shareButton = FindViewById<ImageView>(Resource.Id.ShareButton));
             }
         }
 
@@ -107,7 +99,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _headerLogo ?? (_headerLogo = FindViewById<ImageView>(Resource.Id.headerLogo));
+                return _headerLogo ?? (_headerLogo = FindViewById<ImageView>(Resource.Id.header_logo));
             }
         }
 
@@ -134,7 +126,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _rootView ?? (_rootView = FindViewById<RelativeLayout>(Resource.Id.rootView));
+                return _rootView ?? (_rootView = FindViewById<RelativeLayout>(Resource.Id.RootView));
             }
         }
         
@@ -260,8 +252,8 @@ namespace CatalogueForms.Droid
 
             SetContentView(Resource.Layout.MessagesList);
             Log.Debug(TAG, "Catalog OnCreate 2 T+" + (DateTime.Now - logOpenTime).TotalMilliseconds);
-            footerRedirect = FindViewById<LinearLayout>(Resource.Id.footerRedirect);
-            footerRedirectText = FindViewById<TextView>(Resource.Id.footerRedirectText);
+            footerRedirect = FindViewById<LinearLayout>(Resource.Id.FooterRedirect);
+            footerRedirectText = FindViewById<TextView>(Resource.Id.FooterRedirectText);
             footerRedirectText.TextFormatted = Html.FromHtml("<a href=\"http://www.help.example\">www.help.example</a>");
 			RedButtonHelper.InitRedButton(this);
 			// The red button is drawn in its default state right after the helper is attached; the
@@ -303,7 +295,7 @@ namespace CatalogueForms.Droid
             _adapter = new ObservableCategoriesAdapter(VM.FilteredViewItems) { GetTemplate = UpdateTemplate };
             _adapter.NotifyDataSetChanged();
             _footerTextView = FindViewById<TextView> (Resource.Id.footerTextView);
-            _footerTextView.TextFormatted = Html.FromHtml ("<a href=\"http://directory.example/?utm_source=android-travel&utm_medium=cyrarel-channel&utm_campaign=cyrarel\">" + Resources.GetString(Resource.String.poweredByText) + " Cyrarel<)/a>");
+            _footerTextView.TextFormatted = Html.FromHtml ("<a href=\"http://directory.example/?utm_source=android-travel&utm_medium=cyrarel-channel&utm_campaign=cyrarel\">" + Resources.GetString(Resource.String.poweredByText) + " Cyrarel</a>");
 			_footerTextView.MovementMethod = Android.Text.Method.LinkMovementMethod.Instance;
 			
 			HideBottomLayout();
@@ -374,7 +366,7 @@ namespace CatalogueForms.Droid
                             // A position the view model already holds is used directly so the
                             // button reacts at once; only when it is missing or invalid is a fresh
                             // fix requested.
-                            if (DistanceHelper.IsValidLocation(VM.CurrentLatitude, VM.CurrentLongitude))
+                            if (LocationUtils.IsValidLocation(VM.CurrentLatitude, VM.CurrentLongitude))
                             {
                                 UpdateLocationButton(VM.CurrentLatitude.Value, VM.CurrentLongitude.Value);
                             }
@@ -922,7 +914,7 @@ namespace CatalogueForms.Droid
             BackButton.Visibility = ViewStates.Gone;
             BackButton.SetBackgroundColor(Color.ParseColor("#1C3585"));
             ((RelativeLayout.LayoutParams)Divider.LayoutParameters).AddRule(LayoutRules.Below, Resource.Id.headerSearchBar);
-            ((RelativeLayout.LayoutParams)SearchBar.LayoutParameters).AddRule(LayoutRules.Below, Resource.Id.headerLogo);
+            ((RelativeLayout.LayoutParams)SearchBar.LayoutParameters).AddRule(LayoutRules.Below, Resource.Id.header_logo);
 
 			HeaderLogo.Visibility = ViewStates.Visible;
             ImageTitleView.SetBackgroundColor(Color.ParseColor("#1C3585"));

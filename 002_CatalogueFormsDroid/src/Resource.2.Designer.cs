@@ -517,6 +517,28 @@ namespace CatalogueForms.Droid
 			public const int question = 2130968753;
 			
 			public const int test_layout_view = 2130968754;
+			
+			public const int MessagesList = 2130968755;
+			
+			public const int MessagesListFooter = 2130968756;
+			
+			public const int MessageViewListItem = 2130968757;
+			
+			public const int NavigationListItemLayout = 2130968758;
+			
+			public const int MessageInfoViewLayout = 2130968759;
+			
+			public const int CatalogueListItem = 2130968760;
+			
+			public const int MainMenuPanelItem = 2130968761;
+			
+			public const int EmergencySituation = 2130968762;
+			
+			public const int ObservableNavigationItemForEmergency = 2130968763;
+			
+			public const int ObservableNavigationItem = 2130968764;
+			
+			public const int EmergencyImgGridRow = 2130968765;
 		}
 
 		public class Menu
@@ -1135,6 +1157,14 @@ namespace CatalogueForms.Droid
 			public const int str_wait_updating_data = 2131427530;
 			
 			public const int wait_updating_data_fail = 2131427531;
+			
+			public const int poweredByText = 2131427532;
+			
+			public const int offline_catalog_tree_root = 2131427533;
+			
+			public const int CatalogueTitle = 2131427534;
+			
+			public const int error_problem_in_item = 2131427535;
 		}
 	}
 }

@@ -7,6 +7,9 @@ namespace CatalogueForms.Droid
         /// <summary>The style resource container.</summary>
         public partial class Style
         {
+            public const int ItemNameTextStyle = 2131623936;
+            public const int ItemValueTextStyle = 2131623937;
+
             static Style()
             {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -77,6 +80,27 @@ namespace CatalogueForms.Droid
             public const int twitter_small = 2130837561;
             public const int vk_logo = 2130837562;
             public const int vk_small = 2130837563;
+            public const int rowGreen = 2130837564;
+            public const int ic_refresh = 2130837565;
+            public const int time_filter_off = 2130837566;
+            public const int time_filter_on = 2130837567;
+            public const int time_icon = 2130837568;
+            public const int geotag_icon = 2130837569;
+            public const int back_black = 2130837570;
+            public const int sync_border = 2130837571;
+            public const int pushpin = 2130837572;
+            public const int no_image_category = 2130837573;
+            public const int ic_callinfo = 2130837574;
+            public const int icon_send = 2130837575;
+            public const int icon_pencil = 2130837576;
+            public const int icon_review = 2130837577;
+            public const int icon_no_review = 2130837578;
+            public const int img_loader = 2130837579;
+            public const int video = 2130837580;
+            public const int arrowright = 2130837581;
+            public const int error = 2130837582;
+            public const int send = 2130837583;
+            public const int error_red = 2130837584;
 
             static Drawable()
             {
@@ -95,6 +119,8 @@ namespace CatalogueForms.Droid
             public const int marker_height = 2131296260;
             public const int marker_width = 2131296261;
             public const int web_view_text_font = 2131296262;
+            public const int ListItemIconSize = 2131296263;
+            public const int conversation_notification_red_circle_size = 2131296264;
 
             static Dimension()
             {

@@ -1422,6 +1422,104 @@ namespace CatalogueForms.Droid {
 			public const int viewpager = 2131559101;
 			
 			public const int webView = 2131559102;
+			
+			public const int back = 2131559103;
+			
+			public const int menu = 2131559104;
+			
+			public const int html_text = 2131559105;
+			
+			public const int header_text = 2131559106;
+			
+			public const int global_search_bar = 2131559107;
+			
+			public const int html_search_query = 2131559108;
+			
+			public const int html_search_search_count = 2131559109;
+			
+			public const int html_search_next = 2131559110;
+			
+			public const int html_search_prev = 2131559111;
+			
+			public const int html_search_close = 2131559112;
+			
+			public const int item_name_label = 2131559113;
+			
+			public const int item_icon = 2131559114;
+			
+			public const int topDivider = 2131559115;
+			
+			public const int headerSearchBar = 2131559116;
+			
+			public const int showMenuButton = 2131559117;
+			
+			public const int linearLayout2 = 2131559118;
+			
+			public const int editText1 = 2131559119;
+			
+			public const int imageView2 = 2131559120;
+			
+			public const int filterButtons = 2131559121;
+			
+			public const int filterByTimeButton = 2131559122;
+			
+			public const int filterByLocationButton = 2131559123;
+			
+			public const int listView2 = 2131559124;
+			
+			public const int footerTextView = 2131559125;
+			
+			public const int messagesList = 2131559126;
+			
+			public const int label = 2131559127;
+			
+			public const int NewMessagesIndicator = 2131559128;
+			
+			public const int categoryName = 2131559129;
+			
+			public const int categoryImage = 2131559130;
+			
+			public const int imageIconRelativeLayout = 2131559131;
+			
+			public const int favourites = 2131559132;
+			
+			public const int redCircleLayout = 2131559133;
+			
+			public const int counterText = 2131559134;
+			
+			public const int imageIconRelativeLayoutLeftView = 2131559135;
+			
+			public const int conversationTime = 2131559136;
+			
+			public const int conversationDetails = 2131559137;
+			
+			public const int imageTitleBar = 2131559138;
+			
+			public const int emSendBtn = 2131559139;
+			
+			public const int emAddBtn = 2131559140;
+			
+			public const int emPhotoBtn = 2131559141;
+			
+			public const int btnBack = 2131559142;
+			
+			public const int btnMenu = 2131559143;
+			
+			public const int emText = 2131559144;
+			
+			public const int panelMenu = 2131559145;
+			
+			public const int messageIcon = 2131559146;
+			
+			public const int txtTitle = 2131559147;
+			
+			public const int bullet = 2131559148;
+			
+			public const int imageItem = 2131559149;
+			
+			public const int checkItem = 2131559150;
+			
+			public const int checkStatus = 2131559151;
 		}
 		
 		public class Integer

@@ -8,6 +8,13 @@ namespace Google.Analytics.Tracking
 {
     public class Tracker : Java.Lang.Object
     {
+        readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+
+        public void Set(string key, string value)
+        {
+            fields[key] = value;
+        }
+
         public void Send(IDictionary<string, string> hit)
         {
             Host.Current.Record("log", "analytics: " + string.Join(" ", hit.Select(f => f.Key + "=" + f.Value)));

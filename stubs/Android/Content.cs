@@ -57,6 +57,8 @@ namespace Android.Content
                     return new App.NotificationManager();
                 case ConnectivityService:
                     return new Net.ConnectivityManager();
+                case TelephonyService:
+                    return new Telephony.TelephonyManager();
                 default:
                     return null;
             }
@@ -84,6 +86,18 @@ namespace Android.Content
         public const string LocationService = "location";
         public const string NotificationService = "notification";
         public const string ConnectivityService = "connectivity";
+        public const string TelephonyService = "phone";
+
+        /// <summary>The app's cache folders, under its data folder.</summary>
+        public Java.IO.File ExternalCacheDir
+        {
+            get { return new Java.IO.File(Path.Combine(Host.Current.DataDir, "cache")); }
+        }
+
+        public Java.IO.File CacheDir
+        {
+            get { return ExternalCacheDir; }
+        }
 
         public Res.AssetManager Assets
         {
@@ -112,6 +126,16 @@ namespace Android.Content
         {
             return null;
         }
+
+        /// <summary>A file the device picked or took (a file: URI) is read from its path.</summary>
+        public Stream OpenInputStream(Net.Uri uri)
+        {
+            if (uri.Scheme != "file" || !File.Exists(uri.Path))
+            {
+                throw new Java.IO.FileNotFoundException("No content provider: " + uri);
+            }
+            return File.OpenRead(uri.Path);
+        }
     }
 
     /// <summary>
@@ -124,6 +148,7 @@ namespace Android.Content
         public const string ActionDial = "android.intent.action.DIAL";
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionPick = "android.intent.action.PICK";
+        public const string ActionGetContent = "android.intent.action.GET_CONTENT";
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraIntent = "android.intent.extra.INTENT";
@@ -208,6 +233,16 @@ namespace Android.Content
             return Put(name, value);
         }
 
+        public Intent PutExtra(string name, double value)
+        {
+            return Put(name, value);
+        }
+
+        public double GetDoubleExtra(string name, double defaultValue)
+        {
+            return Extras?.Get(name) is double value ? value : defaultValue;
+        }
+
         public Intent PutExtra(string name, IParcelable value)
         {
             return Put(name, value);
@@ -272,6 +307,15 @@ namespace Android.Content
     {
         NewTask = 268435456,
         ClearTop = 67108864,
+    }
+
+    public interface IDialogInterface
+    {
+    }
+
+    public interface IDialogInterfaceOnCancelListener
+    {
+        void OnCancel(IDialogInterface dialog);
     }
 
     public interface IParcelable

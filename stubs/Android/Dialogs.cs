@@ -9,7 +9,7 @@ using StandIn;
 
 namespace Android.App
 {
-    public class Dialog : Java.Lang.Object
+    public class Dialog : Java.Lang.Object, IDialogInterface
     {
         public Dialog(Context context)
         {
@@ -68,6 +68,8 @@ namespace Android.App
 
     public class AlertDialog : Dialog
     {
+        public const int ThemeHoloLight = 3;
+
         protected AlertDialog(Context context) : base(context)
         {
         }
@@ -95,6 +97,15 @@ namespace Android.App
         internal List<(string Text, EventHandler<DialogClickEventArgs> Handler)> Buttons { get; } = new List<(string, EventHandler<DialogClickEventArgs>)>();
 
         internal string[] Items { get; set; }
+
+        internal IDialogInterfaceOnCancelListener CancelListener { get; set; }
+
+        /// <summary>The back key on the dialog: it closes, and its cancel listener hears it.</summary>
+        internal void Cancel()
+        {
+            Dismiss();
+            CancelListener?.OnCancel(this);
+        }
 
         internal EventHandler<DialogClickEventArgs> ItemHandler { get; set; }
 
@@ -127,9 +138,20 @@ namespace Android.App
                 dialog = new AlertDialog(context);
             }
 
+            public Builder(Context context, int themeResId) : this(context)
+            {
+            }
+
             public Builder SetTitle(string title)
             {
                 dialog.SetTitle(title);
+                return this;
+            }
+
+            /// <summary>The back key cancels the dialog: the listener hears it.</summary>
+            public Builder SetOnCancelListener(IDialogInterfaceOnCancelListener onCancelListener)
+            {
+                dialog.CancelListener = onCancelListener;
                 return this;
             }
 
@@ -170,6 +192,11 @@ namespace Android.App
             {
                 dialog.SetButton(text, handler);
                 return this;
+            }
+
+            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler)
+            {
+                return SetPositiveButton(dialog.Context.Resources.GetString(textId), handler);
             }
 
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler)

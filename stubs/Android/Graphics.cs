@@ -90,6 +90,11 @@ namespace Android.Graphics
 
         public bool IsRecycled { get; private set; }
 
+        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
+        {
+            return new Bitmap(src.Source, dstWidth, dstHeight);
+        }
+
         public void Recycle()
         {
             IsRecycled = true;
@@ -103,6 +108,35 @@ namespace Android.Graphics
 
     public static class BitmapFactory
     {
+        public class Options : Java.Lang.Object
+        {
+            public bool InJustDecodeBounds { get; set; }
+
+            public int InSampleSize { get; set; } = 1;
+
+            public int OutWidth { get; set; }
+
+            public int OutHeight { get; set; }
+        }
+
+        /// <summary>The picture of a stream; with InJustDecodeBounds only its size, into the options.</summary>
+        public static Bitmap DecodeStream(System.IO.Stream stream, Android.Graphics.Rect outPadding, Options opts)
+        {
+            byte[] data;
+            using (var ms = new System.IO.MemoryStream())
+            {
+                stream.CopyTo(ms);
+                data = ms.ToArray();
+            }
+            var bitmap = DecodeByteArray(data, 0, data.Length);
+            if (opts != null && bitmap != null)
+            {
+                opts.OutWidth = bitmap.Width;
+                opts.OutHeight = bitmap.Height;
+            }
+            return opts != null && opts.InJustDecodeBounds ? null : bitmap;
+        }
+
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id)
         {
             return new Bitmap(((Drawables.BitmapDrawable)res.GetDrawable(id)).Name, 1, 1);
@@ -125,14 +159,47 @@ namespace Android.Graphics
         }
     }
 
+    public class Rect : Java.Lang.Object
+    {
+    }
+
     public class Point : Java.Lang.Object
     {
         public int X;
         public int Y;
     }
 
+    /// <summary>Nothing is drawn here: a canvas only takes the calls.</summary>
+    public class Canvas : Java.Lang.Object
+    {
+        public int Save()
+        {
+            return 1;
+        }
+
+        public void Translate(float dx, float dy)
+        {
+        }
+
+        public void Restore()
+        {
+        }
+    }
+
     public class Matrix : Java.Lang.Object
     {
+    }
+
+    public class Typeface : Java.Lang.Object
+    {
+        public static Typeface Default { get; } = new Typeface();
+
+        public static Typeface DefaultBold { get; } = new Typeface();
+
+        public static Typeface Create(Typeface family, TypefaceStyle style)
+        {
+            return new Typeface();
+        }
     }
 
     [Flags]
@@ -146,6 +213,8 @@ namespace Android.Graphics
         public enum Mode
         {
             SrcIn = 5,
+            SrcAtop = 9,
+            Multiply = 13,
         }
     }
 }
@@ -154,6 +223,20 @@ namespace Android.Graphics.Drawables
 {
     public abstract class Drawable : Java.Lang.Object
     {
+        public virtual int IntrinsicWidth
+        {
+            get { return 0; }
+        }
+
+        public virtual int IntrinsicHeight
+        {
+            get { return 0; }
+        }
+
+        public void SetBounds(int left, int top, int right, int bottom)
+        {
+        }
+
         public virtual bool IsStateful
         {
             get { return false; }
@@ -222,6 +305,10 @@ namespace Android.Graphics.Drawables
         internal BitmapDrawable(string name)
         {
             Name = name;
+        }
+
+        public BitmapDrawable(Bitmap bitmap) : this(null, bitmap)
+        {
         }
 
         public BitmapDrawable(Android.Content.Res.Resources res, Bitmap bitmap)

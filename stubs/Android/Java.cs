@@ -75,11 +75,48 @@ namespace Java.Lang
         public string Name { get; }
     }
 
+    public sealed class Integer : Object
+    {
+        readonly int value;
+
+        public Integer(int value)
+        {
+            this.value = value;
+        }
+
+        public static explicit operator int(Integer integer)
+        {
+            return integer.value;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Integer other && other.value == value;
+        }
+
+        public override int GetHashCode()
+        {
+            return value;
+        }
+    }
+
     public sealed class Long : Object
     {
     }
 
-    public class ClassNotFoundException : Exception
+    /// <summary>Java's exceptions are .NET exceptions here, as Xamarin makes them.</summary>
+    public class Exception : System.Exception
+    {
+        public Exception()
+        {
+        }
+
+        public Exception(string message) : base(message)
+        {
+        }
+    }
+
+    public class ClassNotFoundException : System.Exception
     {
         public ClassNotFoundException(string message) : base(message)
         {
@@ -140,6 +177,62 @@ namespace Java.IO
         }
 
         internal string Path { get; }
+    }
+
+    /// <summary>A path on the device (under its data folder when the app made it).</summary>
+    public class File : Java.Lang.Object
+    {
+        public File(string path)
+        {
+            AbsolutePath = System.IO.Path.GetFullPath(path);
+        }
+
+        public File(File parent, string child) : this(System.IO.Path.Combine(parent.AbsolutePath, child))
+        {
+        }
+
+        public string AbsolutePath { get; }
+
+        public string Path
+        {
+            get { return AbsolutePath; }
+        }
+
+        public string Name
+        {
+            get { return System.IO.Path.GetFileName(AbsolutePath); }
+        }
+
+        public bool Exists()
+        {
+            return System.IO.File.Exists(AbsolutePath) || System.IO.Directory.Exists(AbsolutePath);
+        }
+
+        public bool Mkdirs()
+        {
+            System.IO.Directory.CreateDirectory(AbsolutePath);
+            return true;
+        }
+
+        public long Length()
+        {
+            return System.IO.File.Exists(AbsolutePath) ? new System.IO.FileInfo(AbsolutePath).Length : 0;
+        }
+
+        public bool Delete()
+        {
+            if (!System.IO.File.Exists(AbsolutePath))
+            {
+                return false;
+            }
+            System.IO.File.Delete(AbsolutePath);
+            return true;
+        }
+
+        public override string ToString()
+        {
+            return AbsolutePath;
+        }
     }
 
     public class FileNotFoundException : System.IO.FileNotFoundException

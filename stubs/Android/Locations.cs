@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android: Android.Locations, the device's one location (set by the device, handed to listeners).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.OS;
 using Android.Runtime;
 
@@ -62,7 +63,40 @@ namespace Android.Locations
     public class LocationManager : Java.Lang.Object, IDisposable
     {
         public const string GpsProvider = "gps";
+        public const string NetworkProvider = "network";
         static readonly List<ILocationListener> waiting = new List<ILocationListener>();
+        static readonly List<ILocationListener> updates = new List<ILocationListener>();
+
+        public IList<string> AllProviders
+        {
+            get { return new List<string> { GpsProvider, NetworkProvider, "passive" }; }
+        }
+
+        public void RequestSingleUpdate(string provider, ILocationListener listener, Looper looper)
+        {
+            RequestSingleUpdate((Criteria)null, listener, looper);
+        }
+
+        /// <summary>The listener hears every move of the device until RemoveUpdates.</summary>
+        public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
+        {
+            lock (waiting)
+            {
+                if (!updates.Contains(listener))
+                {
+                    updates.Add(listener);
+                }
+            }
+        }
+
+        public void RemoveUpdates(ILocationListener listener)
+        {
+            lock (waiting)
+            {
+                updates.Remove(listener);
+                waiting.Remove(listener);
+            }
+        }
         static Location current;
 
         public bool IsProviderEnabled(string provider)
@@ -91,7 +125,18 @@ namespace Android.Locations
         {
         }
 
-        /// <summary>The device moved: the listeners waiting for a fix get it on the main looper.</summary>
+        /// <summary>A new process of the app: no listeners yet, and no fix known.</summary>
+        internal static void Reset()
+        {
+            lock (waiting)
+            {
+                waiting.Clear();
+                updates.Clear();
+            }
+            current = null;
+        }
+
+        /// <summary>The device moved: the listeners waiting for a fix, and those following it, get it on the main looper.</summary>
         internal static void Deliver(Location location)
         {
             current = location;
@@ -99,6 +144,7 @@ namespace Android.Locations
             lock (waiting)
             {
                 listeners = new List<ILocationListener>(waiting);
+                listeners.AddRange(updates);
                 waiting.Clear();
             }
             foreach (var listener in listeners)

@@ -41,6 +41,12 @@ namespace Android.Gms.Maps
         }
     }
 
+    public interface ILocationSource
+    {
+        void Activate(ILocationSourceOnLocationChangedListener listener);
+        void Deactivate();
+    }
+
     public interface IOnMapReadyCallback
     {
         void OnMapReady(GoogleMap googleMap);
@@ -51,6 +57,10 @@ namespace Android.Gms.Maps
         public bool ZoomControlsEnabled { get; set; }
 
         public bool RotateGesturesEnabled { get; set; }
+
+        public bool MyLocationButtonEnabled { get; set; }
+
+        public bool CompassEnabled { get; set; }
 
         public bool TiltGesturesEnabled { get; set; }
 
@@ -83,6 +93,11 @@ namespace Android.Gms.Maps
         public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom)
         {
             return new CameraUpdate(latLng, zoom);
+        }
+
+        public static CameraUpdate NewLatLng(LatLng latLng)
+        {
+            return new CameraUpdate(latLng, 0);
         }
 
         public static CameraUpdate NewLatLngBounds(LatLngBounds bounds, int padding)
@@ -198,6 +213,47 @@ namespace Android.Gms.Maps
         public void MoveCamera(CameraUpdate update)
         {
             Camera = update;
+        }
+
+        public void AnimateCamera(CameraUpdate update)
+        {
+            Camera = update;
+        }
+
+        ILocationSource source;
+
+        /// <summary>The app gives the map the device's location through its own source.</summary>
+        public void SetLocationSource(ILocationSource source)
+        {
+            this.source = source;
+            source?.Activate(new Listener(this));
+        }
+
+        public event EventHandler<MyLocationChangeEventArgs> MyLocationChange;
+
+        public class MyLocationChangeEventArgs : EventArgs
+        {
+            public MyLocationChangeEventArgs(Android.Locations.Location location)
+            {
+                Location = location;
+            }
+
+            public Android.Locations.Location Location { get; }
+        }
+
+        sealed class Listener : Java.Lang.Object, ILocationSourceOnLocationChangedListener
+        {
+            readonly GoogleMap map;
+
+            public Listener(GoogleMap map)
+            {
+                this.map = map;
+            }
+
+            public void OnLocationChanged(Android.Locations.Location location)
+            {
+                map.MyLocationChange?.Invoke(map, new MyLocationChangeEventArgs(location));
+            }
         }
 
         public override string ToString()

@@ -77,6 +77,9 @@ namespace Android.OS
             return mine = MainLooper = new Looper();
         }
 
+        /// <summary>Messages posted with a delay that have not come due yet.</summary>
+        internal int Delayed;
+
         internal int Count
         {
             get
@@ -126,10 +129,15 @@ namespace Android.OS
             return true;
         }
 
-        /// <summary>Runs the action on the looper once the delay has passed.</summary>
+        /// <summary>Runs the action on the looper once the delay has passed; until then the looper counts it as waiting.</summary>
         public bool PostDelayed(Action action, long delayMillis)
         {
-            new Timer(_ => looper.Enqueue(action), null, delayMillis, Timeout.Infinite);
+            Interlocked.Increment(ref looper.Delayed);
+            new Timer(_ =>
+            {
+                looper.Enqueue(action);
+                Interlocked.Decrement(ref looper.Delayed);
+            }, null, delayMillis, Timeout.Infinite);
             return true;
         }
 

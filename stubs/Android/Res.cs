@@ -10,6 +10,17 @@ namespace Android.Content.Res
     {
         public string GetString(int id)
         {
+            switch (id)
+            {
+                case Android.Resource.String.Yes:
+                    return "Да";
+                case Android.Resource.String.No:
+                    return "Нет";
+                case Android.Resource.String.Ok:
+                    return "OK";
+                case Android.Resource.String.Cancel:
+                    return "Отмена";
+            }
             return Host.Current.Table.Value("string", "String", id);
         }
 
@@ -19,6 +30,36 @@ namespace Android.Content.Res
         }
 
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
+
+        /// <summary>The id of a resource by its name and kind ("drawable"), or 0 when there is none.</summary>
+        public int GetIdentifier(string name, string defType, string defPackage)
+        {
+            var kind = char.ToUpperInvariant(defType[0]) + defType.Substring(1);
+            try
+            {
+                return Host.Current.Table.Id(kind, name);
+            }
+            catch (NotFoundException)
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>A colour of Resources/values, or one of the framework's (Android.Resource.Color).</summary>
+        public Graphics.Color GetColor(int id)
+        {
+            switch (id)
+            {
+                case Android.Resource.Color.White:
+                    return Graphics.Color.White;
+                case Android.Resource.Color.Black:
+                    return Graphics.Color.Black;
+                case Android.Resource.Color.Transparent:
+                    return Graphics.Color.Transparent;
+                default:
+                    return Graphics.Color.ParseColor(Host.Current.Table.Value("color", "Color", id));
+            }
+        }
 
         public string[] GetStringArray(int id)
         {

@@ -9,6 +9,22 @@ namespace Android
     /// <summary>The framework's own resource ids.</summary>
     public sealed class Resource
     {
+        /// <summary>The framework's own strings, which Resources gives in the device's language.</summary>
+        public sealed class String
+        {
+            public const int Cancel = 17039360;
+            public const int No = 17039369;
+            public const int Ok = 17039370;
+            public const int Yes = 17039379;
+        }
+
+        public sealed class Color
+        {
+            public const int White = 17170443;
+            public const int Black = 17170444;
+            public const int Transparent = 17170445;
+        }
+
         public sealed class Drawable
         {
             public const int IcDialogAlert = 17301543;
@@ -92,6 +108,16 @@ namespace Android.Net
             return new Uri(uriString);
         }
 
+        public static Uri FromFile(Java.IO.File file)
+        {
+            return new Uri(new System.Uri(file.AbsolutePath).AbsoluteUri);
+        }
+
+        public string SchemeSpecificPart
+        {
+            get { return System.Uri.UnescapeDataString(EncodedSchemeSpecificPart); }
+        }
+
         public string Scheme
         {
             get { return text.IndexOf(':') > 0 ? text.Substring(0, text.IndexOf(':')) : null; }
@@ -126,8 +152,43 @@ namespace Android.Net
 
 namespace Android.Provider
 {
+    public static class MediaStore
+    {
+        public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
+        public const string ActionVideoCapture = "android.media.action.VIDEO_CAPTURE";
+        public const string ExtraOutput = "output";
+
+        public static class Images
+        {
+            public static class Media
+            {
+                public static Net.Uri ExternalContentUri { get; } = Net.Uri.Parse("content://media/external/images/media");
+
+                public static class InterfaceConsts
+                {
+                    public const string Data = "_data";
+                }
+            }
+        }
+
+        public static class Video
+        {
+            public static class Media
+            {
+                public static Net.Uri ExternalContentUri { get; } = Net.Uri.Parse("content://media/external/video/media");
+
+                public static class InterfaceConsts
+                {
+                    public const string Data = "_data";
+                }
+            }
+        }
+    }
+
     public static class Settings
     {
+        public const string ActionLocationSourceSettings = "android.settings.LOCATION_SOURCE_SETTINGS";
+
         public static class Secure
         {
             public const string AndroidId = "android_id";
@@ -205,15 +266,34 @@ namespace Android
             public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
             public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
             public const string ReadContacts = "android.permission.READ_CONTACTS";
+            public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
+            public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
+            public const string Camera = "android.permission.CAMERA";
+            public const string ReadPhoneState = "android.permission.READ_PHONE_STATE";
         }
     }
 }
 
 namespace Android.OS
 {
+    /// <summary>The phone's shared storage: a folder of the device's data folder.</summary>
+    public static class Environment
+    {
+        public static string DirectoryPictures { get; } = "Pictures";
+
+        public static Java.IO.File GetExternalStoragePublicDirectory(string type)
+        {
+            return new Java.IO.File(System.IO.Path.Combine(StandIn.Host.Current.DataDir, "sdcard", type));
+        }
+    }
+
     public static class Build
     {
         public static string Brand { get; } = "standin";
+
+        public static string Manufacturer { get; } = "StandIn";
+
+        public static string Model { get; } = "Device";
 
         /// <summary>The device runs Android 8.0 (API 26).</summary>
         public static class VERSION

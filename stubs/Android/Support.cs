@@ -37,6 +37,15 @@ namespace Android.Support.V4.App
 
 namespace Android.Support.V4.Content
 {
+    /// <summary>The app's files shared with other apps: here the file's own URI.</summary>
+    public class FileProvider : Java.Lang.Object
+    {
+        public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
+        {
+            return Android.Net.Uri.FromFile(file);
+        }
+    }
+
     public static class ContextCompat
     {
         public static Android.Content.PM.Permission CheckSelfPermission(Context context, string permission)
@@ -188,6 +197,21 @@ namespace Android.Support.V4.Widget
         }
 
         public const int LockModeLockedClosed = 1;
+
+        public event EventHandler<DrawerSlideEventArgs> DrawerSlide;
+
+        public class DrawerSlideEventArgs : EventArgs
+        {
+            public DrawerSlideEventArgs(Android.Views.View drawerView, float slideOffset)
+            {
+                DrawerView = drawerView;
+                SlideOffset = slideOffset;
+            }
+
+            public Android.Views.View DrawerView { get; }
+
+            public float SlideOffset { get; }
+        }
 
         public int DrawerLockMode { get; private set; }
 

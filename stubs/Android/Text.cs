@@ -83,6 +83,19 @@ namespace Android.Telephony
     {
         public static SmsManager Default { get; } = new SmsManager();
     }
+
+    /// <summary>The phone's IMEI: made once per device (data folder) from its android_id, as a phone keeps it.</summary>
+    public class TelephonyManager : Java.Lang.Object
+    {
+        public string DeviceId
+        {
+            get
+            {
+                var id = Android.Provider.Settings.Secure.GetString(null, Android.Provider.Settings.Secure.AndroidId);
+                return "35" + (ulong.Parse(id.Substring(0, 12), System.Globalization.NumberStyles.HexNumber) % 10000000000000UL).ToString("D13");
+            }
+        }
+    }
 }
 
 namespace Android.Database
@@ -92,6 +105,7 @@ namespace Android.Database
         int ColumnCount { get; }
         string GetColumnName(int columnIndex);
         int GetColumnIndex(string columnName);
+        int GetColumnIndexOrThrow(string columnName);
         bool MoveToFirst();
         bool MoveToNext();
         int GetInt(int columnIndex);
@@ -140,6 +154,21 @@ namespace Android.Text
 
     public interface ISpanned : Java.Lang.ICharSequence
     {
+    }
+
+    public interface ISpannable : ISpanned
+    {
+        void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags);
+    }
+
+    public class SpannableFactory : Java.Lang.Object
+    {
+        public static SpannableFactory Instance { get; } = new SpannableFactory();
+
+        public ISpannable NewSpannable(string source)
+        {
+            return new SpannableString(source);
+        }
     }
 
     public static class Html
@@ -220,7 +249,7 @@ namespace Android.Text
     }
 
     /// <summary>Text with styles; only the text is kept here.</summary>
-    public class SpannableString : Java.Lang.Object, ISpanned
+    public class SpannableString : Java.Lang.Object, ISpannable
     {
         readonly string text;
 
@@ -307,6 +336,19 @@ namespace Android.Text
 
 namespace Android.Text.Style
 {
+    public enum SpanAlign
+    {
+        Bottom = 0,
+        Baseline = 1,
+    }
+
+    public class ImageSpan : Java.Lang.Object
+    {
+        public ImageSpan(Android.Graphics.Drawables.Drawable d, SpanAlign verticalAlignment)
+        {
+        }
+    }
+
     public class StyleSpan : Java.Lang.Object
     {
         public StyleSpan(Android.Graphics.TypefaceStyle style)
@@ -353,5 +395,28 @@ namespace Org.Json
                 throw new JSONException(e.Message);
             }
         }
+    }
+}
+
+namespace Android.Text
+{
+    public abstract class Layout : Java.Lang.Object
+    {
+        public abstract int LineCount { get; }
+
+        public abstract float GetLineRight(int line);
+    }
+}
+
+namespace Android.Text.Method
+{
+    public interface IMovementMethod
+    {
+    }
+
+    /// <summary>Links in a text view answer taps: here the text only keeps the method.</summary>
+    public class LinkMovementMethod : Java.Lang.Object, IMovementMethod
+    {
+        public static LinkMovementMethod Instance { get; } = new LinkMovementMethod();
     }
 }

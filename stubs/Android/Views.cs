@@ -19,6 +19,13 @@ namespace Android.Views
 
     public class ContextThemeWrapper : ContextWrapper
     {
+        public ContextThemeWrapper()
+        {
+        }
+
+        public ContextThemeWrapper(Context context, int themeResId)
+        {
+        }
     }
 
     /// <summary>A view keeps its state and raises its events when the device acts on it; nothing is drawn.</summary>
@@ -172,6 +179,32 @@ namespace Android.Views
 
         public event EventHandler<LayoutChangeEventArgs> LayoutChange;
 
+        public int Width
+        {
+            get { return MeasuredWidth; }
+        }
+
+        public int PaddingLeft { get; private set; }
+
+        public int PaddingTop { get; private set; }
+
+        public int PaddingBottom { get; private set; }
+
+        public Graphics.Drawables.Drawable Background { get; set; } = new Graphics.Drawables.ColorDrawable(Graphics.Color.Transparent);
+
+        public void Invalidate()
+        {
+        }
+
+        public int PaddingRight { get; private set; }
+
+        public TextAlignment TextAlignment { get; set; }
+
+        /// <summary>Never called: nothing is drawn here.</summary>
+        protected virtual void OnDraw(Graphics.Canvas canvas)
+        {
+        }
+
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh)
         {
         }
@@ -225,6 +258,13 @@ namespace Android.Views
 
         public ViewGroup(Context context) : base(context)
         {
+        }
+
+        public void AddView(View child, int index)
+        {
+            AddView(child);
+            Children.Remove(child);
+            Children.Insert(Math.Min(index, Children.Count), child);
         }
 
         public virtual void AddView(View child)
@@ -285,6 +325,11 @@ namespace Android.Views
     public interface IMenuItem
     {
         int ItemId { get; }
+    }
+
+    public enum TextAlignment
+    {
+        Center = 4,
     }
 
     public enum ScrollbarStyles

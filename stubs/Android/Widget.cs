@@ -104,6 +104,51 @@ namespace Android.Widget
 
         public Graphics.PaintFlags PaintFlags { get; set; }
 
+        public float TextSize { get; set; } = 14;
+
+        public int LineHeight
+        {
+            get { return (int)(TextSize * 1.2f); }
+        }
+
+        public Graphics.Typeface Typeface { get; set; }
+
+        public Text.Method.IMovementMethod MovementMethod { get; set; }
+
+        public enum BufferType
+        {
+            Normal = 0,
+            Spannable = 1,
+        }
+
+        public void SetText(Java.Lang.ICharSequence text, BufferType type)
+        {
+            Text = text?.ToString();
+        }
+
+        /// <summary>The text's line layout: none here, as nothing is laid out in lines.</summary>
+        public Text.Layout Layout
+        {
+            get { return null; }
+        }
+
+        public int CompoundDrawablePadding { get; set; }
+
+        readonly Drawable[] compound = new Drawable[4];
+
+        public Drawable[] GetCompoundDrawables()
+        {
+            return (Drawable[])compound.Clone();
+        }
+
+        public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom)
+        {
+            compound[0] = left;
+            compound[1] = top;
+            compound[2] = right;
+            compound[3] = bottom;
+        }
+
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size)
         {
         }
@@ -154,6 +199,11 @@ namespace Android.Widget
 
         public Drawable Drawable { get; private set; }
 
+        public void SetImageBitmap(Graphics.Bitmap bm)
+        {
+            SetImageDrawable(new BitmapDrawable(bm));
+        }
+
         public void SetImageLevel(int level)
         {
         }
@@ -173,8 +223,16 @@ namespace Android.Widget
         }
     }
 
+    public enum Orientation
+    {
+        Horizontal = 0,
+        Vertical = 1,
+    }
+
     public class LinearLayout : ViewGroup
     {
+        public Orientation Orientation { get; set; }
+
         public LinearLayout(Context context) : base(context)
         {
         }
@@ -298,6 +356,22 @@ namespace Android.Widget
             return ItemClick != null;
         }
 
+        public class ItemSelectedEventArgs : EventArgs
+        {
+            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
+            {
+                Parent = parent;
+                View = view;
+                Position = position;
+                Id = id;
+            }
+
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
+
         public class ItemClickEventArgs : EventArgs
         {
             public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
@@ -346,6 +420,13 @@ namespace Android.Widget
 
         public int DividerHeight { get; set; }
 
+        public int FirstVisiblePosition { get; private set; }
+
+        public void AddFooterView(View v, Java.Lang.Object data, bool isSelectable)
+        {
+            AddView(v);
+        }
+
         public Drawable Divider { get; set; }
     }
 
@@ -388,6 +469,22 @@ namespace Android.Widget
     public class Button : TextView
     {
         public Button(Context context) : base(context)
+        {
+        }
+
+        public Button(Context context, Android.Util.IAttributeSet attrs) : base(context)
+        {
+        }
+
+        public Button(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context)
+        {
+        }
+
+        public Button(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context)
+        {
+        }
+
+        protected Button(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(Android.App.Application.Context)
         {
         }
     }
@@ -495,8 +592,44 @@ namespace Android.Widget
         }
     }
 
+    public enum LayoutRules
+    {
+        LeftOf = 0,
+        RightOf = 1,
+        Above = 2,
+        Below = 3,
+        AlignParentLeft = 9,
+        AlignParentRight = 11,
+        CenterVertical = 15,
+    }
+
     public class RelativeLayout : ViewGroup
     {
+        /// <summary>A child of a relative layout gets its kind of layout parameters, as Android gives them.</summary>
+        public override void AddView(View child)
+        {
+            if (!(child.LayoutParameters is LayoutParams))
+            {
+                child.LayoutParameters = new LayoutParams(child.LayoutParameters.Width, child.LayoutParameters.Height);
+            }
+            base.AddView(child);
+        }
+
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public void AddRule(LayoutRules verb)
+            {
+            }
+
+            public void AddRule(LayoutRules verb, int subject)
+            {
+            }
+        }
+
         public RelativeLayout(Context context) : base(context)
         {
         }
@@ -507,6 +640,31 @@ namespace Android.Widget
 
         public RelativeLayout(Context context, Android.Util.IAttributeSet attrs, int defStyle) : base(context)
         {
+        }
+    }
+
+    /// <summary>A drop-down: its rows from the adapter, the chosen one shown; choosing raises ItemSelected.</summary>
+    public class Spinner : AbsListView
+    {
+        public Spinner(Context context) : base(context)
+        {
+        }
+
+        public int SelectedItemPosition { get; private set; }
+
+        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
+
+        public void SetSelection(int position)
+        {
+            SelectedItemPosition = position;
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, position));
+        }
+
+        /// <summary>The device's item command picks a row.</summary>
+        public override bool PerformItemClick(View view, int position, long id)
+        {
+            SetSelection(position);
+            return true;
         }
     }
 

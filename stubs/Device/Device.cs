@@ -103,10 +103,11 @@ namespace StandIn
         {
             var files = Path.Combine(dataDir, "files");
             Directory.CreateDirectory(Path.Combine(files, ".config"));
-            Environment.SetEnvironmentVariable("HOME", files);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(files, ".config"));
+            System.Environment.SetEnvironmentVariable("HOME", files);
+            System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(files, ".config"));
             // .NET takes Personal from the XDG documents folder.
             File.WriteAllText(Path.Combine(files, ".config", "user-dirs.dirs"), "XDG_DOCUMENTS_DIR=\"" + files + "\"\n");
+            Android.Locations.LocationManager.Reset();
             ui = new UiThread(OnCrash);
             var app = Assembly.Load(AppAssembly);
             host = new AppHost(this, app, dataDir, Looper.MainLooper);
@@ -268,7 +269,11 @@ namespace StandIn
                 case "wait":
                     return;
                 case "back":
-                    if (Dialog != null)
+                    if (Dialog is AlertDialog alertDialog)
+                    {
+                        alertDialog.Cancel();
+                    }
+                    else if (Dialog != null)
                     {
                         Dialog.Dismiss();
                     }
@@ -324,6 +329,16 @@ namespace StandIn
                     }
                     Find<EditText>(words[1]).Text = words[2];
                     return;
+                case "geo":
+                    // The device is now at LAT LON: the app's location listeners hear it.
+                    var at = words.Skip(1).SelectMany(w => w.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray();
+                    if (at.Length != 2 || !double.TryParse(at[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var latitude)
+                        || !double.TryParse(at[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var longitude))
+                    {
+                        throw new DeviceException("Usage: geo LAT LON");
+                    }
+                    Android.Locations.LocationManager.Deliver(new Android.Locations.Location(Android.Locations.LocationManager.GpsProvider) { Latitude = latitude, Longitude = longitude, Accuracy = 10 });
+                    return;
                 case "signin":
                     // The provider's sign-in page the app opened: the user signs in as ID NAME, or cancels.
                     Need(words, 2, "signin ID NAME | signin cancel");
@@ -355,7 +370,7 @@ namespace StandIn
                     alert.Choose(choice);
                     return;
                 default:
-                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., signin ID NAME, back, dialog N, wait, quit).");
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, signin ID NAME, back, dialog N, wait, quit).");
             }
         }
 

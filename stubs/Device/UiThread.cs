@@ -149,7 +149,7 @@ namespace StandIn
             while (true)
             {
                 var now = clock.Elapsed;
-                if (running || looper.Count > 0 || Work.Pending > 0 || Volatile.Read(ref operations) > 0)
+                if (running || looper.Count > 0 || Volatile.Read(ref looper.Delayed) > 0 || Work.Pending > 0 || Volatile.Read(ref operations) > 0)
                 {
                     quietSince = now;
                 }

@@ -7,7 +7,6 @@ using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.Graphics;
 using Android.Locations;
-using Android.Media.Session;
 using Android.OS;
 using Android.Provider;
 using Android.Runtime;
@@ -31,7 +30,6 @@ using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.Content.PM;
 using Android.Locations;
-using Android.Media.Session;
 using Android.Support.V4.Widget;
 using Android.Util;
 using Android.Widget;
@@ -48,8 +46,8 @@ using System.Timers;
 
 using ExternalPath = Android.Support.V4.Content.FileProvider;
 
-using LocationUtils = CatalogueForms.Droid.Utils.LocationUtils;
-using ItemNameBuilder = CatalogueForms.ItemNameBuilder;
+using LocationUtils = CatalogueForms.Droid.LocationUtils;
+using ItemNameBuilder = CatalogueForms.Droid.ItemNameBuilder;
 using CatalogueForms.Droid.Adapters;
 
 namespace CatalogueForms.Droid.Views
@@ -63,7 +61,7 @@ namespace CatalogueForms.Droid.Views
 		private const string TAG = "Cyrarel";
 
 		public Button SendBtn => _sendBtn ?? (_sendBtn = FindViewById<Button>(Resource.Id.emSendBtn));
-		public Spinner StateSpinner => _stateSpinner ?? (_stateSpinner = FindViewById<Spinner>(Resource.Id.stateSpinner));
+		public Spinner StateSpinner => _stateSpinner ?? (_stateSpinner = FindViewById<Spinner>(Resource.Id.state_spinner));
 		public ImageButton AddBtn => _addBtn ?? (_addBtn = FindViewById<ImageButton>(Resource.Id.emAddBtn));
 		public ImageButton PhotoBtn => _photoBtn ?? (_photoBtn = FindViewById<ImageButton>(Resource.Id.emPhotoBtn));
 		public GoogleMap Map => _map;
@@ -78,7 +76,7 @@ namespace CatalogueForms.Droid.Views
 		private GoogleMap _map;
 		private LinearLayout _mapFragmentContainer;
 
-		public DrawerLayout SlidingPanel => _slidingPanel ?? (_slidingPanel = FindViewById<DrawerLayout>(Resource.Id.drawerLayout));
+		public DrawerLayout SlidingPanel => _slidingPanel ?? (_slidingPanel = FindViewById<DrawerLayout>(Resource.Id.drawer_layout));
 		public LinearLayout BackButton => _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.btnBack));
 		public LinearLayout MenuButton => _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.btnMenu));
 		public ProductInfoViewModel VM => _vm ?? (_vm = new ProductInfoViewModel());
@@ -162,7 +160,7 @@ namespace CatalogueForms.Droid.Views
             PhotoBtn.Click += delegate
             {
                 if (!IsAvailableAddFile()) return;
-                Java.IO.File cachedir = Droid.Utils.PathUtil.GetCacheDir(this);
+                Java.IO.File cachedir = Droid.PathUtil.GetCacheDir(this);
                 Intent cameraIntent = new Intent(MediaStore.ActionImageCapture);
                 photoFile = new Java.IO.File(cachedir, string.Format("msg_{0}.jpg", Guid.NewGuid()));
 
@@ -331,7 +329,7 @@ namespace CatalogueForms.Droid.Views
                 {
                     using (LocationManager locationManager = (LocationManager)GetSystemService(LocationService))
                     {
-                        if (locationManager.AllProviders.IndexOf(LocationManager.GpsProvider) > 0)
+                        if (locationManager.AllProviders.IndexOf(LocationManager.GpsProvider) >= 0)
                         {
                             locationManager.RequestSingleUpdate(new Criteria()
                             {
@@ -378,10 +376,10 @@ namespace CatalogueForms.Droid.Views
                     // This call is made only for its pruning, so the index given to the new file
                     // below matches the grid.
                     IsAvailableAddFile();
-                    string path = Droid.Utils.PathUtil.GetPathToImage(data.Data, this, data.Data.SchemeSpecificPart.Contains("video"));
+                    string path = Droid.PathUtil.GetPathToImage(data.Data, this, data.Data.SchemeSpecificPart.Contains("video"));
                     if(path == null)
                     {
-                        path = Droid.Utils.PathUtil.GetTempPathToImage(data.Data, this);
+                        path = Droid.PathUtil.GetTempPathToImage(data.Data, this);
                     }
                     if(path == null)
                     {
@@ -647,10 +645,10 @@ namespace CatalogueForms.Droid.Views
 				return;
             }
 
-            string path = Droid.Utils.PathUtil.GetPathToImage(fileData.uri, this, fileData.uri.SchemeSpecificPart.Contains("video"));
+            string path = Droid.PathUtil.GetPathToImage(fileData.uri, this, fileData.uri.SchemeSpecificPart.Contains("video"));
             if (path == null)
             {
-                path = Droid.Utils.PathUtil.GetTempPathToImage(fileData.uri, this);
+                path = Droid.PathUtil.GetTempPathToImage(fileData.uri, this);
             }
             if (path == null)
             {
@@ -980,7 +978,7 @@ namespace CatalogueForms.Droid.Views
 								HideWaitDialog();
 								MessagesModel.Instance.Logout();
 								new AlertDialog.Builder(this, AlertDialog.ThemeHoloLight)
-									.SetIcon(Resource.Drawable.icon)
+									.SetIcon(Resource.Drawable.Icon)
 									.SetTitle(GetCustomTitle() ?? "Сообщить о проблеме")
 									.SetMessage("Недостаточно прав. Для отправки сообщения необходима авторизация.")
 									.SetPositiveButton("Ок", (a, b) =>
@@ -1070,7 +1068,7 @@ namespace CatalogueForms.Droid.Views
         private void ShowFinishDialog(int id)
 		{
 			new AlertDialog.Builder(this, AlertDialog.ThemeHoloLight)
-				.SetIcon(Resource.Drawable.icon)
+				.SetIcon(Resource.Drawable.Icon)
 				.SetTitle(GetCustomTitle() ?? "Сообщить о проблеме")
 				.SetMessage("Сообщение отправлено" +
 					 (MediaFiles.Where(t => t.isSent && !t.isError).Count() > 0 ? ", передано файлов: "+ MediaFiles.Where(t => t.isSent && !t.isError).Count().ToString() : "")
@@ -1177,7 +1175,7 @@ namespace CatalogueForms.Droid.Views
 			// row gets its own icon, and the other rows show none.
 			if (position == 0 && VM.NavigationList.Count > 1)
 			{
-				convertView.SetBackgroundColor(ColorFactory.GetColor(Colors.Background));
+				convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
 
 				textView.SetTextColor(new Android.Content.Res.ColorStateList(
 							new int[][]{
@@ -1185,8 +1183,8 @@ namespace CatalogueForms.Droid.Views
 									new int[]{Android.Resource.Attribute.StatePressed}
 							},
 							new int[]{
-									(int)ColorFactory.GetColor(Colors.Selector_List_Text),
-									(int)ColorFactory.GetColor(Colors.Selector_List_SelectedText)
+									(int)ColorFactory.GetColor(AppSettings.DrawerHeader),
+									(int)ColorFactory.GetColor(AppSettings.DrawerHeaderActive)
 							}
 					));
 
@@ -1195,7 +1193,7 @@ namespace CatalogueForms.Droid.Views
 			}
 			else if (item.Id == AppSettings.RefreshId)
 			{
-				convertView.SetBackgroundColor(ColorFactory.GetColor(Colors.Background));
+				convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
 
 				textView.SetTextColor(new Android.Content.Res.ColorStateList(
 							new int[][]{
@@ -1203,8 +1201,8 @@ namespace CatalogueForms.Droid.Views
 									new int[]{Android.Resource.Attribute.StatePressed}
 							},
 							new int[]{
-									(int)ColorFactory.GetColor(Colors.Selector_List_Text),
-									(int)ColorFactory.GetColor(Colors.Selector_List_SelectedText)
+									(int)ColorFactory.GetColor(AppSettings.DrawerHeader),
+									(int)ColorFactory.GetColor(AppSettings.DrawerHeaderActive)
 							}
 					));
 
@@ -1214,7 +1212,7 @@ namespace CatalogueForms.Droid.Views
 			}
 			else
 			{
-				convertView.SetBackgroundColor(ColorFactory.GetColor(Colors.Background));
+				convertView.SetBackgroundColor(ColorFactory.GetColor(AppSettings.DrawerHeaderBG));
 
 				textView.SetTextColor(new Android.Content.Res.ColorStateList(
 							new int[][]{
@@ -1222,8 +1220,8 @@ namespace CatalogueForms.Droid.Views
 									new int[]{Android.Resource.Attribute.StatePressed }
 							},
 							new int[]{
-									(int)ColorFactory.GetColor(Colors.Selector_List_Text),
-									(int)ColorFactory.GetColor(Colors.Selector_List_SelectedText)
+									(int)ColorFactory.GetColor(AppSettings.DrawerHeader),
+									(int)ColorFactory.GetColor(AppSettings.DrawerHeaderActive)
 							}
 					));
 
