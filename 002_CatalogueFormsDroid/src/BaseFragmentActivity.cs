@@ -54,16 +54,20 @@ namespace CatalogueForms.Droid
         }
 
         /// <summary>
-        /// Safe off the UI thread; a dialog already shown is kept.
+        /// Safe off the UI thread; a dialog already shown is kept, and one the screen set up (its
+        /// texts, its cancel button) is the one shown.
         /// </summary>
         public void ShowWaitDialog()
         {
             RunOnUiThread(() =>
             {
-                if (WaitDialog == null || !WaitDialog.IsShowing)
+                if (WaitDialog == null)
                 {
                     WaitDialog = new ProgressDialog(this);
                     WaitDialog.SetMessage("Пожалуйста, подождите");
+                }
+                if (!WaitDialog.IsShowing)
+                {
                     WaitDialog.Show();
                 }
             });

@@ -80,12 +80,15 @@ namespace CatalogueServer
             return Store.Channels;
         }
 
-        /// <summary>A message from a known user gets an id and joins its channel (an answer joins its
-        /// parent's); from anyone else it comes back without user code, which the app reads as
-        /// "not authorised".</summary>
+        /// <summary>A message from a known user, or from a device with no user code (by its IMEI, which
+        /// becomes a user the first time), gets an id and joins its channel (an answer joins its
+        /// parent's); from an unknown user code it comes back without user code, which the app reads
+        /// as "not authorised".</summary>
         static IResult SaveMessage(MessageWithUser posted)
         {
-            var user = Store.FindUser(posted.UserCode, null);
+            var user = string.IsNullOrEmpty(posted.UserCode) && !string.IsNullOrEmpty(posted.UserImei)
+                ? Store.DeviceUser(posted.UserImei, posted.UserDevice)
+                : Store.FindUser(posted.UserCode, null);
             if (user == null)
             {
                 posted.UserCode = null;

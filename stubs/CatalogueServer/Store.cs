@@ -23,6 +23,7 @@ namespace CatalogueServer
         public static List<TestResult> TestResults;
 
         public static readonly List<RegistrationUserParam> Registrations = new List<RegistrationUserParam>();
+        static readonly Dictionary<string, UserModel> DeviceUsers = new Dictionary<string, UserModel>();
         public static readonly Dictionary<string, bool> OnDuty = new Dictionary<string, bool>();
         /// <summary>What the app posted that has no other place: mails, duty reports, GPS points,
         /// readiness settings, uploads.</summary>
@@ -45,6 +46,7 @@ namespace CatalogueServer
             Emergencies = Seed<List<Emergency>>("emergencies.json");
             Options = Seed<List<Dictionary<string, string>>>("options.json");
             Users = Seed<List<UserModel>>("users.json");
+            DeviceUsers.Clear();
             Pushes = Seed<List<PushData>>("pushes.json");
             TestResults = Seed<List<TestResult>>("testresults.json");
 
@@ -116,6 +118,18 @@ namespace CatalogueServer
             }
             var p = Digits(phone);
             return p.Length < 9 ? null : Users.FirstOrDefault(u => Digits(u.Phone).EndsWith(p.Substring(p.Length - 9)));
+        }
+
+        /// <summary>The user a device reports as, by its IMEI: made on its first report.</summary>
+        public static UserModel DeviceUser(string imei, string device)
+        {
+            if (!DeviceUsers.TryGetValue(imei, out var user))
+            {
+                user = new UserModel { UserId = Users.Max(u => u.UserId) + 1, UserCode = Guid.NewGuid().ToString(), Phone = device, GroupsList = new List<UserGroup>() };
+                Users.Add(user);
+                DeviceUsers[imei] = user;
+            }
+            return user;
         }
 
         public static void Register(string registrationId, string deviceId, string userCode)

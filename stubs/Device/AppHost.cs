@@ -110,6 +110,9 @@ namespace StandIn
             looper.Enqueue(() => Remove(activity));
         }
 
+        /// <summary>The other app's screen the app waits on for a result (a picker, the camera).</summary>
+        public (Activity Caller, int RequestCode, Intent Intent)? PendingResult { get; set; }
+
         /// <summary>The notifications shown, by id, in the order they came.</summary>
         public List<(int Id, Notification Notification)> Notifications { get; } = new List<(int, Notification)>();
 
@@ -152,8 +155,13 @@ namespace StandIn
             var type = intent.Component;
             if (type == null)
             {
-                // Another app (dialer, messaging, browser, share sheet) takes the intent.
+                // Another app (dialer, messaging, browser, share sheet) takes the intent; one started
+                // for a result waits for the device's answer.
                 Record("intent", intent.ToString());
+                if (requestCode >= 0 && caller != null)
+                {
+                    PendingResult = (caller, requestCode, intent);
+                }
                 return;
             }
             if (!Activities.TryGetValue(type, out var entry))

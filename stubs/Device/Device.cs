@@ -329,6 +329,30 @@ namespace StandIn
                     }
                     Find<EditText>(words[1]).Text = words[2];
                     return;
+                case "result":
+                    // The other app answers the pending request: OK with a file (a picked picture,
+                    // or the photo the camera took into the place the app gave), or CANCELED.
+                    Need(words, 2, "result OK|CANCELED [URI]");
+                    var pending = host.PendingResult ?? throw new DeviceException("No other app's screen waits for a result.");
+                    var code = words[1] == "OK" || words[1] == "-1" ? Result.Ok : Result.Canceled;
+                    host.PendingResult = null;
+                    var asked = pending.Intent.Extras?.Get(Android.Content.Intent.ExtraIntent) as Android.Content.Intent ?? pending.Intent;
+                    Android.Content.Intent data = null;
+                    if (words.Length > 2)
+                    {
+                        var uri = Android.Net.Uri.Parse(words[2].Trim());
+                        if (asked.Extras?.Get(Android.Provider.MediaStore.ExtraOutput) is Android.Net.Uri output)
+                        {
+                            Directory.CreateDirectory(Path.GetDirectoryName(output.Path));
+                            File.Copy(uri.Path, output.Path, true);
+                        }
+                        else
+                        {
+                            data = new Android.Content.Intent().SetData(uri);
+                        }
+                    }
+                    pending.Caller.ActivityResult(pending.RequestCode, code, data);
+                    return;
                 case "geo":
                     // The device is now at LAT LON: the app's location listeners hear it.
                     var at = words.Skip(1).SelectMany(w => w.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray();
@@ -370,7 +394,7 @@ namespace StandIn
                     alert.Choose(choice);
                     return;
                 default:
-                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, signin ID NAME, back, dialog N, wait, quit).");
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], signin ID NAME, back, dialog N, wait, quit).");
             }
         }
 

@@ -141,9 +141,9 @@ namespace CatalogueForms.Droid.Adapters
 
         public void SetDrawableStatus(Android.Net.Uri uri, Android.Net.Uri uri2, bool status)
         {
-            // The first entry matching either uri is updated. If nothing matches, nothing changes,
-            // but the grid still refreshes.
-            var image = uriList.FirstOrDefault(t => t.uri == uri || t.uri2 == uri2);
+            // The first entry whose path matches either uri is updated, as CheckFileToSend compares
+            // them. If nothing matches, nothing changes, but the grid still refreshes.
+            var image = uriList.FirstOrDefault(t => t.uri?.Path == uri?.Path || (t.uri2 != null && t.uri2.Path == uri2?.Path));
             if (image != null)
                 image.Sended = status;
             NotifyDataSetChanged();

@@ -1110,6 +1110,7 @@ namespace CatalogueForms.Droid.Views
                 });
 			});
 			_waitDialog.SetCancelable(false);
+			WaitDialog = _waitDialog;
 		}
 
 		private void SetWaitDialogText(string text)
