@@ -246,6 +246,12 @@ namespace CatalogueForms.Droid
                 OpenMessages();
                 return;
             }
+            // The duty category (the tracking notification names it) shows the readiness switch.
+            if (current != null && current.Id == 117)
+            {
+                StartActivity(typeof(Views.StandOnDutyActivity));
+                return;
+            }
             if (current != null && current.Id == AppSettings.FavouritesId)
             {
                 LoadFavouritesList();
@@ -343,7 +349,8 @@ namespace CatalogueForms.Droid
                 // beyond this screen.
                 category.TimesOpened++;
                 // A category that holds a single item opens that item; a quiz (a category under
-                // 38) opens its test page, and the messages category its channel.
+                // 38) opens its test page, the messages category its channel, and the duty category
+                // its readiness switch.
                 var single = CatalogueViewModel.ItemToGoThroughtCategory(category);
                 if (category.ParentId == 38)
                 {
@@ -354,6 +361,11 @@ namespace CatalogueForms.Droid
                 {
                     Model.Instance.CurrentCategory = category;
                     OpenMessages();
+                }
+                else if (category.Id == 117)
+                {
+                    Model.Instance.CurrentCategory = category;
+                    StartActivity(typeof(Views.StandOnDutyActivity));
                 }
                 else if (single != null)
                 {
@@ -413,7 +425,8 @@ namespace CatalogueForms.Droid
 
         /// <summary>
         /// Opens the item's page with "ItemId": the weather map for item 50, the notification
-        /// settings for item 149, the account for the rating for item 128, else the item page. An
+        /// settings for item 149, the account for the rating for item 128, the volunteer duty for
+        /// the item of category 112, else the item page. An
         /// item with no text of its own and a single related item forwards to that one.
         /// </summary>
         private void OpenItem(Galnoria_ItemsTM item)
@@ -424,6 +437,7 @@ namespace CatalogueForms.Droid
             var screen = target.Id == 50 ? typeof(ProductInfoViewWeatherMap)
                 : target.Id == 149 ? typeof(SettingsPushActivity)
                 : target.Id == 128 ? typeof(Views.AccountSettings.SocialNetworkSettingsActivity)
+                : target.CatId == 112 ? typeof(Views.VolunteerActivity)
                 : typeof(ProductInfoViewSimple);
             var intent = new Intent(this, screen);
             intent.PutExtra("ItemId", target.Id.ToString());

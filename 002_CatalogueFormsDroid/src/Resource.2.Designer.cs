@@ -539,6 +539,14 @@ namespace CatalogueForms.Droid
 			public const int ObservableNavigationItem = 2130968764;
 			
 			public const int EmergencyImgGridRow = 2130968765;
+			
+			public const int Volunteer = 2130968766;
+			
+			public const int stand_on_duty_layout = 2130968767;
+			
+			public const int NavigationItem = 2130968768;
+			
+			public const int navigation_search_result_elem_layout = 2130968769;
 		}
 
 		public class Menu
@@ -1165,6 +1173,20 @@ namespace CatalogueForms.Droid
 			public const int CatalogueTitle = 2131427534;
 			
 			public const int error_problem_in_item = 2131427535;
+			
+			public const int catalog = 2131427536;
+			
+			public const int unknowm_element = 2131427537;
+			
+			public const int please_wait_new = 2131427538;
+			
+			public const int data_loading_error = 2131427539;
+			
+			public const int locationNotification = 2131427540;
+			
+			public const int locationNotificationEnabled = 2131427541;
+			
+			public const int locationNotificationDisabled = 2131427542;
 		}
 	}
 }

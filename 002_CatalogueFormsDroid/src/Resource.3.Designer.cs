@@ -101,6 +101,11 @@ namespace CatalogueForms.Droid
             public const int error = 2130837582;
             public const int send = 2130837583;
             public const int error_red = 2130837584;
+            public const int FlatLogo = 2130837585;
+            public const int arrow_left_selector = 2130837586;
+            public const int update_selector = 2130837587;
+            public const int arrow_back_gold = 2130837588;
+            public const int location = 2130837589;
 
             static Drawable()
             {
@@ -133,6 +138,7 @@ namespace CatalogueForms.Droid
         public class Array
         {
             public const int ListNumbers = 2131361792;
+            public const int volunteer_state_array = 2131361793;
 
             static Array()
             {

@@ -1520,6 +1520,26 @@ namespace CatalogueForms.Droid {
 			public const int checkItem = 2131559150;
 			
 			public const int checkStatus = 2131559151;
+			
+			public const int Contact = 2131559152;
+			
+			public const int NewMail = 2131559153;
+			
+			public const int newMessage = 2131559154;
+			
+			public const int buttonBack = 2131559155;
+			
+			public const int activity_settings_tracking_state_button = 2131559156;
+			
+			public const int activity_settings_allow_tracking_checkBox = 2131559157;
+			
+			public const int activity_search_result_list = 2131559158;
+			
+			public const int search_result_elem_name = 2131559159;
+			
+			public const int search_result_elem_next = 2131559160;
+			
+			public const int search_new_timer = 2131559161;
 		}
 		
 		public class Integer

@@ -59,6 +59,8 @@ namespace Android.Content
                     return new Net.ConnectivityManager();
                 case TelephonyService:
                     return new Telephony.TelephonyManager();
+                case AlarmService:
+                    return new App.AlarmManager();
                 default:
                     return null;
             }
@@ -76,7 +78,7 @@ namespace Android.Content
             {
                 if (!all.TryGetValue(name, out var prefs))
                 {
-                    all[name] = prefs = new SharedPreferences(Path.Combine(Host.Current.DataDir, "shared_prefs", name + ".xml"));
+                    all[name] = prefs = new SharedPreferences(name);
                 }
                 return prefs;
             }
@@ -87,6 +89,7 @@ namespace Android.Content
         public const string NotificationService = "notification";
         public const string ConnectivityService = "connectivity";
         public const string TelephonyService = "phone";
+        public const string AlarmService = "alarm";
 
         /// <summary>The app's cache folders, under its data folder.</summary>
         public Java.IO.File ExternalCacheDir
@@ -112,6 +115,17 @@ namespace Android.Content
         public virtual void StartActivity(Intent intent)
         {
             Host.Current.StartActivity(this, intent, -1);
+        }
+
+        public ComponentName StartService(Intent intent)
+        {
+            Host.Current.StartService(intent);
+            return null;
+        }
+
+        public bool StopService(Intent intent)
+        {
+            return Host.Current.StopService(intent.Component);
         }
     }
 
@@ -153,6 +167,8 @@ namespace Android.Content
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraIntent = "android.intent.extra.INTENT";
         public const string ExtraTitle = "android.intent.extra.TITLE";
+        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
+        public const string ActionUserPresent = "android.intent.action.USER_PRESENT";
 
         public Intent()
         {
@@ -365,17 +381,40 @@ namespace Android.Content
     /// </summary>
     sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences
     {
-        readonly string file;
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        readonly string name;
+        Host host;
+        string file;
+        Dictionary<string, object> values;
 
-        public SharedPreferences(string file)
+        public SharedPreferences(string name)
         {
-            this.file = file;
-            if (File.Exists(file))
+            this.name = name;
+        }
+
+        /// <summary>
+        /// The file under the running app's data folder, read when first used; an object a static
+        /// field kept from an earlier process of the app reads the current process's file.
+        /// </summary>
+        Dictionary<string, object> Values
+        {
+            get
             {
-                foreach (var e in XDocument.Load(file).Root.Elements())
+                lock (this)
                 {
-                    values[(string)e.Attribute("name")] = e.Name == "int" ? (int)e.Attribute("value") : e.Name == "boolean" ? (bool)e.Attribute("value") : (object)e.Value;
+                    if (host != Host.Current)
+                    {
+                        host = Host.Current;
+                        file = Path.Combine(host.DataDir, "shared_prefs", name + ".xml");
+                        values = new Dictionary<string, object>();
+                        if (File.Exists(file))
+                        {
+                            foreach (var e in XDocument.Load(file).Root.Elements())
+                            {
+                                values[(string)e.Attribute("name")] = e.Name == "int" ? (int)e.Attribute("value") : e.Name == "boolean" ? (bool)e.Attribute("value") : (object)e.Value;
+                            }
+                        }
+                    }
+                    return values;
                 }
             }
         }
@@ -397,6 +436,7 @@ namespace Android.Content
 
         T Get<T>(string key, T defValue)
         {
+            var values = Values;
             lock (values)
             {
                 return values.TryGetValue(key, out var value) ? (T)value : defValue;
@@ -445,25 +485,26 @@ namespace Android.Content
 
             public bool Commit()
             {
-                lock (prefs.values)
+                var values = prefs.Values;
+                lock (values)
                 {
                     if (clear)
                     {
-                        prefs.values.Clear();
+                        values.Clear();
                     }
                     foreach (var change in changes)
                     {
                         if (change.Value == null)
                         {
-                            prefs.values.Remove(change.Key);
+                            values.Remove(change.Key);
                         }
                         else
                         {
-                            prefs.values[change.Key] = change.Value;
+                            values[change.Key] = change.Value;
                         }
                     }
                     Directory.CreateDirectory(Path.GetDirectoryName(prefs.file));
-                    new XElement("map", prefs.values.Select(v => v.Value is int || v.Value is bool
+                    new XElement("map", values.Select(v => v.Value is int || v.Value is bool
                         ? new XElement(v.Value is int ? "int" : "boolean", new XAttribute("name", v.Key), new XAttribute("value", v.Value))
                         : new XElement("string", new XAttribute("name", v.Key), v.Value))).Save(prefs.file);
                 }

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: the Java.Lang base types the app derives from or wraps values in.
+// Stand-in for Mono.Android: the Java.Lang base types the app derives from or wraps values in, and the java.io, java.util and java.text pieces its file log writes with.
 using System;
 
 namespace Java.Lang
@@ -208,6 +208,21 @@ namespace Java.IO
             return System.IO.File.Exists(AbsolutePath) || System.IO.Directory.Exists(AbsolutePath);
         }
 
+        public string Parent
+        {
+            get { return System.IO.Path.GetDirectoryName(AbsolutePath); }
+        }
+
+        public bool CreateNewFile()
+        {
+            if (Exists())
+            {
+                return false;
+            }
+            System.IO.File.Create(AbsolutePath).Dispose();
+            return true;
+        }
+
         public bool Mkdirs()
         {
             System.IO.Directory.CreateDirectory(AbsolutePath);
@@ -239,6 +254,77 @@ namespace Java.IO
     {
         public FileNotFoundException(string message) : base(message)
         {
+        }
+    }
+}
+
+namespace Java.IO
+{
+    public class FileOutputStream : Java.Lang.Object
+    {
+        readonly System.IO.FileStream stream;
+
+        public FileOutputStream(File file)
+        {
+            stream = System.IO.File.Create(file.AbsolutePath);
+        }
+
+        public void Write(byte[] buffer)
+        {
+            stream.Write(buffer, 0, buffer.Length);
+        }
+
+        public void Flush()
+        {
+            stream.Flush();
+        }
+    }
+}
+
+namespace Java.Lang
+{
+    public static class JavaSystem
+    {
+        public static long CurrentTimeMillis()
+        {
+            return System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        }
+    }
+}
+
+namespace Java.Util
+{
+    public class Date : Java.Lang.Object
+    {
+        public Date(long milliseconds)
+        {
+            Value = System.DateTimeOffset.FromUnixTimeMilliseconds(milliseconds).LocalDateTime;
+        }
+
+        internal System.DateTime Value { get; }
+    }
+
+    public sealed class Locale : Java.Lang.Object
+    {
+        public static readonly Locale Us = new Locale();
+    }
+}
+
+namespace Java.Text
+{
+    public class SimpleDateFormat : Java.Lang.Object
+    {
+        readonly string pattern;
+
+        /// <summary>Java's pattern letters as .NET reads them; k (hour 1-24) is taken as H.</summary>
+        public SimpleDateFormat(string pattern, Java.Util.Locale locale)
+        {
+            this.pattern = pattern.Replace('k', 'H');
+        }
+
+        public string Format(Java.Util.Date date)
+        {
+            return date.Value.ToString(pattern, System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

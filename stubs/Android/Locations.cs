@@ -39,6 +39,13 @@ namespace Android.Locations
         public double Longitude { get; set; }
 
         public float Accuracy { get; set; }
+
+        /// <summary>When the fix was taken, in milliseconds since 1970 (UTC).</summary>
+        public long Time { get; set; } = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        public double Altitude { get; set; }
+
+        public float Speed { get; set; }
     }
 
     public class Criteria : Java.Lang.Object

@@ -31,6 +31,11 @@ namespace Android.App
             return new PendingIntent(context, intent);
         }
 
+        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
+        {
+            return new PendingIntent(context, intent);
+        }
+
         internal void Send()
         {
             Host.Current.StartActivity(Context, Intent, -1);
@@ -192,6 +197,8 @@ namespace Android.Net
     /// <summary>The phone is always online here: a network is connected.</summary>
     public class ConnectivityManager : Java.Lang.Object
     {
+        public const string ConnectivityAction = "android.net.conn.CONNECTIVITY_CHANGE";
+
         public NetworkInfo ActiveNetworkInfo
         {
             get { return new NetworkInfo(); }

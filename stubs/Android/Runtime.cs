@@ -18,6 +18,13 @@ namespace Android
             public const int Yes = 17039379;
         }
 
+        /// <summary>The framework's row layouts: one TextView each.</summary>
+        public sealed class Layout
+        {
+            public const int SimpleSpinnerItem = 17367048;
+            public const int SimpleSpinnerDropDownItem = 17367049;
+        }
+
         public sealed class Color
         {
             public const int White = 17170443;
@@ -69,6 +76,24 @@ namespace Android.Util
         public static int Debug(string tag, string msg)
         {
             Host.Current?.Record("log", "D/" + tag + ": " + msg);
+            return 0;
+        }
+
+        public static int Info(string tag, string msg)
+        {
+            Host.Current?.Record("log", "I/" + tag + ": " + msg);
+            return 0;
+        }
+
+        public static int Error(string tag, string msg, params object[] args)
+        {
+            Host.Current?.Record("log", "E/" + tag + ": " + msg + string.Concat(args.Select(a => " " + a)));
+            return 0;
+        }
+
+        public static int Warn(string tag, string msg, string detail)
+        {
+            Host.Current?.Record("log", "W/" + tag + ": " + msg + " " + detail);
             return 0;
         }
 
@@ -228,6 +253,15 @@ namespace Android.Text
 
 namespace Android.Runtime
 {
+    public static class Extensions
+    {
+        /// <summary>The object as the Java type it is (here the .NET object already is).</summary>
+        public static T JavaCast<T>(this Java.Lang.Object instance) where T : class
+        {
+            return instance as T;
+        }
+    }
+
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
     public sealed class GeneratedEnumAttribute : Attribute
     {

@@ -23,6 +23,13 @@ namespace Java.Lang
         {
             return value;
         }
+
+        /// <summary>printf-style: each %s or %d takes the next argument.</summary>
+        public static string Format(Java.Util.Locale locale, string format, params object[] args)
+        {
+            int next = 0;
+            return System.Text.RegularExpressions.Regex.Replace(format, "%[sd]", m => System.Convert.ToString(args[next++], System.Globalization.CultureInfo.InvariantCulture));
+        }
     }
 }
 

@@ -495,6 +495,10 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root)
         {
+            if (resource == Android.Resource.Layout.SimpleSpinnerItem || resource == Android.Resource.Layout.SimpleSpinnerDropDownItem)
+            {
+                return new TextView(context);
+            }
             var file = Host.Current.Table.File("layout", "Layout", resource);
             var view = Build(XDocument.Load(file, LoadOptions.SetLineInfo).Root, file);
             if (root != null)

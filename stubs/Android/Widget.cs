@@ -338,6 +338,37 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>Rows from a string-array resource, one text each.</summary>
+    public class ArrayAdapter : ArrayAdapter<string>
+    {
+        public ArrayAdapter(Context context, int textViewResourceId, string[] objects) : base(context, textViewResourceId, objects)
+        {
+        }
+
+        public static ArrayAdapter CreateFromResource(Context context, int textArrayResId, int textViewResId)
+        {
+            return new ArrayAdapter(context, textViewResId, context.Resources.GetStringArray(textArrayResId));
+        }
+
+        /// <summary>The rows of the open drop-down; the device shows the rows as GetView makes them.</summary>
+        public void SetDropDownViewResource(int resource)
+        {
+        }
+    }
+
+    public abstract class AdapterView<T> : AdapterView where T : class
+    {
+        protected AdapterView(Context context) : base(context)
+        {
+        }
+
+        public new T Adapter
+        {
+            get { return base.Adapter as T; }
+            set { base.Adapter = value as IListAdapter; }
+        }
+    }
+
     public abstract class AdapterView : ViewGroup
     {
         protected AdapterView(Context context) : base(context)
@@ -389,7 +420,7 @@ namespace Android.Widget
         }
     }
 
-    public abstract class AbsListView : AdapterView
+    public abstract class AbsListView : AdapterView<IListAdapter>
     {
         protected AbsListView(Context context) : base(context)
         {

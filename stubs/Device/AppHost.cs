@@ -93,6 +93,8 @@ namespace StandIn
             {
                 dialogs.Clear();
             }
+            Services.Clear();
+            Java.Util.Timer.CancelAll();
         }
 
         public override void Record(string kind, string text)
@@ -108,6 +110,46 @@ namespace StandIn
         public override void Finish(Activity activity)
         {
             looper.Enqueue(() => Remove(activity));
+        }
+
+        /// <summary>The app's running services, by class.</summary>
+        public Dictionary<Type, Service> Services { get; } = new Dictionary<Type, Service>();
+        int startId;
+
+        public override void StartService(Intent intent)
+        {
+            looper.Enqueue(() =>
+            {
+                if (!Services.TryGetValue(intent.Component, out var service))
+                {
+                    Services[intent.Component] = service = (Service)Activator.CreateInstance(intent.Component);
+                    service.OnCreate();
+                }
+                service.OnStartCommand(intent, 0, ++startId);
+            });
+        }
+
+        public override bool StopService(Type type)
+        {
+            var running = Services.ContainsKey(type);
+            looper.Enqueue(() =>
+            {
+                if (Services.Remove(type, out var service))
+                {
+                    service.Destroy();
+                }
+            });
+            return running;
+        }
+
+        /// <summary>A system broadcast: each receiver the manifest lists for its action gets it on the main thread.</summary>
+        public void Broadcast(Intent intent)
+        {
+            foreach (var type in App.GetTypes().Where(t => typeof(BroadcastReceiver).IsAssignableFrom(t) && t.GetCustomAttribute<BroadcastReceiverAttribute>() != null
+                && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action))))
+            {
+                looper.Enqueue(() => ((BroadcastReceiver)Activator.CreateInstance(type)).OnReceive(Application.Context, intent));
+            }
         }
 
         /// <summary>The other app's screen the app waits on for a result (a picker, the camera).</summary>

@@ -353,6 +353,11 @@ namespace StandIn
                     }
                     pending.Caller.ActivityResult(pending.RequestCode, code, data);
                     return;
+                case "broadcast":
+                    // The system sends ACTION (android.intent.action.BOOT_COMPLETED, ...) to the app's receivers.
+                    Need(words, 2, "broadcast ACTION");
+                    host.Broadcast(new Android.Content.Intent(words[1]));
+                    return;
                 case "geo":
                     // The device is now at LAT LON: the app's location listeners hear it.
                     var at = words.Skip(1).SelectMany(w => w.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray();
@@ -394,7 +399,7 @@ namespace StandIn
                     alert.Choose(choice);
                     return;
                 default:
-                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], signin ID NAME, back, dialog N, wait, quit).");
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], broadcast ACTION, signin ID NAME, back, dialog N, wait, quit).");
             }
         }
 

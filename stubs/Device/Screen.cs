@@ -122,6 +122,10 @@ namespace StandIn
             {
                 line += " " + map.Map;
             }
+            if (view is Spinner spinner && spinner.Adapter != null && spinner.SelectedItemPosition < spinner.Count)
+            {
+                line += " \"" + string.Join(" | ", Texts(spinner.Row(spinner.SelectedItemPosition))) + "\"";
+            }
             if (view is CompoundButton compound && compound.Checked)
             {
                 line += " (checked)";

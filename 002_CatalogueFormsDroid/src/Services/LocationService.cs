@@ -141,7 +141,7 @@ namespace CatalogueForms.Droid.Services
             if (PrefsHelper.TrackingEnabledByUser)
             {
                 Intent locServiceIntent2 = new Intent(context, typeof(LocationService));
-                locServiceIntent2.SetAction(LocationService.ACTION_START);
+                locServiceIntent2.SetAction(ACTION_START);
                 context.StartService(locServiceIntent2);
             }
             else if (PrefsHelper.NeedDisableTracking)
@@ -149,14 +149,14 @@ namespace CatalogueForms.Droid.Services
                 // A server disable clears only the dispatcher flag and never the user's switch.
                 PrefsHelper.TrackingEnabledByDispatcher = false;
                 Intent locServiceIntent2 = new Intent(context, typeof(LocationService));
-                locServiceIntent2.SetAction(LocationService.ACTION_STOP);
+                locServiceIntent2.SetAction(ACTION_STOP);
                 context.StartService(locServiceIntent2);
             }
             else if (PrefsHelper.TrackingEnabledByDispatcher || PrefsHelper.NeedEnableTracking)
             {
                 PrefsHelper.TrackingEnabledByDispatcher = true;
                 Intent locServiceIntent2 = new Intent(context, typeof(LocationService));
-                locServiceIntent2.SetAction(LocationService.ACTION_START);
+                locServiceIntent2.SetAction(ACTION_START);
                 context.StartService(locServiceIntent2);
             }
 
@@ -172,7 +172,7 @@ namespace CatalogueForms.Droid.Services
         public static void SetRepeatingChecks(Context context)
         {
             Intent locServiceIntent = new Intent(context, typeof(LocationService));
-            locServiceIntent.SetAction(LocationService.ACTION_CHECK);
+            locServiceIntent.SetAction(ACTION_CHECK);
             PendingIntent locServicePendingIntent = PendingIntent.GetService(context, 0, locServiceIntent, 0);
             var locServiceAlarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
             locServiceAlarmManager.Cancel(locServicePendingIntent);
@@ -282,7 +282,7 @@ namespace CatalogueForms.Droid.Services
                 {
                     MessagesModel.Instance.SendCoordinates((b) =>
                         {
-                            FileLog.Warn(LocationService.logTag, "sent with result " + b.ToString());
+                            FileLog.Warn(logTag, "sent with result " + b.ToString());
                         },
                         (err) =>
                         {
@@ -290,17 +290,17 @@ namespace CatalogueForms.Droid.Services
                             // other error is logged in full.
                             if (err is System.InvalidOperationException)
                             {
-                                FileLog.Warn(LocationService.logTag, "sent error: " + err.Message);
+                                FileLog.Warn(logTag, "sent error: " + err.Message);
                             }
                             else
                             {
-                                FileLog.Warn(LocationService.logTag, err);
+                                FileLog.Warn(logTag, err);
                             }
                         });
                 }
                 else
                 {
-                    FileLog.Warn(LocationService.logTag, "no connection");
+                    FileLog.Warn(logTag, "no connection");
                 }
             }
         }

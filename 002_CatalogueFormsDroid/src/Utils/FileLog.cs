@@ -9,7 +9,6 @@ using Java.Text;
 using Java.Util;
 using Java.Lang;
 using Java.Lang.Reflect;
-using Java.Net;
 using Android.App;
 
 namespace CatalogueForms.Droid.Utils

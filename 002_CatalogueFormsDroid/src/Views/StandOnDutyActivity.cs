@@ -33,7 +33,7 @@ namespace CatalogueForms.Droid.Views
 		public View RightPanel { get { return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.rightPanel)); } }
 
 		private DrawerLayout _slidingPanel;
-		public DrawerLayout SlidingPanel { get { return _slidingPanel ?? (_slidingPanel = FindViewById<DrawerLayout>(Resource.Id.sliding_panel)); } }
+		public DrawerLayout SlidingPanel { get { return _slidingPanel ?? (_slidingPanel = FindViewById<DrawerLayout>(Resource.Id.SlidingPanel)); } }
 		private LinearLayout _menuButton;
 		public LinearLayout MenuButton { get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menuButton)); } }
 
@@ -338,7 +338,7 @@ namespace CatalogueForms.Droid.Views
 			// A single entry falls through to the refresh or plain styling.
 			if (position == 0 && VM.NavigationList.Count > 1)
 			{
-				convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.MainColor));
+				convertView.SetBackgroundColor(ColorFactory.GetColor(2));
 				name.SetTextColor(new ColorStateList(
 					   new int[][]
 					   {
@@ -347,15 +347,15 @@ namespace CatalogueForms.Droid.Views
 					   },
 						new int[]
 						{
-						(int)ColorFactory.GetColor(ColorType.SecondColor),
-						(int)ColorFactory.GetColor(ColorType.ThirdColor)
+						(int)ColorFactory.GetColor(8),
+						(int)ColorFactory.GetColor(9)
 						}
 					   ));
 				nextImage.Visibility = ViewStates.Visible;
 				nextImage.SetImageResource(Resource.Drawable.arrow_back_gold);
 			}else if (item.Id == AppSettings.RefreshId)
             {
-                convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.MainColor));
+                convertView.SetBackgroundColor(ColorFactory.GetColor(2));
                 name.SetTextColor(new ColorStateList(
                        new int[][]
                        {
@@ -364,8 +364,8 @@ namespace CatalogueForms.Droid.Views
                        },
                         new int[]
                         {
-                        (int)ColorFactory.GetColor(ColorType.SecondColor),
-                        (int)ColorFactory.GetColor(ColorType.ThirdColor)
+                        (int)ColorFactory.GetColor(8),
+                        (int)ColorFactory.GetColor(9)
                         }
                        ));
                 nextImage.Visibility = ViewStates.Visible;
@@ -373,7 +373,7 @@ namespace CatalogueForms.Droid.Views
             }
             else
 			{
-				convertView.SetBackgroundColor(ColorFactory.GetColor(ColorType.MainColor));
+				convertView.SetBackgroundColor(ColorFactory.GetColor(2));
 				name.SetTextColor(new ColorStateList(
 					   new int[][]
 					   {
@@ -382,8 +382,8 @@ namespace CatalogueForms.Droid.Views
 					   },
 						new int[]
 						{
-						(int)ColorFactory.GetColor(ColorType.SecondColor),
-						(int)ColorFactory.GetColor(ColorType.ThirdColor)
+						(int)ColorFactory.GetColor(8),
+						(int)ColorFactory.GetColor(9)
 						}
 					   ));
 				// Invisible rather than Gone keeps the row text aligned with rows that show an

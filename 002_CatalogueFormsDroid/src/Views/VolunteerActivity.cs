@@ -9,27 +9,19 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using CatalogueForms.Droid.Common;
 using CatalogueForms.Droid.Managers;
 using CatalogueForms.ViewModel;
 using Color = Android.Graphics.Color;
 using DTO.Models;
 using Java.Util;
 using Java.IO;
-using ZXing.Mobile;
 using Android.Graphics;
-using CatalogueForms.Droid.CustomControls;
-using CatalogueForms.Droid.Common.Adapters;
-using CatalogueForms.Droid.Common.Models;
 using Android.Support.V4.App;
 using Android.Support.V4.Widget;
-using CatalogueForms.Droid.GoogleAnalytics;
 using Android.Gms.Maps.Model;
 using Android.Support.V4.Content;
 using Android.Provider;
-using Android.Gms.Location;
 using Android.Database;
-using Android.Graphics.Drawables.Shapes;
 using Android.Gms.Maps;
 
 namespace CatalogueForms.Droid.Views
@@ -44,12 +36,12 @@ namespace CatalogueForms.Droid.Views
 		
 		public Button SendBtn
 		{
-			get { return _sendBtn ?? (_sendBtn = FindViewById<Button>(Resource.Id.SendBtn));}
+			get { return _sendBtn ?? (_sendBtn = FindViewById<Button>(Resource.Id.sendBtn));}
 		}
 		
 		private Spinner _stateSpinner;
 		public Spinner StateSpinner {
-			get { return _stateSpinner ?? (_stateSpinner = FindViewById<Spinner>(Resource.Id.StateSpinner));}
+			get { return _stateSpinner ?? (_stateSpinner = FindViewById<Spinner>(Resource.Id.state_spinner));}
 		}
 		
 		GoogleMap _map;
@@ -77,14 +69,14 @@ namespace CatalogueForms.Droid.Views
 		
 		public LinearLayout BackButton
 		{
-			get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.BackButton));}
+			get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backButton));}
 		}
 		
 		private LinearLayout _menuButton;
 		
 		public LinearLayout MenuButton
 		{
-			get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.MenuButton));}
+			get { return _menuButton ?? (_menuButton = FindViewById<LinearLayout>(Resource.Id.menuButton));}
 		}
 		private ProductInfoViewModel _vm;
 		
@@ -97,7 +89,7 @@ namespace CatalogueForms.Droid.Views
 		
 		public View RightPanel
 		{
-			get { return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.RightPanel));}
+			get { return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.rightPanel));}
 		}
 		
 		private ObservableNavigationPanelAdapter _navigationAadapter;
@@ -105,7 +97,7 @@ namespace CatalogueForms.Droid.Views
 		
 		public ListView NavigationListView
 		{
-			get { return _navigationListView ?? (_navigationListView = FindViewById<ListView>(Resource.Id.RightPanel));}
+			get { return _navigationListView ?? (_navigationListView = FindViewById<ListView>(Resource.Id.rightPanel));}
 		}
 		
 		private LatLngBounds countryBounds = new LatLngBounds(new LatLng(51.254612,23.173578), new LatLng(56.172209,32.749402));
@@ -141,7 +133,7 @@ namespace CatalogueForms.Droid.Views
 			
 			MapFrag.GetMapAsync(this);
 
-			_messageText = FindViewById<EditText>(Resource.Id.Text);
+			_messageText = FindViewById<EditText>(Resource.Id.text);
 
 			SendBtn.Click += SendEmergencySituation_Click;
             
@@ -151,7 +143,7 @@ namespace CatalogueForms.Droid.Views
 			var msg = FindViewById<ImageButton>(Resource.Id.NewMail);
 			msg.Visibility = ViewStates.Gone;
 			
-			var tt = FindViewById<TextView>(Resource.Id.Center);
+			var tt = FindViewById<TextView>(Resource.Id.center);
 			tt.Visibility = ViewStates.Gone;
 			
 			var adapter = ArrayAdapter.CreateFromResource(
@@ -618,6 +610,7 @@ namespace CatalogueForms.Droid.Views
 			// Not cancelable, so back or an outside tap cannot dismiss it. Only the Cancel button
 			// or a server reply closes it.
 			_waitDialog.SetCancelable(false);
+			WaitDialog = _waitDialog;
 		}
 		
 		void SetWaitDialogText(string text)
@@ -693,30 +686,30 @@ namespace CatalogueForms.Droid.Views
 			// entry. The count uses the unfiltered list, not the adapter's list.
 			if (position == 0 && VM.NavigationList.Count > 1)
 			{
-				convertView.SetBackgroundColor(ColorFactory.GetColor(ColorFactory.ColorKey.Disable));
+				convertView.SetBackgroundColor(ColorFactory.GetColor(2));
 				title.SetTextColor(new Android.Content.Res.ColorStateList(
 					new[] { new int[] { -Android.Resource.Attribute.StatePressed }, new int[] { Android.Resource.Attribute.StatePressed } },
-					new[] { (int)ColorFactory.GetColor(ColorFactory.ColorKey.TextColor), (int)ColorFactory.GetColor(ColorFactory.ColorKey.NavigationText) }
+					new[] { (int)ColorFactory.GetColor(8), (int)ColorFactory.GetColor(9) }
 					));
 				image.Visibility = ViewStates.Visible;
 				image.SetImageResource(Resource.Drawable.arrow_left_selector);
 			}
 			else if (item.Id == AppSettings.RefreshId)
 			{
-				convertView.SetBackgroundColor(ColorFactory.GetColor(ColorFactory.ColorKey.Disable));
+				convertView.SetBackgroundColor(ColorFactory.GetColor(2));
 				title.SetTextColor(new Android.Content.Res.ColorStateList(
 					new[] { new int[] { -Android.Resource.Attribute.StatePressed }, new int[] { Android.Resource.Attribute.StatePressed } },
-					new[] { (int)ColorFactory.GetColor(ColorFactory.ColorKey.TextColor), (int)ColorFactory.GetColor(ColorFactory.ColorKey.NavigationText) }
+					new[] { (int)ColorFactory.GetColor(8), (int)ColorFactory.GetColor(9) }
 					));
 				image.Visibility = ViewStates.Visible;
 				image.SetImageResource(Resource.Drawable.update_selector);
 			}
 			else
 			{
-				convertView.SetBackgroundColor(ColorFactory.GetColor(ColorFactory.ColorKey.Disable));
+				convertView.SetBackgroundColor(ColorFactory.GetColor(2));
 				title.SetTextColor(new Android.Content.Res.ColorStateList(
 					new[] { new int[] { -Android.Resource.Attribute.StatePressed }, new int[] { Android.Resource.Attribute.StatePressed } },
-					new[] { (int)ColorFactory.GetColor(ColorFactory.ColorKey.TextColor), (int)ColorFactory.GetColor(ColorFactory.ColorKey.NavigationText) }
+					new[] { (int)ColorFactory.GetColor(8), (int)ColorFactory.GetColor(9) }
 					));				
 				image.Visibility = ViewStates.Invisible;
 			}
