@@ -96,6 +96,7 @@ namespace CatalogueForms.Droid
             ContextHolder.SetCatalogActivityContext(this);
 
             SetContentView(Resource.Layout.CatalogLayout);
+            RedButtonHelper.InitRedButton(this);
 
             // A push or a link names the category or the item to open.
             int categoryId;
@@ -426,7 +427,7 @@ namespace CatalogueForms.Droid
         /// <summary>
         /// Opens the item's page with "ItemId": the weather map for item 50, the notification
         /// settings for item 149, the account for the rating for item 128, the volunteer duty for
-        /// the item of category 112, else the item page. An
+        /// the item of category 112, the settings for their item (72), else the item page. An
         /// item with no text of its own and a single related item forwards to that one.
         /// </summary>
         private void OpenItem(Galnoria_ItemsTM item)
@@ -438,6 +439,7 @@ namespace CatalogueForms.Droid
                 : target.Id == 149 ? typeof(SettingsPushActivity)
                 : target.Id == 128 ? typeof(Views.AccountSettings.SocialNetworkSettingsActivity)
                 : target.CatId == 112 ? typeof(Views.VolunteerActivity)
+                : target.Id == AppSettings.SettingsId ? typeof(SettingsActivity)
                 : typeof(ProductInfoViewSimple);
             var intent = new Intent(this, screen);
             intent.PutExtra("ItemId", target.Id.ToString());

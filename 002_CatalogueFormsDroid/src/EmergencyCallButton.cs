@@ -12,6 +12,7 @@ namespace CatalogueForms.Droid
         public EmergencyCallButton(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
         {
             Console.WriteLine("1231231");
+            InitFindView(Context);
         }
 
         TextView sms1TextView, sms2TextView, phone1TextView;

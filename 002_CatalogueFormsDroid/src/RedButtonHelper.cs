@@ -63,9 +63,7 @@ namespace CatalogueForms.Droid
 		    {
 			    var tracker = EasyTracker.GetInstance(_activity);
 			    tracker.Send(MapBuilder
-				    .CreateAppView()
-				    .Set("&ec", "RedButtonClick")
-				    .Set("&ea", "Red button click")
+				    .CreateEvent("RedButtonClick", "Red button click", null, null)
 				    .Build());
 			    RedButtonDialog.GetInstance("Вы нажали кнопку экстренного вызова").Show(_activity.SupportFragmentManager, "REDBUTTONDIALOG");
 		    }

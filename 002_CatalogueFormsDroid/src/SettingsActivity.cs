@@ -570,7 +570,7 @@ namespace CatalogueForms.Droid
         {
             if (SmsNumber1 != null && SmsNumber1 != "")
             {
-                Settings_TextView_CallNumberHint.Text = SmsNumber1;
+                Settings_TextView_OnlySMSNumberHint.Text = SmsNumber1;
                 Settings_Button_SetOnlySmsNumber1.Text = Resources.GetString(Resource.String.Settings_Change_Number_Btn);
                 Settings_TextView_OnlySmsNumberPredefinedValue1.Text = SmsNumber1;
                 Settings_TextView_OnlySmsNumberPredefinedValue1.Visibility = ViewStates.Visible;
@@ -578,7 +578,7 @@ namespace CatalogueForms.Droid
             }
             else
             {
-                Settings_TextView_CallNumberHint.Text = Resources.GetString(Resource.String.Settings_EnterNumbers);
+                Settings_TextView_OnlySMSNumberHint.Text = Resources.GetString(Resource.String.Settings_EnterNumbers);
                 Settings_TextView_OnlySmsNumberPredefinedValue1.Text = "";
                 Settings_TextView_OnlySmsNumberPredefinedValue1.Visibility = ViewStates.Gone;
                 Settings_ImageButton_DeleteOnlySmsNumber1.Visibility = ViewStates.Gone;
@@ -590,7 +590,7 @@ namespace CatalogueForms.Droid
         {
             if (SmsNumber2 != null && SmsNumber2 != "")
             {
-                Settings_TextView_CallNumberHint.Text = SmsNumber2;
+                Settings_TextView_OnlySMSNumberHint.Text = SmsNumber2;
                 Settings_Button_SetOnlySmsNumber2.Text = Resources.GetString(Resource.String.Settings_Change_Number_Btn);
                 Settings_TextView_OnlySmsNumberPredefinedValue2.Text = SmsNumber2;
                 Settings_TextView_OnlySmsNumberPredefinedValue2.Visibility = ViewStates.Visible;
@@ -598,7 +598,7 @@ namespace CatalogueForms.Droid
             }
             else
             {
-                Settings_TextView_CallNumberHint.Text = Resources.GetString(Resource.String.Settings_EnterNumbers);
+                // The hint keeps number 1 when number 2 is empty.
                 Settings_TextView_OnlySmsNumberPredefinedValue2.Text = "";
                 Settings_TextView_OnlySmsNumberPredefinedValue2.Visibility = ViewStates.Gone;
                 Settings_ImageButton_DeleteOnlySmsNumber2.Visibility = ViewStates.Gone;

@@ -133,12 +133,41 @@ namespace Android.Content
     {
     }
 
-    /// <summary>The device has no content providers the app asks for: every query finds nothing.</summary>
+    /// <summary>
+    /// The device's one content provider the app asks: the contacts, whose phone numbers it finds
+    /// by contact id; other queries find nothing.
+    /// </summary>
     public class ContentResolver : Java.Lang.Object
     {
         public Database.ICursor Query(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
         {
-            return null;
+            if (uri.ToString() != Provider.ContactsContract.CommonDataKinds.Phone.ContentUri.ToString())
+            {
+                return null;
+            }
+            var phones = Host.Current.Contacts.Where(c => selectionArgs == null || c.Id.ToString() == selectionArgs[0]).Select(c => c.Phone).ToList();
+            return new PhoneCursor(phones);
+        }
+
+        /// <summary>Rows of one column, the phone number (data1).</summary>
+        sealed class PhoneCursor : Java.Lang.Object, Database.ICursor
+        {
+            readonly List<string> rows;
+            int position = -1;
+
+            public PhoneCursor(List<string> rows)
+            {
+                this.rows = rows;
+            }
+
+            public int ColumnCount => 1;
+            public string GetColumnName(int columnIndex) => Provider.ContactsContract.CommonDataKinds.Phone.Number;
+            public int GetColumnIndex(string columnName) => columnName == Provider.ContactsContract.CommonDataKinds.Phone.Number ? 0 : -1;
+            public int GetColumnIndexOrThrow(string columnName) => GetColumnIndex(columnName) == 0 ? 0 : throw new ArgumentException("column '" + columnName + "' does not exist");
+            public bool MoveToFirst() => (position = 0) < rows.Count;
+            public bool MoveToNext() => ++position < rows.Count;
+            public int GetInt(int columnIndex) => int.Parse(rows[position]);
+            public string GetString(int columnIndex) => rows[position];
         }
 
         /// <summary>A file the device picked or took (a file: URI) is read from its path.</summary>

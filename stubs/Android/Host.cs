@@ -31,6 +31,9 @@ namespace StandIn
         /// <summary>The sign-in whose provider page is open, waiting for the user.</summary>
         public Xamarin.Auth.Authenticator PendingSignIn { get; set; }
 
+        /// <summary>The phone's address book: id, name and number of each contact.</summary>
+        public List<(int Id, string Name, string Phone)> Contacts { get; } = new List<(int, string, string)>();
+
         /// <summary>The runtime permissions the user granted the app.</summary>
         public HashSet<string> Granted { get; } = new HashSet<string>();
 

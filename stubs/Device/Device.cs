@@ -353,6 +353,12 @@ namespace StandIn
                     }
                     pending.Caller.ActivityResult(pending.RequestCode, code, data);
                     return;
+                case "contact":
+                    // The phone's address book gets NAME with PHONE; its id is what a pick returns.
+                    Need(words, 3, "contact NAME PHONE");
+                    host.Contacts.Add((host.Contacts.Count + 1, words[1], words[2]));
+                    Record("contact", host.Contacts.Count + ": content://com.android.contacts/contacts/" + host.Contacts.Count);
+                    return;
                 case "broadcast":
                     // The system sends ACTION (android.intent.action.BOOT_COMPLETED, ...) to the app's receivers.
                     Need(words, 2, "broadcast ACTION");
@@ -399,7 +405,7 @@ namespace StandIn
                     alert.Choose(choice);
                     return;
                 default:
-                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], broadcast ACTION, signin ID NAME, back, dialog N, wait, quit).");
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], contact NAME PHONE, broadcast ACTION, signin ID NAME, back, dialog N, wait, quit).");
             }
         }
 
