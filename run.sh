@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Runs the app: the server stand-in on a free local port, and the device (stubs/Device) pointed
-# at it with http_proxy. Commands on stdin, one a line (screen, tap ID, item ID N, type ID TEXT,
-# back, dialog N, wait, quit). Usage: ./run.sh [DATA_FOLDER]   (default: TMP/catalogue-device; the
+# at it with http_proxy and https_proxy, trusting the stand-in's certificate through SSL_CERT_FILE.
+# Commands on stdin, one a line (screen, tap ID, item ID N, type ID TEXT, back, dialog N, wait,
+# quit). Usage: ./run.sh [DATA_FOLDER]   (default: TMP/catalogue-device; the
 # app's files and preferences stay there from one run to the next)
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -17,11 +18,13 @@ while (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; do
     port=$((20000 + RANDOM % 40000))
 done
 
-dotnet run --no-build --project stubs/CatalogueServer -- --urls "http://127.0.0.1:$port" >"$log" 2>&1 &
+certs=$(mktemp -d)
+cert="$certs/stand-in-ca.pem"
+CERT_FILE="$cert" dotnet run --no-build --project stubs/CatalogueServer -- --urls "http://127.0.0.1:$port" >"$log" 2>&1 &
 server=$!
-trap 'kill "$server" 2>/dev/null; wait "$server" 2>/dev/null; rm -f "$log"' EXIT
+trap 'kill "$server" 2>/dev/null; wait "$server" 2>/dev/null; rm -rf "$log" "$certs"' EXIT
 for _ in $(seq 300); do
-    if (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
+    if [ -f "$cert" ] && (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
         break
     fi
     if ! kill -0 "$server" 2>/dev/null; then
@@ -31,4 +34,4 @@ for _ in $(seq 300); do
     sleep 0.2
 done
 
-http_proxy="http://127.0.0.1:$port" dotnet stubs/Device/bin/Debug/net10.0/Device.dll "$@"
+http_proxy="http://127.0.0.1:$port" https_proxy="http://127.0.0.1:$port" SSL_CERT_FILE="$cert" dotnet stubs/Device/bin/Debug/net10.0/Device.dll "$@"

@@ -22,7 +22,7 @@ namespace CatalogueForms.Droid
         {
             get
             {
-                return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.RightPanel));
+                return _rightPanel ?? (_rightPanel = FindViewById<View>(Resource.Id.rightPanel));
             }
         }
 
@@ -234,13 +234,13 @@ namespace CatalogueForms.Droid
 
         private void InitFindView()
         {
-            this.SetContentView(Resource.Layout.CategoryActivityLayout);
-            mImageButton_Back = this.FindViewById<ImageView>(Resource.Id.imageButton_back);
+            this.SetContentView(Resource.Layout.activity_logout);
+            mImageButton_Back = this.FindViewById<ImageView>(Resource.Id.imageButton_Back);
             mTitleView = this.FindViewById<TextView>(Resource.Id.titleView);
-            TextViewInfo = this.FindViewById<TextView>(Resource.Id.LogoutTextView);
-            ButtonLogout = this.FindViewById<Button>(Resource.Id.LogoutButton);
-            TextViewInfo2 = this.FindViewById<TextView>(Resource.Id.LogoutTextView2);
-            ButtonLogout2 = this.FindViewById<Button>(Resource.Id.LogoutButton2);
+            TextViewInfo = this.FindViewById<TextView>(Resource.Id.Logout_TextView_Info);
+            ButtonLogout = this.FindViewById<Button>(Resource.Id.Logout_Button_Logout);
+            TextViewInfo2 = this.FindViewById<TextView>(Resource.Id.Logout_TextView_Info2);
+            ButtonLogout2 = this.FindViewById<Button>(Resource.Id.Logout_Button_Logout2);
         }
 
         private void SetEvents()

@@ -547,6 +547,7 @@ namespace CatalogueForms.Droid
 			public const int NavigationItem = 2130968768;
 			
 			public const int navigation_search_result_elem_layout = 2130968769;
+			public const int NavigationListViewItem = 2130968770;
 		}
 
 		public class Menu
@@ -1187,6 +1188,14 @@ namespace CatalogueForms.Droid
 			public const int locationNotificationEnabled = 2131427541;
 			
 			public const int locationNotificationDisabled = 2131427542;
+			public const int params_zapros_dannih = 2131427543;
+			public const int params_uspeshnaya_registaciya = 2131427544;
+			public const int CategoryNameOnEmpty = 2131427545;
+			public const int YouOnThisGroup = 2131427546;
+			public const int YouNoName = 2131427547;
+			public const int TitleLogOut = 2131427548;
+			public const int StringDataSaved = 2131427549;
+			public const int StringDataNotSaved = 2131427550;
 		}
 	}
 }

@@ -106,6 +106,8 @@ namespace CatalogueForms.Droid
             public const int update_selector = 2130837587;
             public const int arrow_back_gold = 2130837588;
             public const int location = 2130837589;
+            public const int ic_back = 2130837590;
+            public const int ic_metuticon = 2130837591;
 
             static Drawable()
             {

@@ -1540,6 +1540,9 @@ namespace CatalogueForms.Droid {
 			public const int search_result_elem_next = 2131559160;
 			
 			public const int search_new_timer = 2131559161;
+			public const int ItemImage = 2131559162;
+			public const int ItemArticle = 2131559163;
+			public const int menu_search = 2131559164;
 		}
 		
 		public class Integer

@@ -10,7 +10,6 @@ using Android.Views;
 
 using Android.Widget;
 
-using DTO.Logic;
 using DTO.Models;
 
 using ZXing;
@@ -65,7 +64,7 @@ namespace CatalogueForms.Droid
                 UserCode = savedInstanceState.GetString(USERCODE_BUNDLE);
             }
 
-            SetContentView(Resource.Layout.UserLoginMail);
+            SetContentView(Resource.Layout.activity_usermaillogin);
 
             if (Intent != null && Intent.Data != null && Intent.Data.EncodedQuery != null)
             {
@@ -121,11 +120,11 @@ namespace CatalogueForms.Droid
             _phone = phone;
             if (Messages)
             {
-                new DTO.Logic.MessagesDataService("https://app.rescue-service.example", ".php", new AndroidRequestApi(), Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0).VersionCode).RegisterUser(RegisterUser_Success, RegisterUser_Failed, Model.Instance.GCMRegistrationID, DeviceIdHelper.DeviceId, userCode, phone);
+                new MessagesDataService("https://app.rescue-service.example", ".php", new AndroidRequestApi(), Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0).VersionCode).RegisterUser(RegisterUser_Success, RegisterUser_Failed, Model.Instance.GCMRegistrationID, DeviceIdHelper.DeviceId, userCode, phone);
             }
             else
             {
-                new DTO.Logic.DataService("https://m.rescue-service.example", ".php", new AndroidRequestApi(), Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0).VersionCode).RegisterUser(RegisterUser_Success, RegisterUser_Failed, Model.Instance.GCMRegistrationID, DeviceIdHelper.DeviceId, userCode, phone);
+                new DataService("https://m.rescue-service.example", ".php", new AndroidRequestApi(), Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0).VersionCode).RegisterUser(RegisterUser_Success, RegisterUser_Failed, Model.Instance.GCMRegistrationID, DeviceIdHelper.DeviceId, userCode, phone);
             }
         }
 
@@ -234,19 +233,19 @@ namespace CatalogueForms.Droid
         }
         public void InitFindView(View view = null)
         {
-            WaitBar = FindViewById<ProgressBar>(Resource.Id.UserRegistrationMail_ProgressBar_Waiting);
-            InfoView = FindViewById<TextView>(Resource.Id.UserRegistrationMail_TextView_Info);
-            OkButton = FindViewById<Button>(Resource.Id.UserRegistrationMail_Button_Ok);
+            WaitBar = FindViewById<ProgressBar>(Resource.Id.UserMailLogin_ProgressBar_Wait);
+            InfoView = FindViewById<TextView>(Resource.Id.UserMailLogin_TextView_Info);
+            OkButton = FindViewById<Button>(Resource.Id.UserMailLogin_Button_Ok);
 
-            UserMailLogin_LinerLayout_PhoneLoginBody = FindViewById<LinearLayout>(Resource.Id.UserLoginMail_LinerLayout_PhoneLoginBody);
-            UserMailLogin_Button_PhoneOk = FindViewById<Button>(Resource.Id.UserLoginMail_Button_PhoneOk);
-            UserMailLogin_Button_PhoneCancel = FindViewById<Button>(Resource.Id.UserLoginMail_Button_PhoneCancel);
-            UserMailLogin_EditText_Phone = FindViewById<EditText>(Resource.Id.UserLoginMail_EditText_Phone);
-            UserMailLogin_TextView_Error = FindViewById<TextView>(Resource.Id.UserLoginMail_TextView_Error);
-            UserMailLogin_TextView_Enter = FindViewById<TextView>(Resource.Id.UserLoginMail_TextView_Enter);
-            UserMailLogin_TextView_Code = FindViewById<TextView>(Resource.Id.UserLoginMail_TextView_Code);
+            UserMailLogin_LinerLayout_PhoneLoginBody = FindViewById<LinearLayout>(Resource.Id.UserMailLogin_LinerLayout_PhoneLoginBody);
+            UserMailLogin_Button_PhoneOk = FindViewById<Button>(Resource.Id.UserMailLogin_Button_PhoneOk);
+            UserMailLogin_Button_PhoneCancel = FindViewById<Button>(Resource.Id.UserMailLogin_Button_PhoneCancel);
+            UserMailLogin_EditText_Phone = FindViewById<EditText>(Resource.Id.UserMailLogin_EditText_Phone);
+            UserMailLogin_TextView_Error = FindViewById<TextView>(Resource.Id.UserMailLogin_TextView_Error);
+            UserMailLogin_TextView_Enter = FindViewById<TextView>(Resource.Id.UserMailLogin_TextView_Enter);
+            UserMailLogin_TextView_Code = FindViewById<TextView>(Resource.Id.UserMailLogin_TextView_Code);
 
-            UserMailLogin_Button_ScanQR = FindViewById<Button>(Resource.Id.UserLoginMail_Button_ScanQR);
+            UserMailLogin_Button_ScanQR = FindViewById<Button>(Resource.Id.UserMailLogin_Button_ScanQR);
         }
 
         public void InitEvents()
@@ -304,7 +303,7 @@ namespace CatalogueForms.Droid
             };
         }
 
-        private static async Task<Result> QRTask()
+        private static async Task<ZXing.Result> QRTask()
         {
             return await new MobileBarcodeScanner().Scan();
         }

@@ -44,6 +44,11 @@ namespace Android.App
     {
         public Intent Intent { get; set; }
 
+        public Application Application
+        {
+            get { return (Application)Android.App.Application.Context; }
+        }
+
         public bool IsFinishing { get; private set; }
 
         internal View Content { get; private set; }

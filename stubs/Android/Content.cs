@@ -196,6 +196,8 @@ namespace Android.Content
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraIntent = "android.intent.extra.INTENT";
         public const string ExtraTitle = "android.intent.extra.TITLE";
+        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
         public const string ActionUserPresent = "android.intent.action.USER_PRESENT";
 
@@ -552,6 +554,12 @@ namespace Android.Content.PM
 {
     public class PackageManager : Java.Lang.Object
     {
+        /// <summary>The phone has what the app asks about (a camera, telephony).</summary>
+        public bool HasSystemFeature(string name)
+        {
+            return true;
+        }
+
         /// <summary>The version of Properties/AndroidManifest.xml; the app is the only package on the device.</summary>
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {

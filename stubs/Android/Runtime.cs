@@ -158,6 +158,12 @@ namespace Android.Net
             get { return System.Uri.TryCreate(text, System.UriKind.Absolute, out var u) ? u.Host : null; }
         }
 
+        /// <summary>The query after '?', still encoded; null when there is none.</summary>
+        public string EncodedQuery
+        {
+            get { return System.Uri.TryCreate(text, System.UriKind.Absolute, out var u) && u.Query.Length > 1 ? u.Query.Substring(1) : null; }
+        }
+
         public string LastPathSegment
         {
             get { return Path?.Split('/').LastOrDefault(s => s.Length > 0); }

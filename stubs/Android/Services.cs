@@ -28,6 +28,12 @@ namespace Android.App
         }
 
         public string[] Actions { get; }
+
+        public string DataScheme { get; set; }
+
+        public string DataHost { get; set; }
+
+        public string[] Categories { get; set; }
     }
 
     public enum StartCommandResult

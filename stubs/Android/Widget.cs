@@ -277,10 +277,14 @@ namespace Android.Widget
         }
     }
 
-    public interface IListAdapter
+    public interface IAdapter
     {
         int Count { get; }
         Java.Lang.Object GetItem(int position);
+    }
+
+    public interface IListAdapter : IAdapter
+    {
         long GetItemId(int position);
         View GetView(int position, View convertView, ViewGroup parent);
     }

@@ -1,13 +1,26 @@
 // Stand-in for the app's catalogue and messages servers (which can't be had here): one host on 127.0.0.1 that the app reaches as its proxy and that tells the backends apart by Request.Host.
+// It is the app's https proxy too: a CONNECT on the same port is tunnelled to its own https listener, whose
+// self-signed certificate (written to CERT_FILE, default stand-in-ca.pem beside the dll) names every host.
 using System.IO.Compression;
+using System.Net;
 using System.Text;
 using CatalogueServer;
+using Microsoft.AspNetCore.Server.Kestrel.Core;
 using Newtonsoft.Json;
 
 var builder = WebApplication.CreateBuilder(args);
-// --urls (or ASPNETCORE_URLS) wins; otherwise PORT, default 5099.
-if (string.IsNullOrEmpty(builder.Configuration["urls"]))
-    builder.WebHost.UseUrls("http://127.0.0.1:" + (Environment.GetEnvironmentVariable("PORT") ?? "5099"));
+// The port of --urls (or ASPNETCORE_URLS) wins; otherwise PORT, default 5099.
+var urls = builder.Configuration["urls"];
+var port = string.IsNullOrEmpty(urls) ? int.Parse(Environment.GetEnvironmentVariable("PORT") ?? "5099") : BindingAddress.Parse(urls.Split(';')[0]).Port;
+// The listeners are the ones below: ";" names no address, where "" would let Kestrel fall back to --urls and warn.
+builder.WebHost.UseSetting("urls", ";");
+var certificate = HttpsProxy.Certificate(Environment.GetEnvironmentVariable("CERT_FILE") ?? Path.Combine(AppContext.BaseDirectory, "stand-in-ca.pem"), Hosts.All);
+builder.WebHost.ConfigureKestrel(o =>
+{
+    ListenOptions https = null;
+    o.Listen(IPAddress.Loopback, 0, lo => { lo.UseHttps(certificate); https = lo; });
+    o.Listen(IPAddress.Loopback, port, lo => lo.Use(next => c => HttpsProxy.Handle(c, next, () => https.IPEndPoint.Port)));
+});
 builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
 var app = builder.Build();
 Store.Load(Path.Combine(AppContext.BaseDirectory, "data"));
@@ -64,6 +77,7 @@ namespace CatalogueServer
         public static readonly string[] Messages = { "app.catalogue.example", "app.emergency-service.example", "app.rescue-service.example" };
         public const string Images = "m.catalogue-server.example";
         public static bool Known(string host) => Catalogue.Contains(host) || Messages.Contains(host);
+        public static IEnumerable<string> All => Catalogue.Concat(Messages).Append(Phen).Append(Images);
     }
 
     static class Wire

@@ -156,7 +156,8 @@ namespace CatalogueServer
                 case "RegisterUser":
                 {
                     var p = Wire.Read<RegistrationUserParam>(body);
-                    var user = FindUser(p.UserCode, p.Phone);
+                    // The sign-in field takes a phone or a code (typed or scanned): both are tried.
+                    var user = FindUser(p.UserCode, p.Phone) ?? FindUser(p.Phone, null);
                     if (user == null) return Wire.Json(new List<UserGroup>());
                     Register(p.RegistrationId, p.DeviceId, user.UserCode);
                     return Wire.Json(user.GroupsList);

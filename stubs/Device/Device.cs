@@ -109,6 +109,7 @@ namespace StandIn
             File.WriteAllText(Path.Combine(files, ".config", "user-dirs.dirs"), "XDG_DOCUMENTS_DIR=\"" + files + "\"\n");
             Android.Locations.LocationManager.Reset();
             ui = new UiThread(OnCrash);
+            ui.Waiting = () => host?.PendingScan != null ? 1 : 0;
             var app = Assembly.Load(AppAssembly);
             host = new AppHost(this, app, dataDir, Looper.MainLooper);
             Host.Current = host;
@@ -359,6 +360,25 @@ namespace StandIn
                     host.Contacts.Add((host.Contacts.Count + 1, words[1], words[2]));
                     Record("contact", host.Contacts.Count + ": content://com.android.contacts/contacts/" + host.Contacts.Count);
                     return;
+                case "scan":
+                    // The camera scanner the app opened reads TEXT as a QR code, or the user cancels.
+                    Need(words, 2, "scan TEXT|cancel");
+                    var scan = host.PendingScan ?? throw new DeviceException("No scanner is open.");
+                    host.PendingScan = null;
+                    scan.SetResult(words[1] == "cancel" ? null : new ZXing.Result(string.Join(" ", words.Skip(1)), null, null, ZXing.BarcodeFormat.QR_CODE));
+                    return;
+                case "open":
+                    // A link opened outside the app (a browser, a mail): the activity whose intent
+                    // filter takes its scheme and host gets it, as a VIEW intent.
+                    Need(words, 2, "open URI");
+                    var address = Android.Net.Uri.Parse(string.Join(" ", words.Skip(1)));
+                    var target = host.App.GetTypes().FirstOrDefault(t => t.GetCustomAttributes<Android.App.IntentFilterAttribute>()
+                        .Any(f => f.Actions.Contains(Android.Content.Intent.ActionView) && f.DataScheme == address.Scheme && (f.DataHost == null || f.DataHost == address.Host)))
+                        ?? throw new DeviceException("No activity takes " + address);
+                    var opened = new Android.Content.Intent(Application.Context, target).SetAction(Android.Content.Intent.ActionView);
+                    opened.SetData(address);
+                    host.StartActivity(Application.Context, opened, -1);
+                    return;
                 case "broadcast":
                     // The system sends ACTION (android.intent.action.BOOT_COMPLETED, ...) to the app's receivers.
                     Need(words, 2, "broadcast ACTION");
@@ -405,7 +425,7 @@ namespace StandIn
                     alert.Choose(choice);
                     return;
                 default:
-                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], contact NAME PHONE, broadcast ACTION, signin ID NAME, back, dialog N, wait, quit).");
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], contact NAME PHONE, scan TEXT, open URI, broadcast ACTION, signin ID NAME, back, dialog N, wait, quit).");
             }
         }
 

@@ -142,6 +142,9 @@ namespace StandIn
         /// Idle: no message queued or running, no counted task or async void method pending, and
         /// so for a quiet period. False when the timeout came first.
         /// </summary>
+        /// <summary>Async methods waiting on another app (the camera scanner): they don't keep the app busy.</summary>
+        public Func<int> Waiting { get; set; }
+
         public bool WaitIdle(TimeSpan timeout)
         {
             var deadline = clock.Elapsed + timeout;
@@ -149,7 +152,7 @@ namespace StandIn
             while (true)
             {
                 var now = clock.Elapsed;
-                if (running || looper.Count > 0 || Volatile.Read(ref looper.Delayed) > 0 || Work.Pending > 0 || Volatile.Read(ref operations) > 0)
+                if (running || looper.Count > 0 || Volatile.Read(ref looper.Delayed) > 0 || Work.Pending > 0 || Volatile.Read(ref operations) > (Waiting?.Invoke() ?? 0))
                 {
                     quietSince = now;
                 }

@@ -3,37 +3,48 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace CatalogueForms.Tests
 {
     /// <summary>
-    /// The server stand-in in a child process on a free port, and the proxy setting that points
-    /// the app's hard-coded hosts at it. One port for the whole run: .NET reads the proxy once.
+    /// The server stand-in in a child process on a free port, and the proxy settings that point
+    /// the app's hard-coded hosts at it, https ones included, with its certificate trusted. One
+    /// port and one certificate file for the whole run: .NET reads the proxy and the trusted
+    /// certificates once, and the restarted server takes the certificate it finds in the file.
     /// </summary>
     public sealed class ServerFixture : IDisposable
     {
         private static readonly int Port = FreePort();
+        private static readonly string CertFile = Path.Combine(Directory.CreateTempSubdirectory("catalogue-server-").FullName, "stand-in-ca.pem");
         private Process server;
 
         public ServerFixture()
         {
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
+            Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
+            // The trusted certificates are read by native code (OpenSSL's variable), which doesn't
+            // see what Environment.SetEnvironmentVariable sets: hence setenv too.
+            Environment.SetEnvironmentVariable("SSL_CERT_FILE", CertFile);
+            setenv("SSL_CERT_FILE", CertFile, 1);
             Start();
         }
 
         public void Start()
         {
             var dll = Path.Combine(RepoRoot, "stubs", "CatalogueServer", "bin", Configuration, "net10.0", "CatalogueServer.dll");
-            server = Process.Start(new ProcessStartInfo("dotnet", "exec \"" + dll + "\" --urls http://127.0.0.1:" + Port)
+            var start = new ProcessStartInfo("dotnet", "exec \"" + dll + "\" --urls http://127.0.0.1:" + Port)
             {
                 WorkingDirectory = Path.GetDirectoryName(dll),
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
-            });
+            };
+            start.Environment["CERT_FILE"] = CertFile;
+            server = Process.Start(start);
             server.BeginOutputReadLine();
             server.BeginErrorReadLine();
-            for (int i = 0; i < 100 && !Answers(); i++)
+            for (int i = 0; i < 100 && !(File.Exists(CertFile) && Answers()); i++)
                 Thread.Sleep(100);
         }
 
@@ -50,7 +61,11 @@ namespace CatalogueForms.Tests
         public void Dispose()
         {
             Stop();
+            Directory.Delete(Path.GetDirectoryName(CertFile), true);
         }
+
+        [DllImport("libc")]
+        private static extern int setenv(string name, string value, int overwrite);
 
         private static bool Answers()
         {
