@@ -98,22 +98,7 @@ namespace CatalogueForms.Droid
             SetContentView(Resource.Layout.CatalogLayout);
             RedButtonHelper.InitRedButton(this);
 
-            // A push or a link names the category or the item to open.
-            int categoryId;
-            if (int.TryParse(Intent.GetStringExtra("CategoryId"), out categoryId) && Model.Instance.GetCategory(categoryId) != null)
-            {
-                Model.Instance.CurrentCategory = Model.Instance.GetCategory(categoryId);
-            }
-            int channelId;
-            if (int.TryParse(Intent.GetStringExtra("MapId"), out channelId))
-            {
-                MessagesModel.Instance.CurrentChannel = MessagesModel.Instance.Channels.FirstOrDefault(t => t.Id == channelId) ?? MessagesModel.Instance.CurrentChannel;
-            }
-            int itemId;
-            if (int.TryParse(Intent.GetStringExtra("ItemId"), out itemId) && Model.Instance.Items.Any(t => t.Id == itemId))
-            {
-                Model.Instance.CurrentItem = Model.Instance.Items.First(t => t.Id == itemId);
-            }
+            ReadExtras(Intent);
 
             BackButton.Click += (sender, e) =>
             {
@@ -145,6 +130,35 @@ namespace CatalogueForms.Droid
             };
             NavigationListView.Adapter = _navigationAadapter;
             NavigationListView.ItemClick += navigationList_ItemClick;
+        }
+
+        /// <summary>
+        /// A push or a link names the category or the item to open: when it starts the screen, or
+        /// when it comes to the running one (single task), whose OnResume then opens it.
+        /// </summary>
+        private void ReadExtras(Intent intent)
+        {
+            int categoryId;
+            if (int.TryParse(intent.GetStringExtra("CategoryId"), out categoryId) && Model.Instance.GetCategory(categoryId) != null)
+            {
+                Model.Instance.CurrentCategory = Model.Instance.GetCategory(categoryId);
+            }
+            int channelId;
+            if (int.TryParse(intent.GetStringExtra("MapId"), out channelId))
+            {
+                MessagesModel.Instance.CurrentChannel = MessagesModel.Instance.Channels.FirstOrDefault(t => t.Id == channelId) ?? MessagesModel.Instance.CurrentChannel;
+            }
+            int itemId;
+            if (int.TryParse(intent.GetStringExtra("ItemId"), out itemId) && Model.Instance.Items.Any(t => t.Id == itemId))
+            {
+                Model.Instance.CurrentItem = Model.Instance.Items.First(t => t.Id == itemId);
+            }
+        }
+
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            ReadExtras(intent);
         }
 
         /// <summary>

@@ -108,6 +108,7 @@ namespace CatalogueForms.Droid
             public const int location = 2130837589;
             public const int ic_back = 2130837590;
             public const int ic_metuticon = 2130837591;
+            public const int notification_icon = 2130837592;
 
             static Drawable()
             {

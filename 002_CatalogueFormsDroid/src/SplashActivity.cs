@@ -57,6 +57,20 @@ namespace CatalogueForms.Droid
             var model = new Model();
             // Each static helper is created only when still null, so a resumed splash keeps the
             // instances already in use.
+            InitServices();
+            var versionCode = Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0).VersionCode;
+            MessagesModel.DataService = new MessagesDataService("http://app.catalogue.example", ".php", new AndroidRequestApi(), versionCode);
+            // Update is called only after DataService and UserService are assigned, because it
+            // goes through them.
+            Model.Instance.Update();
+        }
+
+        /// <summary>
+        /// The model's helpers, user service and catalogue data service, which Update and LoadItem
+        /// go through; a push that starts the app with no screen sets them here too.
+        /// </summary>
+        public static void InitServices()
+        {
             if (Model.FavouritesHelper == null)
             {
                 Model.FavouritesHelper = new FavouritesHelper();
@@ -97,12 +111,8 @@ namespace CatalogueForms.Droid
 
             var versionCode = Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0).VersionCode;
             // Both data services are replaced on every run and get the same request API type and
-            // version code.
+            // version code (the messages one in InitModel).
             Model.DataService = new DataService("http://m.catalogue.example", ".php", new AndroidRequestApi(), versionCode);
-            MessagesModel.DataService = new MessagesDataService("http://app.catalogue.example", ".php", new AndroidRequestApi(), versionCode);
-            // Update is called only after DataService and UserService are assigned, because it
-            // goes through them.
-            Model.Instance.Update();
         }
     }
 }

@@ -6,7 +6,7 @@ namespace DTO.Models
     /// Protobuf contract for one selectable value of a custom field.
     /// </summary>
     [ProtoContract]
-    public class Galnoria_Extra_Fields_OptionsTM
+    public class Galnoria_Extra_Fields_OptionsTM : IModelItem
     {
         public Galnoria_Extra_Fields_OptionsTM()
         {

@@ -270,6 +270,15 @@ namespace Android.Content
             return Put(name, value);
         }
 
+        public Intent PutExtras(OS.Bundle extras)
+        {
+            foreach (var extra in extras.Values)
+            {
+                Put(extra.Key, extra.Value);
+            }
+            return this;
+        }
+
         public Intent PutExtra(string name, int value)
         {
             return Put(name, value);

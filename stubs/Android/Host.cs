@@ -34,6 +34,9 @@ namespace StandIn
         /// <summary>The phone's address book: id, name and number of each contact.</summary>
         public List<(int Id, string Name, string Phone)> Contacts { get; } = new List<(int, string, string)>();
 
+        /// <summary>The push token the phone's messaging service handed out last.</summary>
+        public string PushToken { get; set; }
+
         /// <summary>The camera scanner the app opened, waiting for a code.</summary>
         public System.Threading.Tasks.TaskCompletionSource<ZXing.Result> PendingScan { get; set; }
 

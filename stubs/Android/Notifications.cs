@@ -59,6 +59,7 @@ namespace Android.App
     {
         Sound = 1,
         Vibrate = 2,
+        All = -1,
     }
 
     public class NotificationChannel : Java.Lang.Object
@@ -85,6 +86,10 @@ namespace Android.App
         internal bool Sound { get; set; }
 
         internal PendingIntent ContentIntent { get; set; }
+
+        internal bool AutoCancel { get; set; }
+
+        internal string Channel { get; set; }
 
         public override string ToString()
         {
@@ -121,10 +126,16 @@ namespace Android.Support.V4.App
 
             public Builder(Context context, string channelId)
             {
+                notification.Channel = channelId;
+            }
+
+            public Builder(Context context)
+            {
             }
 
             public Builder SetAutoCancel(bool autoCancel)
             {
+                notification.AutoCancel = autoCancel;
                 return this;
             }
 

@@ -17,6 +17,10 @@ namespace Android.App
     public sealed class BroadcastReceiverAttribute : Attribute
     {
         public bool Enabled { get; set; }
+
+        public bool Exported { get; set; }
+
+        public string Permission { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

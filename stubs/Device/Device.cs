@@ -118,6 +118,9 @@ namespace StandIn
                 ?? throw new DeviceException("No activity of " + AppAssembly + " has MainLauncher = true.");
             host.Launch(main);
             Settle();
+            // The phone's messaging service gives the installed app its token.
+            RefreshToken("fcm-" + Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(Encoding.UTF8.GetBytes(dataDir))).Substring(0, 16).ToLowerInvariant());
+            Settle();
             Layout();
             if (crash != null)
             {
@@ -380,9 +383,46 @@ namespace StandIn
                     host.StartActivity(Application.Context, opened, -1);
                     return;
                 case "broadcast":
-                    // The system sends ACTION (android.intent.action.BOOT_COMPLETED, ...) to the app's receivers.
-                    Need(words, 2, "broadcast ACTION");
-                    host.Broadcast(new Android.Content.Intent(words[1]));
+                    // The system sends ACTION (android.intent.action.BOOT_COMPLETED, ...) with its
+                    // KEY=VALUE extras to the app's receivers.
+                    Need(words, 2, "broadcast ACTION [KEY=VALUE...]");
+                    var broadcast = new Android.Content.Intent(words[1]);
+                    foreach (var pair in Pairs(words.Skip(2)))
+                    {
+                        broadcast.PutExtra(pair.Key, pair.Value);
+                    }
+                    host.Broadcast(broadcast);
+                    return;
+                case "push":
+                    // The messaging service delivers a push with its KEY=VALUE data to the app's
+                    // messaging service, on a worker thread as Firebase does.
+                    Need(words, 2, "push KEY=VALUE...");
+                    var pushed = new Firebase.Messaging.RemoteData();
+                    foreach (var pair in Pairs(words.Skip(1)))
+                    {
+                        pushed[pair.Key] = pair.Value;
+                    }
+                    var messaging = (Firebase.Messaging.FirebaseMessagingService)Activator.CreateInstance(AppService("com.google.firebase.MESSAGING_EVENT"));
+                    System.Threading.Tasks.Task.Factory.StartNew(() => messaging.OnMessageReceived(new Firebase.Messaging.RemoteMessage(pushed)), System.Threading.CancellationToken.None, System.Threading.Tasks.TaskCreationOptions.None, ui.Work);
+                    return;
+                case "token":
+                    // The messaging service hands the phone a new token.
+                    RefreshToken(host.PushToken + "-" + (++tokens));
+                    return;
+                case "notification":
+                    // A tap on shown notification N (as screen numbers them) sends its intent.
+                    Need(words, 2, "notification N");
+                    var shownNotifications = host.Notifications.ToList();
+                    var n = int.Parse(words[1]);
+                    if (n < 0 || n >= shownNotifications.Count)
+                    {
+                        throw new DeviceException("No notification " + n + " is shown.");
+                    }
+                    if (shownNotifications[n].Notification.AutoCancel)
+                    {
+                        host.Notify(shownNotifications[n].Id, null);
+                    }
+                    shownNotifications[n].Notification.ContentIntent?.Send();
                     return;
                 case "geo":
                     // The device is now at LAT LON: the app's location listeners hear it.
@@ -425,7 +465,7 @@ namespace StandIn
                     alert.Choose(choice);
                     return;
                 default:
-                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], contact NAME PHONE, scan TEXT, open URI, broadcast ACTION, signin ID NAME, back, dialog N, wait, quit).");
+                    throw new DeviceException("Unknown command " + words[0] + " (screen, tap ID, item ID N, type ID TEXT, map ID ..., geo LAT LON, result CODE [URI], contact NAME PHONE, scan TEXT, open URI, broadcast ACTION [KEY=VALUE...], push KEY=VALUE..., token, notification N, signin ID NAME, back, dialog N, wait, quit).");
             }
         }
 
@@ -449,6 +489,29 @@ namespace StandIn
             {
                 throw new DeviceException("The map has no " + string.Join(" ", args) + " (" + map.Markers.Count + " markers, " + map.Polygons.Count + " polygons).");
             }
+        }
+
+        int tokens;
+
+        static IEnumerable<KeyValuePair<string, string>> Pairs(IEnumerable<string> words)
+        {
+            return string.Join(" ", words).Split(' ', StringSplitOptions.RemoveEmptyEntries)
+                .Select(w => w.Split('=', 2)).Select(kv => new KeyValuePair<string, string>(kv[0], kv.Length > 1 ? kv[1].Replace('_', ' ') : ""));
+        }
+
+        /// <summary>The app's service that takes ACTION (its [IntentFilter]).</summary>
+        Type AppService(string action)
+        {
+            return host.App.GetTypes().FirstOrDefault(t => typeof(Service).IsAssignableFrom(t) && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(action)))
+                ?? throw new DeviceException("No service of the app takes " + action + ".");
+        }
+
+        /// <summary>The phone's messaging service hands out a token: the app's token service hears it, on a worker thread.</summary>
+        void RefreshToken(string token)
+        {
+            host.PushToken = token;
+            var service = (Firebase.Iid.FirebaseInstanceIdService)Activator.CreateInstance(AppService("com.google.firebase.INSTANCE_ID_EVENT"));
+            System.Threading.Tasks.Task.Factory.StartNew(service.OnTokenRefresh, System.Threading.CancellationToken.None, System.Threading.Tasks.TaskCreationOptions.None, ui.Work);
         }
 
         static void Need(string[] words, int count, string usage)

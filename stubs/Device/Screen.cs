@@ -63,6 +63,15 @@ namespace StandIn
                     }
                 }
             }
+            var notifications = host.Notifications.ToList();
+            if (notifications.Count > 0)
+            {
+                text.AppendLine("notifications:");
+                for (var i = 0; i < notifications.Count; i++)
+                {
+                    text.AppendLine("  " + i + ": " + (notifications[i].Notification.Channel != null ? "[" + notifications[i].Notification.Channel + "] " : "") + notifications[i].Notification);
+                }
+            }
             if (device.Dialog is AlertDialog dialog)
             {
                 var time = dialog is TimePickerDialog picker ? picker.Hour.ToString("00") + ":" + picker.Minute.ToString("00") : null;

@@ -20,6 +20,9 @@ namespace CatalogueForms.Tests
         private static readonly string CertFile = Path.Combine(Directory.CreateTempSubdirectory("catalogue-server-").FullName, "stand-in-ca.pem");
         private Process server;
 
+        /// <summary>The requests the server answered, as it logs them ("POST host/path -> 200").</summary>
+        public static readonly System.Collections.Generic.List<string> Requests = new System.Collections.Generic.List<string>();
+
         public ServerFixture()
         {
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
@@ -42,6 +45,7 @@ namespace CatalogueForms.Tests
             };
             start.Environment["CERT_FILE"] = CertFile;
             server = Process.Start(start);
+            server.OutputDataReceived += (sender, e) => { lock (Requests) Requests.Add(e.Data); };
             server.BeginOutputReadLine();
             server.BeginErrorReadLine();
             for (int i = 0; i < 100 && !(File.Exists(CertFile) && Answers()); i++)

@@ -32,7 +32,7 @@ namespace CatalogueForms.Droid.Services
         {
             if (Model.Instance.GCMRegistrationID != registrationId)
             {
-                Model.Instance.SendRecipientRegistrationId(registrationId, "",(result =>{
+                Model.Instance.SendRecipientRegistrationId(registrationId, DeviceIdHelper.DeviceId, "",(result =>{
                     if (result)
                         Model.Instance.GCMRegistrationID = registrationId;
                 }));
@@ -83,6 +83,8 @@ namespace CatalogueForms.Droid.Services
                 Model.FileHelper = new FileHelper();
             if (Model.UserPreference == null)
                 Model.UserPreference = new UserPreference();
+            if (Model.DataService == null)
+                SplashActivity.InitServices();
                 // If the catalogue has never loaded and the update fails, no notification is shown
                 // because CreateNotification does nothing when given null.
                 if (!Model.Instance.IsLoaded)

@@ -52,6 +52,8 @@ namespace CatalogueForms.Droid.Services
             if (Model.FavouritesPicHelper == null) Model.FavouritesPicHelper = new FavouritesPicHelper();
             if (Model.FileHelper == null) Model.FileHelper = new FileHelper();
             if (Model.UserPreference == null) Model.UserPreference = new UserPreference();
+            // A push that starts the app cold comes before the splash set the services up.
+            if (Model.DataService == null) SplashActivity.InitServices();
 
             if (MessagesModel.FileHelper == null) MessagesModel.FileHelper = new MessagesFileHelper();
             // The data service is given the version code of the installed package.
