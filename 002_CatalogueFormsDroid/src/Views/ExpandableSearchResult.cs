@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using DTO.Models;
-using DTO.Enums;
 using Android.Support.V4.App;
 using Android.Content.Res;
 using Android.Support.V4.Widget;
