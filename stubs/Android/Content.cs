@@ -97,11 +97,6 @@ namespace Android.Content
             get { return new Java.IO.File(Path.Combine(Host.Current.DataDir, "cache")); }
         }
 
-        public Java.IO.File CacheDir
-        {
-            get { return ExternalCacheDir; }
-        }
-
         public Res.AssetManager Assets
         {
             get { return new Res.AssetManager(); }
@@ -121,11 +116,6 @@ namespace Android.Content
         {
             Host.Current.StartService(intent);
             return null;
-        }
-
-        public bool StopService(Intent intent)
-        {
-            return Host.Current.StopService(intent.Component);
         }
     }
 

@@ -66,9 +66,6 @@ namespace StandIn
         /// <summary>Starts the intent's service class, creating it first when it isn't running.</summary>
         public abstract void StartService(Intent intent);
 
-        /// <summary>Destroys the running service of that class; false when none runs.</summary>
-        public abstract bool StopService(System.Type type);
-
         public abstract void Show(Dialog dialog);
 
         /// <summary>A notification shown under its id (null takes it away).</summary>

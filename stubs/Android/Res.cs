@@ -101,8 +101,6 @@ namespace Android.Content.Res
         public float Density { get; } = 3f;
 
         public int WidthPixels { get; } = 1080;
-
-        public int HeightPixels { get; } = 1920;
     }
 
     /// <summary>The app's Assets/ folder, next to the app.</summary>

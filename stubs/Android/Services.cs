@@ -54,8 +54,8 @@ namespace Android.App
     }
 
     /// <summary>
-    /// Background work of the app. The device creates one of each class on the first start,
-    /// hands it each start's intent, and destroys it when stopped.
+    /// Background work of the app. The device creates one of each class on the first start and
+    /// hands it each start's intent; nothing in the app stops one.
     /// </summary>
     public abstract class Service : ContextWrapper
     {
@@ -90,17 +90,6 @@ namespace Android.App
                 Host.Current.Notify(foreground, null);
             }
             foreground = -1;
-        }
-
-        public void StopSelf()
-        {
-            Host.Current.StopService(GetType());
-        }
-
-        internal void Destroy()
-        {
-            StopForeground(true);
-            OnDestroy();
         }
     }
 

@@ -708,10 +708,6 @@ namespace Android.Widget
         public ProgressBar(Context context) : base(context)
         {
         }
-
-        public int Progress { get; set; }
-
-        public int Max { get; set; } = 100;
     }
 
     public class FrameLayout : ViewGroup
@@ -737,11 +733,6 @@ namespace Android.Widget
         {
             ScrollY = Math.Max(0, ScrollY + y);
         }
-
-        public void ScrollTo(int x, int y)
-        {
-            ScrollY = Math.Max(0, y);
-        }
     }
 
     /// <summary>A grid: its cells are laid out as rows of the list, from the adapter.</summary>
@@ -765,11 +756,6 @@ namespace Android.Widget
 
         public void SetSelector(int resID)
         {
-        }
-
-        public void SetNumColumns(int numColumns)
-        {
-            NumColumns = numColumns;
         }
     }
 

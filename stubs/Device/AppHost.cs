@@ -129,19 +129,6 @@ namespace StandIn
             });
         }
 
-        public override bool StopService(Type type)
-        {
-            var running = Services.ContainsKey(type);
-            looper.Enqueue(() =>
-            {
-                if (Services.Remove(type, out var service))
-                {
-                    service.Destroy();
-                }
-            });
-            return running;
-        }
-
         /// <summary>A system broadcast: each receiver the manifest lists for its action gets it on the main thread.</summary>
         public void Broadcast(Intent intent)
         {
