@@ -63,6 +63,12 @@ namespace CatalogueForms.Tests
             return device;
         }
 
+        /// <summary>The server's seed user (data/users.json), as a sign-in stores it.</summary>
+        public static DTO.Models.UserModel SeedUser()
+        {
+            return new DTO.Models.UserModel { UserCode = "6f1c2a9e-4b7d-4e8a-9c3f-2d5b8a7e1f00", Phone = "+375291234567", UserId = 7, GroupsList = new List<DTO.Models.UserGroup>() };
+        }
+
         private static void Clear(Type type, params string[] fields)
         {
             foreach (var field in fields)

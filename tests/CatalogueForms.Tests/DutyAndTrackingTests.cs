@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using CatalogueForms.Droid;
-using DTO.Models;
 using Xunit;
 
 namespace CatalogueForms.Tests
@@ -43,7 +41,7 @@ namespace CatalogueForms.Tests
             var data = App.NewDataFolder();
             var device = App.StartAccepted(data);
             // A signed-in messages user sees the duty category.
-            device.OnUiThread(() => MessagesModel.Instance.User = new UserModel { UserCode = "6f1c2a9e-4b7d-4e8a-9c3f-2d5b8a7e1f00", Phone = "+375291234567", UserId = 7, GroupsList = new List<UserGroup>() });
+            device.OnUiThread(() => MessagesModel.Instance.User = App.SeedUser());
             device.Run("item item_list 4");
             device.Run("back");
             device.Run("item item_list 5");

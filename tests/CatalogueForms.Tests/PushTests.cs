@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using CatalogueForms.Droid;
-using DTO.Models;
 using DTO.Models.Settings;
 using Xunit;
 
@@ -51,7 +50,7 @@ namespace CatalogueForms.Tests
             var device = App.StartAccepted(App.NewDataFolder());
             device.OnUiThread(() =>
             {
-                var user = new UserModel { UserCode = "6f1c2a9e-4b7d-4e8a-9c3f-2d5b8a7e1f00", Phone = "+375291234567", UserId = 7, GroupsList = new List<UserGroup>() };
+                var user = App.SeedUser();
                 new UserService().SaveUser(user);
                 MessagesModel.Instance.User = user;
             });

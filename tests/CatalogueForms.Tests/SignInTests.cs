@@ -7,7 +7,7 @@ namespace CatalogueForms.Tests
     [Collection("app")]
     public class SignInTests
     {
-        private const string Code = "6f1c2a9e-4b7d-4e8a-9c3f-2d5b8a7e1f00";
+        private static readonly string Code = App.SeedUser().UserCode;
 
         [Fact]
         public void AScannedCodeFromTheLinkSignsInToTheMessagesServerAndLogOutForgetsTheUser()
