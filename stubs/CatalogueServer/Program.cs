@@ -24,6 +24,7 @@ builder.WebHost.ConfigureKestrel(o =>
 builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
 var app = builder.Build();
 Store.Load(Path.Combine(AppContext.BaseDirectory, "data"));
+VkApi.Load(Path.Combine(AppContext.BaseDirectory, "data"));
 
 app.Use(async (c, next) =>
 {
@@ -64,20 +65,30 @@ app.MapPost("/server/{method}.php", async (HttpContext c, string method) =>
     }
 });
 
+// VK's API, for the profile of a user who signed in with VK.
+app.MapPost("/method/{method}", async (HttpContext c, string method) =>
+{
+    if (c.Request.Host.Host.ToLowerInvariant() != Hosts.Vk) return Results.NotFound();
+    using var ms = new MemoryStream();
+    await c.Request.Body.CopyToAsync(ms);
+    return VkApi.Handle(method, ms.ToArray());
+});
+
 app.Run();
 
 namespace CatalogueServer
 {
     /// <summary>The hosts hard-coded in the app (SplashActivity, UserManager, TestRatingModel,
-    /// UserMailLoginActivity, NotificationGenerator, SettingsBuilder).</summary>
+    /// UserMailLoginActivity, NotificationGenerator, SettingsBuilder, VkService).</summary>
     static class Hosts
     {
         public const string Phen = "phen-map.example";
         public static readonly string[] Catalogue = { "m.catalogue.example", "catalogue.example", "m.service.example", "m.rescue-service.example" };
         public static readonly string[] Messages = { "app.catalogue.example", "app.emergency-service.example", "app.rescue-service.example" };
         public const string Images = "m.catalogue-server.example";
+        public const string Vk = "api.vk.com";
         public static bool Known(string host) => Catalogue.Contains(host) || Messages.Contains(host);
-        public static IEnumerable<string> All => Catalogue.Concat(Messages).Append(Phen).Append(Images);
+        public static IEnumerable<string> All => Catalogue.Concat(Messages).Append(Phen).Append(Images).Append(Vk);
     }
 
     static class Wire

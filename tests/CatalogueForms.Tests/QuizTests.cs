@@ -111,6 +111,31 @@ namespace CatalogueForms.Tests
         }
 
         [Fact]
+        public void AVkSignInShowsTheVkAccountsNameAndAnUnknownIdStaysSignedOut()
+        {
+            var data = App.NewDataFolder();
+            var device = App.StartAccepted(data);
+            device.Run("item item_list 6");
+            device.Run("item item_list 2");
+            device.Run("tap SocialNetworkSettings_LinearLayout_VkLogin");
+            device.Run("signin 999 nobody");
+            Assert.Contains("SocialNetworkSettings_LinearLayout_VkLogin", device.Run("screen"));
+
+            device.Run("tap SocialNetworkSettings_LinearLayout_VkLogin");
+            device.Run("signin 77 masha");
+            Assert.Contains("SocialNetworkSettings_TextView_Logged TextView \"Мария Иванова\"", device.Run("screen"));
+            device.Quit();
+
+            device = App.StartAccepted(data);
+            device.Run("item item_list 6");
+            device.Run("item item_list 2");
+            var screen = device.Run("screen");
+            Assert.Contains("SocialNetworkSettings_TextView_Logged TextView \"Мария Иванова\"", screen);
+            Assert.DoesNotContain("SocialNetworkSettings_LinearLayout_VkLogin", screen);
+            device.Quit();
+        }
+
+        [Fact]
         public void TheRatingOpenedWithoutATestShowsNoPlace()
         {
             var device = App.StartAccepted(App.NewDataFolder());
