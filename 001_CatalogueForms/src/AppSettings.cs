@@ -23,7 +23,7 @@ namespace CatalogueForms
         public const bool FavouritesEnabled = true;
         public const bool SearchInItem = true;
         public const bool ReturnToMainActivity = false;
-        public static readonly List<int> ItemsWithSounds = new List<int>();
+        public static readonly List<int> ItemsWithSounds = new List<int> { 201 };
 
         public const string AppTitle = Title.Default;
         public const string PackageName = SharedResources.PackageName.Default;

@@ -23,6 +23,55 @@ namespace CatalogueForms.Tests
         }
 
         [Fact]
+        public void TheShareButtonSendsTheItemsTextAndLinks()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+            device.Run("item item_list 0");
+            device.Run("item item_list 0");
+
+            var shared = device.Run("tap ShareButtonClickable");
+            Assert.Contains("intent: android.intent.action.SEND type=text/plain", shared);
+            Assert.Contains("Не пользуйтесь лифтом.", shared);
+            Assert.Contains(" itemid:202", shared);
+            device.Quit();
+        }
+
+        [Fact]
+        public void AnItemWithASoundPlaysItsClipAndTheButtonPausesAndPlaysIt()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+            device.Run("item item_list 0");
+
+            var opened = device.Run("item item_list 0");
+            Assert.Contains("sound: playing", opened);
+            Assert.Contains("/Assets/map/sounds/201.mp3", opened);
+            Assert.Contains("MapSoundController ImageButton [pause_btn]", device.Run("screen"));
+            device.Run("tap MapSoundController");
+            Assert.Contains("MapSoundController ImageButton [play_btn]", device.Run("screen"));
+            Assert.Contains("sound: playing", device.Run("tap MapSoundController"));
+            device.Quit();
+        }
+
+        [Fact]
+        public void TheOlderItemPageShowsTheItemAndOpensARelatedOne()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+            // Nothing in the app opens this page but its own related-items list.
+            device.OnUiThread(() =>
+            {
+                Model.Instance.CurrentItem = Model.Instance.Items.Single(t => t.Id == 201);
+                device.Current.StartActivity(typeof(ProductInfoView));
+            });
+            var screen = device.Run("screen");
+            Assert.Contains("mainText TextView \"ЕСЛИ НАЧАЛСЯ ПОЖАР\"", screen);
+            Assert.Equal(new[] { "Огнетушитель" }, App.Rows(screen, "relatedItemsList"));
+
+            device.Run("item relatedItemsList 0");
+            Assert.Contains("mainText TextView \"ОГНЕТУШИТЕЛЬ\"", device.Run("screen"));
+            device.Quit();
+        }
+
+        [Fact]
         public void TheStarAddsTheItemToFavouritesAndTappingItAgainRemovesIt()
         {
             var device = App.StartAccepted(App.NewDataFolder());

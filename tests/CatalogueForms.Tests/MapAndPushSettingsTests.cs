@@ -33,6 +33,21 @@ namespace CatalogueForms.Tests
         }
 
         [Fact]
+        public void ADistrictsRecommendationsLinkShowsTheirTextInThePopup()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+            device.Run("item item_list 0");
+            device.Run("item item_list 1");
+            device.Run("tap product_phen_map_water");
+            device.Run("tap product_webView Витебская область");
+            device.Run("tap product_webView Витебский район");
+
+            device.Run("tap product_webView javascript:open_info('phenomenon_info', 'polovodje_povodok')");
+            Assert.Contains("product_phen_info_webView WebView \"Половодье и паводок Следите за сообщениями о подъёме воды.", device.Run("screen"));
+            device.Quit();
+        }
+
+        [Fact]
         public void QuietHoursOfTheGroupsAreKeptAndHoldBackTheMapsSoundOnlyInThem()
         {
             var device = App.StartAccepted(App.NewDataFolder());
