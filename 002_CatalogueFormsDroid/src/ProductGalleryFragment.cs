@@ -15,7 +15,6 @@ using DK.Ostebaronen.Droid.ViewPagerIndicator;
 using DTO.Models;
 using Java.Lang;
 using Android.Graphics.Drawables;
-using Java.Security;
 using CatalogueForms.Droid.AsuncLoadImage;
 
 namespace CatalogueForms.Droid
@@ -56,8 +55,8 @@ namespace CatalogueForms.Droid
         {
             // Only pictures of the current item with type "item", sorted by Ordering, so every
             // page slices the same stable sequence.
-            List<Galnoria_Images> strPictures = Model.Instance.Images.Where(t => t.ItemId == Model.Instance.CurrentItem.Id && t.Type == "item").OrderBy(t => t.Ordering).ToList<Galnoria_Images>();
-            List<Galnoria_Images> pageImages = new List<Galnoria_Images>();
+            List<Galnoria_ImagesTM> strPictures = Model.Instance.Images.Where(t => t.ItemId == Model.Instance.CurrentItem.Id && t.Type == "item").OrderBy(t => t.Ordering).ToList<Galnoria_ImagesTM>();
+            List<Galnoria_ImagesTM> pageImages = new List<Galnoria_ImagesTM>();
             // Page p takes indexes 9p to 9p+8; for example, page 2 covers 18 to 26. A short last
             // page simply stops at the end of the list.
             for (int i = IMG_PER_PAGE * mPageId; i < strPictures.Count() && i < IMG_PER_PAGE * mPageId + IMG_PER_PAGE; i++)

@@ -548,6 +548,8 @@ namespace CatalogueForms.Droid
 			
 			public const int navigation_search_result_elem_layout = 2130968769;
 			public const int NavigationListViewItem = 2130968770;
+			public const int ProductGalleryFragment = 2130968771;
+			public const int ProductsGalleryFragmentsLayout = 2130968772;
 		}
 
 		public class Menu

@@ -1543,6 +1543,12 @@ namespace CatalogueForms.Droid {
 			public const int ItemImage = 2131559162;
 			public const int ItemArticle = 2131559163;
 			public const int menu_search = 2131559164;
+			public const int imageView4 = 2131559165;
+			public const int imageView5 = 2131559166;
+			public const int imageView6 = 2131559167;
+			public const int imageView7 = 2131559168;
+			public const int imageView9 = 2131559169;
+			public const int productsGalleryFragmentPlaceholder = 2131559170;
 		}
 		
 		public class Integer

@@ -24,6 +24,51 @@ namespace Android.Support.V4.App
         internal FragmentManager(Android.App.Activity activity) : base(activity)
         {
         }
+
+        public FragmentTransaction BeginTransaction()
+        {
+            return new FragmentTransaction(Activity);
+        }
+    }
+
+    /// <summary>Fragments put into a container of the activity's layout, in the container's place
+    /// of the fragment that was there; done on the main thread after Commit, as on Android.</summary>
+    public class FragmentTransaction : Java.Lang.Object
+    {
+        readonly Android.App.Activity activity;
+        readonly List<Action> steps = new List<Action>();
+
+        internal FragmentTransaction(Android.App.Activity activity)
+        {
+            this.activity = activity;
+        }
+
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
+        {
+            steps.Add(() =>
+            {
+                var container = activity.FindViewById<ViewGroup>(containerViewId);
+                if (activity.Fragments.TryGetValue("#" + containerViewId, out var old) && old.View != null)
+                {
+                    container.RemoveView(old.View);
+                }
+                activity.Fragments["#" + containerViewId] = fragment;
+                fragment.Activity = activity;
+                fragment.OnCreate(fragment.Arguments);
+                fragment.View = fragment.OnCreateView(activity.LayoutInflater, container, null);
+                if (fragment.View != null)
+                {
+                    container.AddView(fragment.View);
+                }
+            });
+            return this;
+        }
+
+        public int Commit()
+        {
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => steps.ForEach(step => step()));
+            return 0;
+        }
     }
 
     public class Fragment : Android.App.Fragment
@@ -80,7 +125,15 @@ namespace Android.Support.V4.View
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
+        public const int PositionNone = -2;
+
         public abstract int Count { get; }
+
+        /// <summary>Where a page's object now stands; PositionNone: it is gone and is made afresh.</summary>
+        public virtual int GetItemPosition(Java.Lang.Object @object)
+        {
+            return -1;
+        }
 
         public abstract Java.Lang.Object InstantiateItem(ViewGroup container, int position);
 

@@ -199,6 +199,16 @@ namespace Android.Widget
 
         public Drawable Drawable { get; private set; }
 
+        /// <summary>How the picture fills the view: nothing is drawn here, so nothing follows from it.</summary>
+        public void SetScaleType(ScaleType scaleType)
+        {
+        }
+
+        public sealed class ScaleType : Java.Lang.Object
+        {
+            public static readonly ScaleType CenterCrop = new ScaleType();
+        }
+
         public void SetImageBitmap(Graphics.Bitmap bm)
         {
             SetImageDrawable(new BitmapDrawable(bm));
