@@ -88,16 +88,11 @@ namespace Android.Graphics
 
         public int Height { get; }
 
-        public bool IsRecycled { get; private set; }
+        public bool IsRecycled { get; }
 
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
         {
             return new Bitmap(src.Source, dstWidth, dstHeight);
-        }
-
-        public void Recycle()
-        {
-            IsRecycled = true;
         }
 
         public override string ToString()

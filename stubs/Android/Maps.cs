@@ -121,8 +121,6 @@ namespace Android.Gms.Maps
 
         internal List<Polygon> Polygons { get; } = new List<Polygon>();
 
-        internal List<GroundOverlayOptions> Overlays { get; } = new List<GroundOverlayOptions>();
-
         public event EventHandler<MarkerClickEventArgs> MarkerClick;
 
         public event EventHandler<PolygonClickEventArgs> PolygonClick;
@@ -138,7 +136,6 @@ namespace Android.Gms.Maps
 
         public GroundOverlay AddGroundOverlay(GroundOverlayOptions options)
         {
-            Overlays.Add(options);
             return new GroundOverlay();
         }
 
@@ -200,7 +197,6 @@ namespace Android.Gms.Maps
         {
             Markers.Clear();
             Polygons.Clear();
-            Overlays.Clear();
         }
 
         public Marker AddMarker(MarkerOptions options)

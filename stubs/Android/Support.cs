@@ -43,7 +43,7 @@ namespace Android.Support.V4.App
             this.activity = activity;
         }
 
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
+        public void Replace(int containerViewId, Fragment fragment)
         {
             steps.Add(() =>
             {
@@ -61,13 +61,11 @@ namespace Android.Support.V4.App
                     container.AddView(fragment.View);
                 }
             });
-            return this;
         }
 
-        public int Commit()
+        public void Commit()
         {
             new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => steps.ForEach(step => step()));
-            return 0;
         }
     }
 
@@ -266,11 +264,9 @@ namespace Android.Support.V4.Widget
             public float SlideOffset { get; }
         }
 
-        public int DrawerLockMode { get; private set; }
-
+        /// <summary>A lock keeps the user's swipe off the drawer; the device has no swipe.</summary>
         public void SetDrawerLockMode(int lockMode)
         {
-            DrawerLockMode = lockMode;
         }
 
         public bool IsDrawerOpen(Android.Views.View drawerView)

@@ -65,12 +65,6 @@ namespace Android.Widget
             watchers.Add(watcher);
         }
 
-        /// <summary>The keyboard's action key (Done, Search) pressed in this field.</summary>
-        internal void PerformEditorAction(ImeAction action)
-        {
-            EditorAction?.Invoke(this, new EditorActionEventArgs(action));
-        }
-
         public class EditorActionEventArgs : EventArgs
         {
             public EditorActionEventArgs(ImeAction actionId, KeyEvent e = null)

@@ -66,12 +66,10 @@ app.MapPost("/server/{method}.php", async (HttpContext c, string method) =>
 });
 
 // VK's API, for the profile of a user who signed in with VK.
-app.MapPost("/method/{method}", async (HttpContext c, string method) =>
+app.MapPost("/method/users.get", async (HttpContext c) =>
 {
     if (c.Request.Host.Host.ToLowerInvariant() != Hosts.Vk) return Results.NotFound();
-    using var ms = new MemoryStream();
-    await c.Request.Body.CopyToAsync(ms);
-    return VkApi.Handle(method, ms.ToArray());
+    return VkApi.UsersGet(await c.Request.ReadFormAsync());
 });
 
 app.Run();

@@ -1,5 +1,4 @@
 // Stand-in for VK's API (a sign-in service, not rebuilt): the users.get call VkService.GetProfile makes after a VK sign-in, answered from the accounts in data/vk-users.json.
-using Microsoft.AspNetCore.WebUtilities;
 using Newtonsoft.Json.Linq;
 
 namespace CatalogueServer
@@ -13,11 +12,9 @@ namespace CatalogueServer
         /// <summary>users.get: the accounts named by user_ids (comma-separated), in VK's
         /// {"response":[...]} shape; VK's {"error":{...}} shape without a token or version, or for an
         /// id it doesn't hold.</summary>
-        public static IResult Handle(string method, byte[] body)
+        public static IResult UsersGet(IFormCollection form)
         {
-            var form = QueryHelpers.ParseQuery(System.Text.Encoding.UTF8.GetString(body));
-            string Param(string key) => form.TryGetValue(key, out var v) ? v.ToString() : "";
-            if (method != "users.get") return Error(3, "Unknown method passed");
+            string Param(string key) => form[key].ToString();
             if (Param("access_token") == "") return Error(5, "User authorization failed: no access_token passed.");
             if (Param("v") == "") return Error(8, "Invalid request: v (version) is required");
             var ids = Param("user_ids").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
