@@ -86,6 +86,7 @@ namespace CatalogueForms
                 }
 
                 postStream.Write(byteArray, 0, byteArray.Length);
+                postStream.Close();
 
                 // The callback runs even when ReadResult fails. In that case it receives
                 // default(T) while the error or retry path also runs.
