@@ -39,6 +39,8 @@ namespace CatalogueForms.ViewModel
                 RelatedItems = new ObservableCollection<Galnoria_ItemsTM>();
                 return;
             }
+
+            RelatedItems = new ObservableCollection<Galnoria_ItemsTM>();
         }
 
         public delegate void OnAdShowDelegate(string value);
