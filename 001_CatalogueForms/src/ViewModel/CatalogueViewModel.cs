@@ -145,7 +145,8 @@ namespace CatalogueForms.ViewModel
                 CurrentCategory = category;
                 CurrentViewItems = new List<IViewItem>();
                 PreviousNavigationList = new ObservableCollection<IViewItem>();
-                PreviousNavigationList = FilteredViewItems;
+                PreviousNavigationList = new ObservableCollection<IViewItem>(FilteredViewItems);
+                CurrentNavigationList.Clear();
                 // The dictionary is refilled before the lookup, so the related items match the
                 // current model data.
                 Model.Instance.FillItemsCategoriesDictionary();
