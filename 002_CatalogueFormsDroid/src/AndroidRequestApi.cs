@@ -186,12 +186,12 @@ namespace CatalogueForms.Droid
                             Log.Debug(TAG, "Deserialize " + state.Url);
                             // An unreadable reply reaches callback as null/default rather than
                             // errorCallback.
-                            var T = _dataPackager.Deserialize<T>(response.GetResponseStream());
+                            var result = _dataPackager.Deserialize<T>(response.GetResponseStream());
                             Log.Debug(TAG, "callback " + state.Url);
                             // An exception thrown inside callback is caught below and also
                             // reported to errorCallback, so both callbacks may fire for one
                             // request.
-                            callback(T);
+                            callback(result);
                         }
                         else
                         {
@@ -246,9 +246,9 @@ namespace CatalogueForms.Droid
                         if (response != null)
                         {
                             Log.Debug(TAG, "Deserialize " + state.Url);
-                            var T = _dataPackager.Deserialize<T>(response.GetResponseStream());
+                            var result = _dataPackager.Deserialize<T>(response.GetResponseStream());
                             Log.Debug(TAG, "callback " + state.Url);
-                            callback(T);
+                            callback(result);
                         }
                         else
                         {
@@ -319,9 +319,9 @@ namespace CatalogueForms.Droid
                             // Uses the variant that turns an error:{...} reply into an
                             // InvalidOperationException, which reaches errorCallback. Unlike
                             // Request, a non-JSON string reply is not returned as raw text.
-                            var T = _dataPackager.DeserializeWithTrim<T>(response.GetResponseStream());
+                            var result = _dataPackager.DeserializeWithTrim<T>(response.GetResponseStream());
                             Log.Debug(TAG, "callback " + state.Url);
-                            callback(T);
+                            callback(result);
                         }
                         else
                         {
