@@ -244,6 +244,7 @@ namespace CatalogueForms.Droid
         public void OnLocationChanged(Location location)
         {
             mCurrentLocation = location;
+            HideWaitDialog();
             using (LocationManager _locationManager = ContextHolder.GetCatalogActivityContext().GetSystemService("location") as LocationManager)
             {
                 string _locationText = new global::SendSmsUtil().GetLocationText(location);
