@@ -29,6 +29,7 @@ namespace CatalogueForms.Droid
 
         protected override void OnSizeChanged(int w, int h, int oldw, int oldh)
         {
+            base.OnSizeChanged(w, h, oldw, oldh);
             // The flag is cleared only when a handler exists, so a size change before subscription
             // does not use up the single call.
             if (firstTime)
