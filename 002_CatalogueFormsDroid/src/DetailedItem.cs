@@ -275,7 +275,7 @@ namespace CatalogueForms.Droid
 
             // Description goes through Html.FromHtml, so tags in it are rendered rather than shown
             // literally.
-            var htmlText = VM.CurrentItem.Description;
+            var htmlText = VM.CurrentItem.Description ?? string.Empty;
             HtmlView.TextFormatted = Html.FromHtml(htmlText);
 
             HeaderView.Text = VM.CurrentItem.Name;
