@@ -17,7 +17,7 @@ namespace CatalogueForms.Droid
         }
 
 
-    public class EnableGPSCommand : CancelCommand
+    public class EnableGPSCommand : CancelCommand, CatalogueForms.Droid.Interfaces.ICommand
     {
         public EnableGPSCommand(Android.App.Activity activity)
             : base(activity)
