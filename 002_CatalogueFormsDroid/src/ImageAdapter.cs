@@ -4,6 +4,7 @@ using Android.Views;
 using Android.Widget;
 using DTO.Models;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace CatalogueForms.Droid
 {
@@ -13,6 +14,7 @@ namespace CatalogueForms.Droid
 	    IList<string> images;
 		Bitmap emptyImage;
         IList<Bitmap> bitmapImages;
+        readonly HashSet<int> loading = new HashSet<int>();
 
 	    public ImageAdapter(Context _context, IList<string> _images, Bitmap _emptyImage)
 		{
@@ -33,16 +35,36 @@ namespace CatalogueForms.Droid
 		{
 			ImageView imageView = new ImageView(context);
 
-		    // Loads on the calling thread, usually the UI thread. A failed download caches the
-		    // empty image, so that URL is never tried again.
+		    // Loads in the background and shows the empty image until the download completes;
+		    // a failed download is tried again on the next display.
 		    if (bitmapImages[position] == null)
-		        bitmapImages[position] = ImageUtils.GetImageBitmapFromUrl(images[position]) ?? emptyImage;
+		        LoadBitmapAsync(position);
 
-            imageView.SetImageBitmap(bitmapImages[position]);
+            imageView.SetImageBitmap(bitmapImages[position] ?? emptyImage);
 			// Fixed 300 by 300 pixels whatever the density; a new view is built on every call and
 			// convertView is ignored.
 			imageView.LayoutParameters = new Gallery.LayoutParams(300, 300);
 			return imageView;
+		}
+
+		private async void LoadBitmapAsync(int position)
+		{
+			if (!loading.Add(position))
+				return;
+			var url = images[position];
+			Bitmap bitmap;
+			try
+			{
+				bitmap = await Task.Run(() => ImageUtils.GetImageBitmapFromUrl(url));
+			}
+			finally
+			{
+				loading.Remove(position);
+			}
+			if (bitmap == null)
+				return;
+			bitmapImages[position] = bitmap;
+			NotifyDataSetChanged();
 		}
 	}
 }
