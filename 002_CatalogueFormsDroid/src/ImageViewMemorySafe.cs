@@ -70,7 +70,7 @@ namespace CatalogueForms.Droid
 				var bitmap = dd.Bitmap;
 				if (bitmap != null && !bitmap.IsRecycled)
 				{
-					var newDrawable = (BitmapDrawable)drawable;
+					var newDrawable = drawable as BitmapDrawable;
 				}
 			}
 			base.SetImageDrawable (drawable);
