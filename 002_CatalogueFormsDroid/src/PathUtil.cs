@@ -79,8 +79,8 @@ namespace CatalogueForms.Droid
             {
                 // The content is copied into a new uniquely named file in the cache folder so
                 // callers get a real file path even when the uri has none.
-                Stream s = activity.ContentResolver.OpenInputStream(uri);
                 var newFile = new Java.IO.File(PathUtil.GetCacheDir(activity), string.Format("tempfile_{0}.jpg", Guid.NewGuid())).AbsolutePath;
+                using (Stream s = activity.ContentResolver.OpenInputStream(uri))
                 using (MemoryStream ms = new MemoryStream())
                 {
                     s.CopyTo(ms);
