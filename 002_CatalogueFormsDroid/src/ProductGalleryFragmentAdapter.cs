@@ -13,12 +13,12 @@ namespace CatalogueForms.Droid
         }
 
         /// <summary>
-        /// Returning PositionNone makes the pager treat every page as changed on each notify, so
-        /// the single fragment is rebuilt rather than reused from state.
+        /// Returning PositionUnchanged makes the pager keep the single page on each notify, so
+        /// the same fragment instance is never removed and re-added.
         /// </summary>
         public override int GetItemPosition(Object @object)
         {
-            return PositionNone;
+            return PositionUnchanged;
         }
 
         /// <summary>

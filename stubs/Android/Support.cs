@@ -123,14 +123,14 @@ namespace Android.Support.V4.View
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        public const int PositionNone = -2;
+        public const int PositionUnchanged = -1;
 
         public abstract int Count { get; }
 
-        /// <summary>Where a page's object now stands; PositionNone: it is gone and is made afresh.</summary>
+        /// <summary>Where a page's object now stands; PositionUnchanged: where it was.</summary>
         public virtual int GetItemPosition(Java.Lang.Object @object)
         {
-            return -1;
+            return PositionUnchanged;
         }
 
         public abstract Java.Lang.Object InstantiateItem(ViewGroup container, int position);
