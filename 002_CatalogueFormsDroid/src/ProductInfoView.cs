@@ -534,7 +534,7 @@ namespace CatalogueForms.Droid
         {
             // Rewrites the relative image path in the description to point at the app's bundled
             // assets, because the page is loaded with a null base URL.
-            string desc = VM.CurrentItem.Description.Replace("<img src=\"images/textButton112.png\"", "<img src=\"file:///android_asset/images/textButton112.png\"");
+            string desc = (VM.CurrentItem.Description ?? string.Empty).Replace("<img src=\"images/textButton112.png\"", "<img src=\"file:///android_asset/images/textButton112.png\"");
 
 
             // {0} is the info text size in pixels. Literal CSS braces are doubled ({{ }}) so
@@ -1271,11 +1271,11 @@ namespace CatalogueForms.Droid
                                                            .Select(t => t.Name).ToArray());
                     RelatedItemsList.Adapter = adapter;
                     RelatedItemsList.DividerHeight = 0;
-                    // The position indexes the unfiltered RelatedItems, but the adapter skips null
-                    // entries. If any null comes first, the positions shift.
+                    // The position indexes the non-null RelatedItems, matching the entries the
+                    // adapter shows.
                     RelatedItemsList.ItemClick += (sender, e) =>
                                                       {
-                                                          Model.Instance.CurrentItem = VM.RelatedItems[e.Position];
+                                                          Model.Instance.CurrentItem = VM.RelatedItems.Where(t => t != null).ElementAt(e.Position);
                                                           StartActivity(typeof(ProductInfoView));
                                                       };
                 }
