@@ -958,7 +958,7 @@ namespace CatalogueForms.Droid
         {
             HighlightDistrict(district);
             var region = _mapRegions.FirstOrDefault(r => r.obtalixCode == district.parentObtalixCode);
-            var centralCheck = _obtalixPhenInfo.Count == 0 && (region.code == "5" || region.code == "7");
+            var centralCheck = _obtalixPhenInfo != null && _obtalixPhenInfo.Count == 0 && (region.code == "5" || region.code == "7");
             var title = centralCheck ? _mapRegions.FirstOrDefault(t => t.code == "57").name : region.name;
             var backLink = @"<div><a onclick=""set_rep('info_block')"" class=""rep_link_s"">Вся республика &gt;&gt; </a></div>";
             if (district.parentObtalixCode != "7")
