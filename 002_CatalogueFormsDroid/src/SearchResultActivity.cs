@@ -191,9 +191,11 @@ namespace CatalogueForms.Droid
         protected override void OnNewIntent(Intent intent)
         {
             base.OnNewIntent(intent);
-            // Only the stored query changes here; the text box and results are not refreshed until
-            // something else calls UpdateResults or UpdateUI.
+            // A new query is written into the text box, so the next UpdateResults searches for it;
+            // without one the box keeps the last search.
             _searchQuery = intent.GetStringExtra("query");
+            if (_searchQuery != null)
+                SearchView.Text = _searchQuery;
 
 
         }
@@ -260,6 +262,7 @@ namespace CatalogueForms.Droid
             bool b = await searchTask();
             if (b)
             {
+                FindViewById<TextView>(Resource.Id.notFoundResultsTextView).Visibility = ViewStates.Gone;
                 ItemsListResult.FastScrollEnabled = false;
 
                 // A new adapter is built on every refresh, so it reflects the current view model

@@ -33,6 +33,11 @@ namespace CatalogueForms.Tests
             var screen = device.Run("screen");
             Assert.Contains("notFoundResultsTextView TextView \"По вашему запросу ничего не найдено\"", screen);
             Assert.DoesNotContain("itemsExpListResult", screen);
+
+            device.Run("type etSearch пожар");
+            screen = device.Run("screen");
+            Assert.Contains("itemsExpListResult", screen);
+            Assert.DoesNotContain("notFoundResultsTextView", screen);
             device.Quit();
         }
 
