@@ -55,9 +55,9 @@ public class SendSmsUtil
                         longitudeValue = longitudeValue.Substring(0, 9);
                     }
                 }
-                // String.Format takes {0}-style placeholders, so the %s and %d markers and the 19
-                // are passed through as literal text.
-                googlePath = String.Format("%s: https://www.google.com/maps/@%s,%s,%dz", latitudeValue, longitudeValue, 19);
+                // String.Format takes {0}-style placeholders for latitude, longitude and the 19
+                // zoom level.
+                googlePath = String.Format("https://www.google.com/maps/@{0},{1},{2}z", latitudeValue, longitudeValue, 19);
                 SmsManager smsManager = SmsManager.Default;
                 // Accuracy is in metres and is appended after the link.
                 googlePath = String.Concat(googlePath, " Точность: ", location.Accuracy, "метров");
