@@ -24,6 +24,16 @@ namespace CatalogueForms.Tests
         }
 
         [Fact]
+        public void AGcmPushShowsItsItemsNotificationAndOneForAnItemNotInTheCatalogueShowsNone()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+            var unknown = device.Run("broadcast com.google.android.c2dm.intent.RECEIVE message={\"ItemId\":999}");
+            Assert.DoesNotContain("notification:", unknown + device.Run("wait"));
+            Assert.Contains("notification: Каталог: Огнетушитель", device.Run("broadcast com.google.android.c2dm.intent.RECEIVE message={\"ItemId\":202}") + device.Run("wait"));
+            device.Quit();
+        }
+
+        [Fact]
         public void AMessagePushInTheQuietHoursIsSilentAndItsTapOpensTheChannel()
         {
             var device = App.StartAccepted(App.NewDataFolder());

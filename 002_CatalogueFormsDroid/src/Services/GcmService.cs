@@ -102,8 +102,10 @@ namespace CatalogueForms.Droid.Services
                     Model.Instance.Update(null,false,result=>{
                         CreateNotification(notificationParam.ItemId);
                         // FirstOrDefault returns null when the refreshed catalogue has no item
-                        // with this id, and the property set then throws.
-                        Model.Instance.Items.FirstOrDefault(x=>x.Id==notificationParam.ItemId).IsViewed=false;
+                        // with this id, and the property set is then skipped.
+                        var viewedItem = Model.Instance.Items.FirstOrDefault(x=>x.Id==notificationParam.ItemId);
+                        if (viewedItem != null)
+                            viewedItem.IsViewed=false;
                     });
                 }
             
@@ -115,6 +117,9 @@ namespace CatalogueForms.Droid.Services
             if (itemId != null)
             {
                 var item = Model.Instance.GetItem((int)itemId);
+                // An item the catalogue doesn't hold gets no notification.
+                if (item == null)
+                    return;
                 var intent = new Intent (this, typeof (CatalogActivity));
 				intent.PutExtra ("ItemId", itemId.Value.ToString());
 				// The item id is used both as the request code and as the notification id. Each
