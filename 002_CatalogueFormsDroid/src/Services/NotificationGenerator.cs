@@ -277,7 +277,7 @@ namespace CatalogueForms.Droid.Services
             actualIntent.PutExtra("CategoryId", 118.ToString());
             actualIntent.PutExtra("MapId", mapId.ToString());
 
-            var pendingIntent = PendingIntent.GetActivity(_context, mapId, actualIntent, PendingIntentFlags.OneShot);
+            var pendingIntent = PendingIntent.GetActivity(_context, -mapId, actualIntent, PendingIntentFlags.OneShot);
 
             Notification notification = null;
 
