@@ -23,14 +23,15 @@ namespace CatalogueForms.Droid
 
         protected override bool OnStateChange(int[] states)
         {
-            // Each state overwrites the filter, so the last entry in the array decides the tint.
-            // When pressed is not the last state, the drawable ends on colorFrom.
+            // Each state overwrites the filter until the pressed state is found, which ends the loop.
+            // When pressed appears anywhere in the array, the drawable ends on colorTo.
             foreach (int stateId in states)
             {
                 if (stateId == Android.Resource.Attribute.StatePressed)
                 {
                     Mutate().ClearColorFilter();
                     Mutate().SetColorFilter(_colorTo, _mode);
+                    break;
                 }
                 else
                 {
