@@ -189,10 +189,9 @@ namespace CatalogueForms.Droid.Views.Fragments
                 }
             }
 
-            // Status 2 means all correct with no mistakes, 1 means any mistake, and 0 means
-            // nothing was ticked. A question with no correct field and nothing ticked stays 0,
-            // unanswered.
-            Model.Instance.CurrentItem.QuestionStatus = right > 0 && wrong == 0 ? 2 : (right == 0 && wrong == 0 ? 0 : 1);
+            // Status 2 means no mistakes and 1 means any mistake. A question with no correct field
+            // and nothing ticked counts as answered correctly.
+            Model.Instance.CurrentItem.QuestionStatus = wrong == 0 ? 2 : 1;
             Model.Instance.CurrentCategory.TestStatus = 1;
 
             mReply.Visibility = ViewStates.Gone;
