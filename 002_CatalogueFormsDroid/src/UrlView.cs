@@ -39,7 +39,11 @@ namespace CatalogueForms.Droid
 			// A click anywhere in the layout opens the current Text as a URI with ACTION_VIEW.
 			Click += (sender, e) => {
 				Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(Text));
-				Context.StartActivity(intent);
+				try {
+					Context.StartActivity(intent);
+				} catch (ActivityNotFoundException) {
+					// No activity can open this URI, so the click does nothing.
+				}
 			};
 
 			this.AddView (mTextView);
