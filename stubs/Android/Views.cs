@@ -329,7 +329,7 @@ namespace Android.Views
 
     public enum TextAlignment
     {
-        Center = 4,
+        ViewStart = 5,
     }
 
     public enum ScrollbarStyles

@@ -67,9 +67,9 @@ namespace CatalogueForms.Droid.Utils
 
 		public void SetCompoundDrawable(Drawable drawable)
 		{
-			// Centred text alignment keeps the text next to the icon, so the translation in OnDraw
+			// Start text alignment keeps the text next to the icon, so the translation in OnDraw
 			// centres the pair.
-			TextAlignment = Android.Views.TextAlignment.Center;
+			TextAlignment = Android.Views.TextAlignment.ViewStart;
 			SetCompoundDrawablesWithIntrinsicBounds(drawable, null, null, null);
 		}
 	}
