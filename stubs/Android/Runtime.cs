@@ -91,12 +91,6 @@ namespace Android.Util
             return 0;
         }
 
-        public static int Warn(string tag, string msg, string detail)
-        {
-            Host.Current?.Record("log", "W/" + tag + ": " + msg + " " + detail);
-            return 0;
-        }
-
         public static int Warn(string tag, string msg, Exception tr = null)
         {
             Host.Current?.Record("log", "W/" + tag + ": " + msg + (tr != null ? " " + tr.GetType().Name + ": " + tr.Message : ""));

@@ -53,7 +53,7 @@ namespace CatalogueForms.Droid.Utils
 
 		public static void Error(string tag, string message, Java.Lang.Exception exception)
 		{
-			Log.Error(tag, message, exception.ToString());
+			Log.Error(tag, message, exception);
 			var stackTrace = exception.StackTrace;
 			message = message + "\n" + exception.GetType().FullName + ": " + exception.Message + "\n";
 			lf("E", tag, message + stackTrace);
@@ -123,7 +123,7 @@ namespace CatalogueForms.Droid.Utils
 
 		public static void Warn(string tag, string message, Java.Lang.Exception exception)
 		{
-			Log.Warn(tag, message, exception.ToString());
+			Log.Warn(tag, message, exception);
 			var stackTrace = exception.StackTrace;
 			message = message + "\n" + exception.GetType().FullName + ": " + exception.Message + "\n";
 			lf("W", tag, message + stackTrace);
