@@ -16,11 +16,12 @@ namespace CatalogueForms.Droid
     {
         public VerticalViewPager(Context c) : base(c)
         {
+            init();
         }
 
         /// <summary>
-        /// Sets vertical paging and turns off the overscroll glow; the shown constructor does not
-        /// call it.
+        /// Sets vertical paging and turns off the overscroll glow; the shown constructor
+        /// calls it.
         /// </summary>
         void init()
         {
@@ -70,11 +71,12 @@ namespace CatalogueForms.Droid
 
         public void Dispose()
         {
+            base.Dispose();
         }
 
         public IntPtr Handle
         {
-            get { return IntPtr.Zero; }
+            get { return base.Handle; }
         }
     }
 }
