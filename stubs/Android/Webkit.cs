@@ -120,11 +120,6 @@ namespace Android.Webkit
             new Handler(Looper.MainLooper).Post(() => client?.OnPageFinished(this, Url));
         }
 
-        public void LoadData(string data, string mimeType, string encoding)
-        {
-            LoadDataWithBaseURL(null, data, mimeType, encoding, null);
-        }
-
         /// <summary>A javascript: URL would run in the page, which is not run here.</summary>
         public void LoadUrl(string url)
         {

@@ -268,7 +268,10 @@ namespace CatalogueForms.Droid.Views
 
             // Any category whose ParentId is not 38 is sent straight back.
             if (VM.CurrentCategory.ParentId != 38)
+            {
                 OnBackPressed();
+                return;
+            }
 
             if (VM.FilteredViewItems.Count == 0 || VM.FilteredViewItems == null)
             {
@@ -648,7 +651,7 @@ namespace CatalogueForms.Droid.Views
 
             mWebView.SetWebViewClient(webClient);
 
-            mWebView.LoadData(head + str + postfix, "text/html; charset=utf-8", encoding);
+            mWebView.LoadDataWithBaseURL(null, head + str + postfix, mime, encoding, null);
         }
 
         private void SetQuestionList()
