@@ -225,7 +225,7 @@ namespace CatalogueForms.Droid.Views
                         {
                             var emergency = MessagesModel.Instance.GetEmergencyForText(_messageText.Text, _currentEmergency.Id);
                             var index = Emergencies.FindIndex(x => x.Id == emergency.Id);
-                            if (index != -1)
+                            if (index != -1 && index != StateSpinner.SelectedItemPosition)
                             {
                                 _emergencySelectedAutomatically = true;
                                 StateSpinner.SetSelection(index);
