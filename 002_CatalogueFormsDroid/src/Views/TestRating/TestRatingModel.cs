@@ -129,8 +129,11 @@ namespace CatalogueForms.Droid.Views.TestRating
 
 		public void SaveState(Bundle bundle)
 		{
-            // Throws if RestoreState never ran, since currentTestResult is then null.
-            bundle.PutInt(TESTID, currentTestResult.TestId);
+            // The test id is stored only when RestoreState has run, since currentTestResult is otherwise null.
+            if(currentTestResult != null)
+            {
+                bundle.PutInt(TESTID, currentTestResult.TestId);
+            }
 			if(ratings!=null)
 			{
 				bundle.PutString(TOP10_RATING,JsonConvert.SerializeObject(ratings));

@@ -67,8 +67,9 @@ namespace CatalogueForms.Droid.Views.TestRating
 
 		public void RestoreState(Bundle bundle)
 		{
-			// Null on a fresh start with no test id; the model then stays empty.
-			if(bundle == null)
+			// Null on a fresh start with no test id, and without the id when saved from such a
+			// start; the model then stays empty.
+			if(bundle == null || !bundle.ContainsKey(TestRatingModel.TESTID))
 				return;
 			
 			mModel.RestoreState(bundle);
