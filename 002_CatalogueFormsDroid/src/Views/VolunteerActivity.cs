@@ -377,9 +377,9 @@ namespace CatalogueForms.Droid.Views
 				return;
 			}
 			
-			// Each fix makes this activity the map's location source. The map listener is set only
-			// after Activate, so a fix arriving before then is logged but not shown.
-			Map.SetLocationSource(this);
+			// Each fix makes this activity the map's location source once the map is ready. The map
+			// listener is set only after Activate, so a fix arriving before then is logged but not shown.
+			Map?.SetLocationSource(this);
 
 			if (_mapLocationListener != null)
 			{
@@ -525,6 +525,11 @@ namespace CatalogueForms.Droid.Views
 							SendBtn.Enabled = true;
 							
 							HideWaitDialog();
+							
+							if (IsFinishing)
+							{
+								return;
+							}
 							
 							ShowFinishDialog(itemId == -1);
 						}
@@ -747,7 +752,7 @@ namespace CatalogueForms.Droid.Views
 
 		/// <summary>
 		/// The map becomes available only here, after GetMapAsync. Map is null until then, so
-		/// location or tap handling that arrives earlier would fail.
+		/// a location fix that arrives earlier does not reach the map.
 		/// </summary>
 		public void OnMapReady (GoogleMap googleMap)
 		{
