@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DTO.Models;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace CatalogueForms.Tests
@@ -40,6 +41,16 @@ namespace CatalogueForms.Tests
             Assert.Equal(1, messages.GetEmergencyForText("Во дворе много дыма", 0).Id);
             Assert.Equal(2, messages.GetEmergencyForText("Дым, и вода в подвале", 2).Id);
             Assert.Equal(0, messages.GetEmergencyForText("Всё спокойно", 1).Id);
+        }
+
+        [Fact]
+        public void MessageDatesAreReadInTheServersFormatAsIsoDatesAndWithAColonBeforeTheFraction()
+        {
+            foreach (var date in new[] { "2026-01-02 03:04:05", "2026-01-02T03:04:05", "2026-01-02T03:04:05:000" })
+            {
+                var message = JsonConvert.DeserializeObject<Message>("{\"msg_sent_date\":\"" + date + "\"}");
+                Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), message.SentDate);
+            }
         }
     }
 }

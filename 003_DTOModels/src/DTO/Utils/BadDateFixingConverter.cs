@@ -15,6 +15,9 @@ namespace DTO.Utils
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
+            if (reader.Value is DateTime)
+                return (DateTime)reader.Value;
+
             // The token must be a string or null; any other token type makes this cast throw.
             string val = (string)reader.Value;
             DateTime result;
