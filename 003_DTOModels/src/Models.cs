@@ -215,7 +215,10 @@ namespace DTO.Models
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return (Latitude.GetHashCode() * 397 ^ Longitude.GetHashCode()) * 397 ^ TimeStamp.GetHashCode();
+            }
         }
     }
 
