@@ -133,7 +133,7 @@ namespace CatalogueForms.Droid
 
                     // Description HTML is reduced to plain text before splitting, so markup and
                     // styling are dropped.
-                    pageSplitter.Append(Html.FromHtml(VM.CurrentItem.Description).ToString(), textPaint);
+                    pageSplitter.Append(Html.FromHtml(VM.CurrentItem.Description ?? string.Empty).ToString(), textPaint);
                     Model.Instance.BookContent.Add(VM.CurrentItem.Id, pageSplitter.GetPages().Select(t => t.ToString()).ToList());
                 }
                 var pageTexts = Model.Instance.BookContent[VM.CurrentItem.Id].Select(t => new SpannableStringBuilder(t)).ToList();

@@ -472,7 +472,7 @@ namespace CatalogueForms.Droid
         private void SetHtmlView()
         {
 
-            string s = VM.CurrentItem.Description;
+            string s = VM.CurrentItem.Description ?? string.Empty;
             // The page loads with a null base URL, so this one bundled image needs an absolute
             // asset path to resolve.
             s = s.Replace("<img src=\"images/textButton112.png\"", "<img src=\"file:///android_asset/images/textButton112.png\"");

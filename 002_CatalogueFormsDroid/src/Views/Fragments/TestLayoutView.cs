@@ -100,7 +100,7 @@ namespace CatalogueForms.Droid.Views.Fragments
             // supplies its description, fields and images.
             TESTVM.CurrentItem = (Galnoria_ItemsTM)TESTVM.FilteredViewItems[Arguments.GetInt("ItemPos", 0)];
             var view = inflater.Inflate(Resource.Layout.question, null, false);
-            view.FindViewById<TextView>(Resource.Id.text).Text = Html.FromHtml(VM.CurrentItem.Description).ToString();
+            view.FindViewById<TextView>(Resource.Id.text).Text = Html.FromHtml(VM.CurrentItem.Description ?? string.Empty).ToString();
             ImageGallery = view.FindViewById<ViewPager>(Resource.Id.view_pager);
             Indicator = view.FindViewById<DK.Ostebaronen.Droid.ViewPagerIndicator.CirclePageIndicator>(Resource.Id.circle_indicator);
 
