@@ -37,6 +37,23 @@ namespace CatalogueForms.Tests
         }
 
         [Fact]
+        public void TheSendSmsLinkWaitsForTheDevicesPlaceThenOpensTheMessagingAppWithItsMapLink()
+        {
+            var device = App.StartAccepted(App.NewDataFolder());
+            device.Run("item item_list 0");
+            device.Run("item item_list 0");
+
+            device.Run("tap htmlView sendsms:112");
+            Assert.Contains("dialog ProgressDialog: Определение месторасположения", device.Run("screen"));
+
+            var sent = device.Run("geo 53.9045 27.5615");
+            Assert.Contains("type=vnd.android-dir/mms-sms", sent);
+            Assert.Contains("sms_body=https://www.google.com/maps/@53.9045,27.5615,19z", sent);
+            Assert.DoesNotContain("dialog", device.Run("screen"));
+            device.Quit();
+        }
+
+        [Fact]
         public void AnItemWithASoundPlaysItsClipAndTheButtonPausesAndPlaysIt()
         {
             var device = App.StartAccepted(App.NewDataFolder());
