@@ -179,8 +179,8 @@ namespace CatalogueForms.Droid.Adapters
                 BitmapFactory.Options o = new BitmapFactory.Options();
                 // This first pass reads only the dimensions, without decoding pixels.
                 o.InJustDecodeBounds = true;
-                var stream = _activity.ContentResolver.OpenInputStream(selectedImage);
-                BitmapFactory.DecodeStream(stream, null, o);
+                using (var stream = _activity.ContentResolver.OpenInputStream(selectedImage))
+                    BitmapFactory.DecodeStream(stream, null, o);
 
                 //The new size we want to scale to
                 const int REQUIRED_SIZE = 50;
@@ -206,8 +206,8 @@ namespace CatalogueForms.Droid.Adapters
                 o2.InSampleSize = scale;
 
                 // A fresh stream is opened because the bounds pass already consumed the first one.
-                var bitmap = BitmapFactory.DecodeStream(_activity.ContentResolver.OpenInputStream(selectedImage), null, o2);
-                return bitmap;
+                using (var stream = _activity.ContentResolver.OpenInputStream(selectedImage))
+                    return BitmapFactory.DecodeStream(stream, null, o2);
             }
             catch (Exception e)
             {
