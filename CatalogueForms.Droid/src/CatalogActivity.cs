@@ -563,7 +563,7 @@ namespace CatalogueForms.Droid
             // Favourite rows get no unviewed marker.
             LinearLayout infoMarker = convertView.FindViewById<LinearLayout>(Resource.Id.itemInfoMarker);
             infoMarker.SetBackgroundColor(Color.Argb(255, 255, 0, 0));
-            infoMarker.Visibility = item.ItemType != 10 && !item.IsViewed ? ViewStates.Visible : ViewStates.Invisible;
+            infoMarker.Visibility = item.ItemType != SharedResources.ItemType.Favourites && !item.IsViewed ? ViewStates.Visible : ViewStates.Invisible;
 
             return convertView;
         }
@@ -591,7 +591,7 @@ namespace CatalogueForms.Droid
 
             LinearLayout infoMarker = convertView.FindViewById<LinearLayout>(Resource.Id.itemInfoMarker);
             TextView infoMarkerText = convertView.FindViewById<TextView>(Resource.Id.itemInfoMarkerText);
-            if (item.ItemType != 10 && Model.Instance.GetNumberUnviewedItemsForCategory(item.Id) > 0)
+            if (item.ItemType != SharedResources.ItemType.Favourites && Model.Instance.GetNumberUnviewedItemsForCategory(item.Id) > 0)
             {
                 infoMarkerText.Text = "New";
                 infoMarker.Visibility = ViewStates.Visible;

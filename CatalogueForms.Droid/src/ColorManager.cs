@@ -25,34 +25,34 @@ namespace CatalogueForms.Droid
         {
             switch (itemType)
             {
-                case 1:
+                case SharedResources.ItemType.ImageOnBackground:
                     // A negative state id means the state must be absent, so the first spec
                     // matches "not pressed" and takes the first colour. Specs are tried in order
                     // and the first match wins, so swapping the two entries swaps the colours.
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(8), (int)ColorFactory.GetColor(9) });
-                case 2:
+                case SharedResources.ItemType.ImageOnLeft:
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(8), (int)ColorFactory.GetColor(9) });
-                case 3:
+                case SharedResources.ItemType.Text:
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(6), (int)ColorFactory.GetColor(7) });
-                case 4:
+                case SharedResources.ItemType.TextHtml:
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(6), (int)ColorFactory.GetColor(7) });
-                case 5:
+                case SharedResources.ItemType.DetailedText:
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(6), (int)ColorFactory.GetColor(7) });
-                case 6:
+                case SharedResources.ItemType.ImagesColumn1:
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(8), (int)ColorFactory.GetColor(9) });
-                case 7:
+                case SharedResources.ItemType.ImagesColumn2:
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(8), (int)ColorFactory.GetColor(9) });
-                case 8:
+                case SharedResources.ItemType.ImagesColumn3:
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(6), (int)ColorFactory.GetColor(7) });
-                case 10:
+                case SharedResources.ItemType.Favourites:
                     return new ColorStateList(new[] { new[] { Android.Resource.Attribute.StatePressed * -1 }, new[] { Android.Resource.Attribute.StatePressed } },
                 new[] { (int)ColorFactory.GetColor(8), (int)ColorFactory.GetColor(9) });
                 default:
@@ -106,37 +106,37 @@ namespace CatalogueForms.Droid
 	        // colours use 8/9.
 	        switch (itemType)
 	        {
-	            case 1:
+	            case SharedResources.ItemType.ImageOnBackground:
 	                // SrcIn keeps the image's alpha and replaces its colour with the tint.
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(8),
-	                    (Color) ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
-	            case 2:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(8),
-	                    (Color) ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
-	            case 3:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
-	            case 4:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
-	            case 5:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
-	            case 6:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
-	            case 7:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
-	            case 8:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
-	            case 10:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(8),
-	                    (Color) ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(8),
+	                    ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
+	            case SharedResources.ItemType.ImageOnLeft:
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(8),
+	                    ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
+	            case SharedResources.ItemType.Text:
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	            case SharedResources.ItemType.TextHtml:
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	            case SharedResources.ItemType.DetailedText:
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	            case SharedResources.ItemType.ImagesColumn1:
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	            case SharedResources.ItemType.ImagesColumn2:
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	            case SharedResources.ItemType.ImagesColumn3:
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	            case SharedResources.ItemType.Favourites:
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(8),
+	                    ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
 	            default:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
 	        }
         }
 
@@ -147,26 +147,26 @@ namespace CatalogueForms.Droid
 	        switch (categoryType)
 	        {
 	            case 101:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(8),
-	                    (Color) ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(8),
+	                    ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
 	            case 102:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(8),
-	                    (Color) ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(8),
+	                    ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
 	            case 103:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
 	            case 104:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
 	            case 106:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(8),
-	                    (Color) ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(8),
+	                    ColorFactory.GetColor(9), PorterDuff.Mode.SrcIn);
 	            case 99:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
 	            default:
-	                return new StateDrawable(new[] {image}, (Color) ColorFactory.GetColor(6),
-	                    (Color) ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
+	                return new StateDrawable(new[] {image}, ColorFactory.GetColor(6),
+	                    ColorFactory.GetColor(7), PorterDuff.Mode.SrcIn);
 	        }
 	    }
 

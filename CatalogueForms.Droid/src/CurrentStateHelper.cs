@@ -66,30 +66,28 @@ namespace CatalogueForms.Droid
                 }
             }
 
-            FileHelper fh = new FileHelper();
-            fh.SaveCurrentDataAsync(csmData);
+            new FileHelper().SaveCurrentDataAsync(csmData);
         }
         public void LoadCurrentState()
         {
-            var d = new CurrentStateModel();
-            FileHelper fh = new FileHelper();
-            var data = fh.GetCurrentDataFromFile();
+            CurrentStateModel savedState;
+            var data = new FileHelper().GetCurrentDataFromFile();
             // With no saved file, the model's current values are left unchanged.
             if (data != null)
             {
                 using (MemoryStream ms = new MemoryStream(data))
                 {
-                    d = ProtoBuf.Serializer.Deserialize<CurrentStateModel>(ms);
+                    savedState = ProtoBuf.Serializer.Deserialize<CurrentStateModel>(ms);
                 }
 
                 // Nothing is changed if the saved data deserialises to null.
-                if (d == null)
+                if (savedState == null)
                 {
                     return;
                 }
 
-                Model.Instance.CurrentCategory = d.CurrentCategories;
-                Model.Instance.CurrentItem = d.CurrentItems;
+                Model.Instance.CurrentCategory = savedState.CurrentCategories;
+                Model.Instance.CurrentItem = savedState.CurrentItems;
             }
         }
     }

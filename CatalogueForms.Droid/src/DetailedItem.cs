@@ -275,8 +275,7 @@ namespace CatalogueForms.Droid
 
             // Description goes through Html.FromHtml, so tags in it are rendered rather than shown
             // literally.
-            var htmlText = VM.CurrentItem.Description ?? string.Empty;
-            HtmlView.TextFormatted = Html.FromHtml(htmlText);
+            HtmlView.TextFormatted = Html.FromHtml(VM.CurrentItem.Description ?? string.Empty);
 
             HeaderView.Text = VM.CurrentItem.Name;
 

@@ -396,9 +396,7 @@ namespace CatalogueForms.Droid
         /// </summary>
         void RadioGroupAction(object sender, RadioGroup.CheckedChangeEventArgs e)
         {
-            var id = e.CheckedId;
-
-            switch (id)
+            switch (e.CheckedId)
             {
                 case Resource.Id.emailButton:
                     PhoneEditText.Enabled = false;

@@ -249,8 +249,7 @@ namespace CatalogueForms.Droid
             // accounts.
             ButtonLogout.Click += delegate (object sender, EventArgs args)
             {
-                var service = new UserService();
-                service.Logout();
+                new UserService().Logout();
                 UpdateData();
             };
 
@@ -380,7 +379,7 @@ namespace CatalogueForms.Droid
         {
             // Adapter items are ItemWrap values; the cast throws if the adapter hands back any
             // other type.
-            ItemWrap wrap = (ItemWrap)((sender as ListView).Adapter as IAdapter).GetItem(e.Position);
+            ItemWrap wrap = (ItemWrap)(sender as ListView).Adapter.GetItem(e.Position);
             // The refresh entry reloads data instead of navigating.
             if (wrap.value.Id == AppSettings.RefreshId)
             {

@@ -239,8 +239,7 @@ namespace CatalogueForms.Droid
             // with Id 0 is chosen, and both are saved so a restored state matches this screen.
             Model.Instance.CurrentItem = null;
             Model.Instance.CurrentCategory = Model.Instance.Categories.FirstOrDefault((t) => t.Id == 0);
-            var helper = new CurrentStateHelper(ApplicationContext);
-            helper.SaveCurrentState(Model.Instance.CurrentCategory, Model.Instance.CurrentItem);
+            new CurrentStateHelper(ApplicationContext).SaveCurrentState(Model.Instance.CurrentCategory, Model.Instance.CurrentItem);
 
             _vm = new MessageInfoViewModel();
 

@@ -96,7 +96,7 @@ namespace CatalogueForms.Droid
                     // Per-day mode reads indexes 0..6, one window per day.
                     for (int i = 0; i <= 6; i++)
                     {
-                        var times = MakeTimeValueForDay(pushSettings.DaysStart[(int)i], pushSettings.DaysEnd[(int)i], i);
+                        var times = MakeTimeValueForDay(pushSettings.DaysStart[i], pushSettings.DaysEnd[i], i);
                         flatListOfSchedule.AddRange(times);
                     }
                     break;

@@ -33,7 +33,7 @@ namespace CatalogueForms.Droid
 	public class ProductInfoViewWeatherMap : BaseFragmentActivity, IOnMapReadyCallback
 	{
         private ProductInfoViewModel _vm;
-        public ProductInfoViewModel VM { get { return _vm ?? (_vm = (ProductInfoViewModel)new ProductInfoViewModel()); } }
+        public ProductInfoViewModel VM { get { return _vm ?? (_vm = new ProductInfoViewModel()); } }
 
 		LinearLayout _backButton;
 		public LinearLayout BackButton { get { return _backButton ?? (_backButton = FindViewById<LinearLayout>(Resource.Id.backButton)); } }
@@ -132,7 +132,7 @@ namespace CatalogueForms.Droid
             logOpenTimeMessage = logOpenTimeMessage + " " + (DateTime.Now - logOpenTime).TotalMilliseconds.ToString();
 			base.OnCreate (bundle);
 
-		    string ItemId = ((Intent) Intent).GetStringExtra("ItemId");
+		    string ItemId = Intent.GetStringExtra("ItemId");
             if (!string.IsNullOrEmpty(ItemId))
             {
                 Model.Instance.CurrentItem = Model.Instance.Items.FirstOrDefault(x => x.Id == int.Parse(ItemId));
@@ -1476,7 +1476,7 @@ namespace CatalogueForms.Droid
             Model.Instance.LinkNavigationContoller.WasLinkTransaction = false;
             Model.Instance.LinkNavigationContoller.ClearList();
             var wrap = (ItemWrap)((AbsListView)sender).Adapter.GetItem(e.Position);
-            if (((IModelItem)wrap.value).Id == AppSettings.RefreshId)
+            if (wrap.value.Id == AppSettings.RefreshId)
             {
                 UpdateData();
                 return;
@@ -1513,7 +1513,7 @@ namespace CatalogueForms.Droid
                 icon.Visibility = ViewStates.Visible;
                 icon.SetImageResource(Resource.Drawable.navigation_home_icon);
             }
-            else if (((IModelItem)item).Id == AppSettings.RefreshId)
+            else if (item.Id == AppSettings.RefreshId)
             {
                 icon.Visibility = ViewStates.Visible;
                 icon.SetImageResource(Resource.Drawable.navigation_refresh_icon);

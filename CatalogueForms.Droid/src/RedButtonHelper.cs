@@ -89,7 +89,7 @@ namespace CatalogueForms.Droid
 				{
 					btn1.Visibility = ViewStates.Gone;
 					btn2.Visibility = ViewStates.Visible;
-					((ImageView)btn2).SetImageResource(category == 46 ? Resource.Drawable.radiocat_red : Resource.Drawable.radiocat_green);
+					btn2.SetImageResource(category == 46 ? Resource.Drawable.radiocat_red : Resource.Drawable.radiocat_green);
 				}
 			}
 		}

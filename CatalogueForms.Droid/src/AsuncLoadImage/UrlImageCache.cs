@@ -104,11 +104,9 @@ namespace CatalogueForms.Droid.AsuncLoadImage
         /// </summary>
         public static object Deserialize(byte[] data)
         {
-            object d;
             using (var stream = new MemoryStream(data))
             {
-                d = Serializer.Deserialize<UrlImageCache>(stream);
-                return d;
+                return Serializer.Deserialize<UrlImageCache>(stream);
             }
 
         }

@@ -37,8 +37,7 @@ namespace CatalogueForms
                     {
                         // The stored model is returned as parsed, with no merging of defaults into
                         // fields it lacks.
-                        var model = JsonConvert.DeserializeObject<SettingsContainer>(strModel);
-                        return model;
+                        return JsonConvert.DeserializeObject<SettingsContainer>(strModel);
                     }
                     catch (Exception)
                     {

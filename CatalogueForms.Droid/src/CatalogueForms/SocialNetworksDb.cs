@@ -38,8 +38,7 @@ namespace CatalogueForms
                     {
                         // A stored value that cannot be parsed wipes the whole preferences file,
                         // so the next load starts clean.
-                        var model = JsonConvert.DeserializeObject<SocialNetwork>(strModel);
-                        return model;
+                        return JsonConvert.DeserializeObject<SocialNetwork>(strModel);
                     }
                     catch (Exception)
                     {

@@ -35,8 +35,7 @@ namespace CatalogueForms
                     try
                     {
                         // This can still return null when the stored JSON is the literal "null".
-                        var model = JsonConvert.DeserializeObject<UserModel>(strModel);
-                        return model;
+                        return JsonConvert.DeserializeObject<UserModel>(strModel);
                     }
                     catch (Exception)
                     {

@@ -810,7 +810,7 @@ namespace CatalogueForms.Droid.Views
 
             if (view != null)
             {
-                var _item = Model.Instance.Items.FirstOrDefault(t => t.Id == ((Galnoria_ItemsTM)(item)).Id);
+                var _item = Model.Instance.Items.FirstOrDefault(t => t.Id == item.Id);
                 // 0 unanswered, 1 wrong, 2 correct. Any other value shows the unanswered icon.
                 switch (_item.QuestionStatus)
                 {
@@ -1008,7 +1008,7 @@ namespace CatalogueForms.Droid.Views
             // navigation.
             var itemWrap = (ItemWrap)((AbsListView)sender).Adapter.GetItem(e.Position);
 
-            if (((IModelItem)itemWrap.value).Id == AppSettings.SettingsId)
+            if (itemWrap.value.Id == AppSettings.SettingsId)
             {
                 this.StartActivity(new Intent(this, typeof(SettingsActivity)));
 

@@ -82,7 +82,7 @@ namespace CatalogueForms.Droid.Views
 		protected override void OnCreate(Bundle bundle)
 		{
 			base.OnCreate(bundle);
-			if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Lollipop)
+			if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
 			{
 				Window.SetStatusBarColor(Android.Graphics.Color.Black);
 			}

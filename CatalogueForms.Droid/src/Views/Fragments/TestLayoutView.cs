@@ -248,7 +248,7 @@ namespace CatalogueForms.Droid.Views.Fragments
                 if (linear != null)
                 {
                     linear.Enabled = false;
-                    var isSelected = VM.CurrentItem.QuestionAsnwerSelectedList.Contains((int)field.fieldId);
+                    var isSelected = VM.CurrentItem.QuestionAsnwerSelectedList.Contains(field.fieldId);
                     linear.FindViewById<CheckBox>(Resource.Id.cb).Checked = isSelected;
                     linear.FindViewById<CheckBox>(Resource.Id.cb).Enabled = false;
                     if (field.currectAnswer == 1)
