@@ -181,7 +181,6 @@ namespace CatalogueForms.Droid
 
         public override bool ShouldOverrideKeyEvent(WebView view, KeyEvent e)
         {
-            var h = e.Flags;
             return base.ShouldOverrideKeyEvent(view, e);
         }
 

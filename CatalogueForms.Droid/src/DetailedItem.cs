@@ -114,9 +114,8 @@ namespace CatalogueForms.Droid
                         JNIEnv.SetField(ImageGallery.Handle, _field, value.Handle);
                     _customScroller = value;
                 }
-                catch (System.Exception e)
+                catch (System.Exception)
                 {
-                    var s = e.Source;
                 }
             }
             get

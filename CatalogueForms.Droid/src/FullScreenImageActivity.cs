@@ -329,8 +329,6 @@ namespace CatalogueForms.Droid
         {
             ((AlertDialog)sender).Dismiss();
 
-            int num = e.Which;
-
             if (e.Which == mSelectPhoneCall)
             {
                 ChooseNumber();

@@ -1243,9 +1243,7 @@ namespace CatalogueForms.Droid
 
         public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)
         {
-            var id = item.ItemId;
-
-            if (id == Android.Resource.Id.Home)
+            if (item.ItemId == Android.Resource.Id.Home)
             {
                 OnBackPressed();
                 return true;

@@ -238,9 +238,7 @@ namespace CatalogueForms.Droid
         {
             return await Task.Run(() =>
             {
-                bool b = !Model.Instance.SearchController.IsEmpty(_searchQuery);
-
-                return b;
+                return !Model.Instance.SearchController.IsEmpty(_searchQuery);
             });
         }
 
@@ -259,8 +257,7 @@ namespace CatalogueForms.Droid
 
             // When the search has no results the list is hidden and the not-found message shown in
             // its place.
-            bool b = await searchTask();
-            if (b)
+            if (await searchTask())
             {
                 FindViewById<TextView>(Resource.Id.notFoundResultsTextView).Visibility = ViewStates.Gone;
                 ItemsListResult.FastScrollEnabled = false;

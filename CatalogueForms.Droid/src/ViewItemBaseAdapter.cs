@@ -35,8 +35,7 @@ namespace CatalogueForms.Droid
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-			var res = GetTemplate(position, Items[position], convertView);
-			return res;
+			return GetTemplate(position, Items[position], convertView);
 		}
 
 		public override long GetItemId(int position)
@@ -49,8 +48,7 @@ namespace CatalogueForms.Droid
 		{
             // A new wrapper is created on every call, so two calls for one position return
             // different objects.
-            ItemWrap item = new ItemWrap(Items[position]);
-            return item;
+            return new ItemWrap(Items[position]);
 		}
 
 		public override int Count

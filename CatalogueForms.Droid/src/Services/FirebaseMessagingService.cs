@@ -35,8 +35,7 @@ namespace CatalogueForms.Droid.Services
                     int.TryParse((message.Data.GetOrDefault("MapId", null)), out pushData.MapId);
                     pushData.Text = message.Data.GetOrDefault("Text", null);
 
-                    NotificationGenerator nG = new NotificationGenerator(this, true);
-                    nG.ShowNotification(pushData);
+                    new NotificationGenerator(this, true).ShowNotification(pushData);
                 }
             }
             catch (Exception)

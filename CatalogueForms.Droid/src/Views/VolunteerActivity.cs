@@ -137,14 +137,11 @@ namespace CatalogueForms.Droid.Views
 
 			SendBtn.Click += SendEmergencySituation_Click;
             
-			var phone = FindViewById<ImageButton>(Resource.Id.Contact);
-			phone.Visibility = ViewStates.Gone;
+			FindViewById<ImageButton>(Resource.Id.Contact).Visibility = ViewStates.Gone;
 			
-			var msg = FindViewById<ImageButton>(Resource.Id.NewMail);
-			msg.Visibility = ViewStates.Gone;
+			FindViewById<ImageButton>(Resource.Id.NewMail).Visibility = ViewStates.Gone;
 			
-			var tt = FindViewById<TextView>(Resource.Id.center);
-			tt.Visibility = ViewStates.Gone;
+			FindViewById<TextView>(Resource.Id.center).Visibility = ViewStates.Gone;
 			
 			var adapter = ArrayAdapter.CreateFromResource(
 					this, Resource.Array.volunteer_state_array, Android.Resource.Layout.SimpleSpinnerItem);

@@ -95,8 +95,7 @@ namespace CatalogueForms.Droid.Views.TestRating
             WaitDialog.SetMessage("Пожалуйста, подождите");
             if (savedInstanceState != null && savedInstanceState.ContainsKey("WaitDialog"))
             {
-                bool IsProgressShow = savedInstanceState.GetBoolean("WaitDialog");
-                if (IsProgressShow)
+                if (savedInstanceState.GetBoolean("WaitDialog"))
                     WaitDialog.Show();
             }
 

@@ -113,7 +113,7 @@ namespace CatalogueForms.Droid.Views.TestRating
 			string userRatingJ = bundle.GetString(USER_RATING);
 			if(userRatingJ!=null)
 			{ 
-				userRating = JsonConvert.DeserializeObject<TestResult>(bundle.GetString(USER_RATING));
+				userRating = JsonConvert.DeserializeObject<TestResult>(userRatingJ);
 			}
 
 		}
