@@ -323,7 +323,7 @@ namespace CatalogueForms.Droid
             base.OnResume();
             using (var inputManager = (Android.Views.InputMethods.InputMethodManager)GetSystemService(Android.Content.Context.InputMethodService))
             {
-                inputManager.HideSoftInputFromWindow(mTitleView.WindowToken, 0);
+                inputManager.HideSoftInputFromWindow(mTitleView.WindowToken, Android.Views.InputMethods.HideSoftInputFlags.None);
             }
             // Handlers are added on resume and removed on pause, so they fire only while this
             // screen is in the foreground and are never added twice.

@@ -224,7 +224,7 @@ namespace CatalogueForms.Droid
             // window that owns the given view.
             using (var inputManager = (InputMethodManager)GetSystemService(Context.InputMethodService))
             {
-                inputManager.HideSoftInputFromWindow(view.WindowToken, 0);
+                inputManager.HideSoftInputFromWindow(view.WindowToken, HideSoftInputFlags.None);
             }
         }
         protected override void OnCreate(Bundle bundle)

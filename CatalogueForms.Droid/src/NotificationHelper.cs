@@ -72,9 +72,9 @@ namespace CatalogueForms.Droid
                     // In this mode DaysStart/DaysEnd index 7 holds the workday window, applied to
                     // days 0..4, and index 8 the weekend window, applied to days 5..6; both arrays
                     // must have at least 9 entries.
-                    for (int d = 7; d <= 8; d++)
+                    for (int d = (int)DayValue.Weekdays; d <= (int)DayValue.Weekend; d++)
                     {
-                        if (d == 7)
+                        if (d == (int)DayValue.Weekdays)
                         {
                             for (int i = 0; i <= 4; i++)
                             {
@@ -82,7 +82,7 @@ namespace CatalogueForms.Droid
                                 flatListOfSchedule.AddRange(times);
                             }
                         }
-                        if (d == 8)
+                        if (d == (int)DayValue.Weekend)
                         {
                             for (int i = 5; i <= 6; i++)
                             {

@@ -104,7 +104,7 @@ namespace CatalogueForms.Droid
 
             // From API 21 the app's external cache folder is used; earlier versions use a
             // sub-folder of the public Pictures folder.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
             {
                 mediaStorageDir = new Java.IO.File(activity.ExternalCacheDir.AbsolutePath);
             }

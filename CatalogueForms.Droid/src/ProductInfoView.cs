@@ -242,7 +242,7 @@ namespace CatalogueForms.Droid
         {
             using (var imm = (InputMethodManager)GetSystemService(Context.InputMethodService))
             {
-                imm.HideSoftInputFromWindow(view.WindowToken, 0);
+                imm.HideSoftInputFromWindow(view.WindowToken, HideSoftInputFlags.None);
             }
         }
 
@@ -1454,7 +1454,7 @@ namespace CatalogueForms.Droid
 
                         using (InputMethodManager imm = (InputMethodManager)Application.Context.GetSystemService(Context.InputMethodService))
                         {
-                            imm.HideSoftInputFromWindow(SearchEditQuery.WindowToken, 0);
+                            imm.HideSoftInputFromWindow(SearchEditQuery.WindowToken, HideSoftInputFlags.None);
                         }
                     }
                 }

@@ -65,7 +65,7 @@ namespace CatalogueForms.Droid
 			    tracker.Send(MapBuilder
 				    .CreateEvent("RedButtonClick", "Red button click", null, null)
 				    .Build());
-			    RedButtonDialog.GetInstance("Вы нажали кнопку экстренного вызова").Show(_activity.SupportFragmentManager, "REDBUTTONDIALOG");
+			    RedButtonDialog.GetInstance("Вы нажали кнопку экстренного вызова").Show(_activity.SupportFragmentManager, RedButtonDialog.TAG);
 		    }
 
 		}

@@ -158,7 +158,7 @@ namespace CatalogueForms.Droid
             mPresenter.InitView();
 
             // redraw the app title
-            mTitleView.Text = Model.Instance.Items.Where(x => x.Id == 72).FirstOrDefault().Name;
+            mTitleView.Text = Model.Instance.Items.Where(x => x.Id == AppSettings.SettingsId).FirstOrDefault().Name;
 
             MenuButton.Click += (sender, e) =>
             {

@@ -60,7 +60,7 @@ namespace CatalogueForms.Droid
 
             // SetStatusBarColor exists only from API level 21, so older devices keep the theme's
             // status bar.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
             {
                 Window.SetStatusBarColor(Android.Graphics.Color.Black);
             }
@@ -640,11 +640,11 @@ namespace CatalogueForms.Droid
             {
                 Arguments = new Bundle()
             };
-            frag.Arguments.PutInt("HOUR", hour);
-            frag.Arguments.PutInt("MIN", min);
-            frag.Arguments.PutInt("DAYOFWEEK", (int)dayOfWeek);
-            frag.Arguments.PutBoolean("ISSTARTTIME", isStart);
-            frag.Show(base.SupportFragmentManager, "TimePickerDialog");
+            frag.Arguments.PutInt(TimePickerDialogFragment.HOUR_BUNDLE, hour);
+            frag.Arguments.PutInt(TimePickerDialogFragment.MIN_BUNDLE, min);
+            frag.Arguments.PutInt(TimePickerDialogFragment.DAYOFWEEK_BUNDLE, (int)dayOfWeek);
+            frag.Arguments.PutBoolean(TimePickerDialogFragment.IS_START_TIME, isStart);
+            frag.Show(base.SupportFragmentManager, TimePickerDialogFragment.TAG);
         }
 
         /// <summary>

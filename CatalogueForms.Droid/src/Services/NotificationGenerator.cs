@@ -175,7 +175,7 @@ namespace CatalogueForms.Droid.Services
 
                 // Notification channels exist only from API 26. Creating a channel that already
                 // exists on each call does not reset the importance the user chose for it.
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
                 {
                     var notificationChannel = new NotificationChannel(CHANNEL_ID, CHANNEL_ID, NotificationImportance.Default)
                     {
@@ -231,7 +231,7 @@ namespace CatalogueForms.Droid.Services
 
             Notification notification = null;
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 var notificationChannel = new NotificationChannel(CHANNEL_ID, CHANNEL_ID, NotificationImportance.Default)
                 {
@@ -281,7 +281,7 @@ namespace CatalogueForms.Droid.Services
 
             Notification notification = null;
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 var notificationChannel = new NotificationChannel(CHANNEL_ID, CHANNEL_ID, NotificationImportance.Default)
                 {

@@ -133,7 +133,7 @@ namespace CatalogueForms.Droid.Views
         {
             var tempCC = Model.Instance.CurrentCategory;
 
-            if (tempCC.TestStatus == 2)
+            if (tempCC.TestStatus == (byte)TestStatus.COMPLETED)
                 return;
 
             //если не начинали тест, идем дальше, если начали - запускаем таймер.
@@ -160,15 +160,15 @@ namespace CatalogueForms.Droid.Views
                         if (tempCC.TestTimeLeft == 0)
                         {
                             mTimer.Stop();
-                            Model.Instance.CurrentCategory.TestStatus = 2;
+                            Model.Instance.CurrentCategory.TestStatus = (byte)TestStatus.COMPLETED;
                             Model.Instance.CurrentCategory.TestTimeLeft = Model.Instance.CurrentCategory.TestTime;
                             Model.Instance.CurrentCategory.TestDateCompleted = DateTime.Now;
 
                             //все вопросы с пустым ответом помечаем неправильными
                             foreach (var item in VM.FilteredViewItems)
                             {
-                                if ((item as Galnoria_ItemsTM).QuestionStatus == 0)
-                                    (item as Galnoria_ItemsTM).QuestionStatus = 1;
+                                if ((item as Galnoria_ItemsTM).QuestionStatus == (byte)QuestionStatus.NOTSET)
+                                    (item as Galnoria_ItemsTM).QuestionStatus = (byte)QuestionStatus.WRONG;
                                 adapter.NotifyDataSetChanged();
                             }
 
@@ -284,7 +284,7 @@ namespace CatalogueForms.Droid.Views
 
             // A finished test shows its results, and the share and rating buttons, without running
             // the timer.
-            if (Model.Instance.CurrentCategory.TestStatus == 2)
+            if (Model.Instance.CurrentCategory.TestStatus == (byte)TestStatus.COMPLETED)
             {
                 TestResult();
                 if (mTimer != null)
@@ -324,9 +324,9 @@ namespace CatalogueForms.Droid.Views
                         .SetPositiveButton("Да", (a, b) =>
                         {
                             mTimer.Enabled = false;
-                            VM.CurrentCategory.TestStatus = 0;
+                            VM.CurrentCategory.TestStatus = (byte)TestStatus.NOT_STARTED;
                             VM.CurrentCategory.TestTimeLeft = VM.CurrentCategory.TestTime;
-                            Model.Instance.CurrentCategory.TestStatus = 0;
+                            Model.Instance.CurrentCategory.TestStatus = (byte)TestStatus.NOT_STARTED;
                             Model.Instance.CurrentCategory.TestTimeLeft = Model.Instance.CurrentCategory.TestTime;
                             // Must run before CurrentCategory is moved to the parent below,
                             // because ClearTestResult resets Model.Instance.CurrentCategory.
@@ -482,7 +482,7 @@ namespace CatalogueForms.Droid.Views
             if (result == null || result.Count() == 0)
                 return "";
             return "Мой результат по тесту \"" + VM.CurrentCategory.Name + 
-                "\" в приложении \"Спасатель: Помощь рядом\" " + (result.Where(t => t.QuestionStatus == 2).Count() * 100 / result.Count()).ToString() + 
+                "\" в приложении \"Спасатель: Помощь рядом\" " + (result.Where(t => t.QuestionStatus == (byte)QuestionStatus.RIGHT).Count() * 100 / result.Count()).ToString() + 
                 "% попробуй и ты! https://play.google.com/store/apps/details?id=com.example.help_nearby";
         }
 
@@ -511,20 +511,20 @@ namespace CatalogueForms.Droid.Views
                         break;
                     case 1:
                         // Integer percentage, truncated: 7 correct of 9 gives 77.
-                        txtView.Text = "Результат: " + (result.Where(t => t.QuestionStatus == 2).Count() * 100 / result.Count()) + "%";
+                        txtView.Text = "Результат: " + (result.Where(t => t.QuestionStatus == (byte)QuestionStatus.RIGHT).Count() * 100 / result.Count()) + "%";
                         break;
                     case 2:
-                        if (Model.Instance.CurrentCategory.TestStatus == 2)
-                            txtView.Text = "Комментарий по результату: " + TestTextResult(result.Where(t => t.QuestionStatus == 2).Count() * 100 / result.Count());
+                        if (Model.Instance.CurrentCategory.TestStatus == (byte)TestStatus.COMPLETED)
+                            txtView.Text = "Комментарий по результату: " + TestTextResult(result.Where(t => t.QuestionStatus == (byte)QuestionStatus.RIGHT).Count() * 100 / result.Count());
                         break;
                     case 3:
-                        txtView.Text = "Вопросов неотвечено: " + result.Where(t => t.QuestionStatus == 0).Count();
+                        txtView.Text = "Вопросов неотвечено: " + result.Where(t => t.QuestionStatus == (byte)QuestionStatus.NOTSET).Count();
                         break;
                     case 4:
-                        txtView.Text = "Правильных ответов : " + result.Where(t => t.QuestionStatus == 2).Count();
+                        txtView.Text = "Правильных ответов : " + result.Where(t => t.QuestionStatus == (byte)QuestionStatus.RIGHT).Count();
                         break;
                     case 5:
-                        txtView.Text = "Неправильных ответов : " + result.Where(t => t.QuestionStatus == 1).Count();
+                        txtView.Text = "Неправильных ответов : " + result.Where(t => t.QuestionStatus == (byte)QuestionStatus.WRONG).Count();
                         break;
                     case 6:
                         // Shows the time spent. An untouched test shows the full TestTime.
@@ -814,17 +814,17 @@ namespace CatalogueForms.Droid.Views
                 // 0 unanswered, 1 wrong, 2 correct. Any other value shows the unanswered icon.
                 switch (_item.QuestionStatus)
                 {
-                    case 0:
+                    case (byte)QuestionStatus.NOTSET:
                         {
                             view.SetImageResource(Resource.Drawable.TestAlert);
                             break;
                         }
-                    case 1:
+                    case (byte)QuestionStatus.WRONG:
                         {
                             view.SetImageResource(Resource.Drawable.TestFalse);
                             break;
                         }
-                    case 2:
+                    case (byte)QuestionStatus.RIGHT:
                         {
                             view.SetImageResource(Resource.Drawable.TestTrue);
                             break;
@@ -1068,13 +1068,13 @@ namespace CatalogueForms.Droid.Views
 
         private void ClearTestResult()
         {
-            Model.Instance.CurrentCategory.TestStatus = 0;
+            Model.Instance.CurrentCategory.TestStatus = (byte)TestStatus.NOT_STARTED;
             Model.Instance.CurrentCategory.TestTimeLeft = Model.Instance.CurrentCategory.TestTime;
             // Resets answers and status for every question in this category. ForAll runs the
             // lambda on several threads, so it must touch only its own item.
             Model.Instance.Items.Where(t=>t.CatId == VM.CurrentCategory.Id).AsParallel().ForAll(tm => {
                 tm.QuestionAsnwerSelectedList = new System.Collections.Generic.List<int>();
-                tm.QuestionStatus = 0;
+                tm.QuestionStatus = (byte)QuestionStatus.NOTSET;
             });
 
             // Non-blocking save. The list refresh below does not wait for it.
@@ -1092,7 +1092,7 @@ namespace CatalogueForms.Droid.Views
                         .SetMessage("Вы действительно хотите выйти ? Все результаты теста будут удалены...")
                         .SetPositiveButton("Да", (a, b) =>
                         {
-                            Model.Instance.CurrentCategory.TestStatus = 0;
+                            Model.Instance.CurrentCategory.TestStatus = (byte)TestStatus.NOT_STARTED;
                       
                             ClearTestResult();
                             
@@ -1133,7 +1133,7 @@ namespace CatalogueForms.Droid.Views
                         .SetTitle("Время истекло")
                         .SetPositiveButton("Закрыть", (a, b) =>
                         {
-                            Model.Instance.CurrentCategory.TestStatus = 2;
+                            Model.Instance.CurrentCategory.TestStatus = (byte)TestStatus.COMPLETED;
                             adapter.NotifyDataSetChanged();
                             Model.Instance.SaveToFileAsync(onlySave: false);
 
@@ -1210,7 +1210,7 @@ namespace CatalogueForms.Droid.Views
             TimeSpan ts = TimeSpan.FromSeconds(Model.Instance.CurrentCategory.TestTime);
             // Example: 900 s gives "15:00" and 4000 s gives "01:06:40".
             mQuestionTime.Text = ts.ToString(Model.Instance.CurrentCategory.TestTime >= 3600 ? @"hh\:mm\:ss" : @"mm':'ss");
-            if (VM.CurrentCategory.TestStatus == 2)
+            if (VM.CurrentCategory.TestStatus == (byte)TestStatus.COMPLETED)
             {
                 mShareButton.Visibility = ViewStates.Visible;
                 mElrarioRatingButton.Visibility = ViewStates.Visible;

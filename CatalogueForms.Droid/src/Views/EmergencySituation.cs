@@ -167,7 +167,7 @@ namespace CatalogueForms.Droid.Views
                 // From API 21, the camera receives a content Uri from the FileProvider whose
                 // authority is the package name plus ".provider". Older versions receive a plain
                 // file Uri.
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
                 {
                     cameraIntent.PutExtra(MediaStore.ExtraOutput, ExternalPath.GetUriForFile(this, this.PackageName + ".provider", photoFile));
                 }

@@ -126,7 +126,7 @@ namespace CatalogueForms.Droid.Views.Fragments
             // answered twice.
             Model.Instance.CurrentItem = VM.CurrentItem;
             
-            if (Model.Instance.CurrentItem.QuestionStatus != 0)
+            if (Model.Instance.CurrentItem.QuestionStatus != (byte)QuestionStatus.NOTSET)
             {
                 mReply.Visibility = ViewStates.Gone;
             }
@@ -191,8 +191,8 @@ namespace CatalogueForms.Droid.Views.Fragments
 
             // Status 2 means no mistakes and 1 means any mistake. A question with no correct field
             // and nothing ticked counts as answered correctly.
-            Model.Instance.CurrentItem.QuestionStatus = wrong == 0 ? 2 : 1;
-            Model.Instance.CurrentCategory.TestStatus = 1;
+            Model.Instance.CurrentItem.QuestionStatus = wrong == 0 ? (byte)QuestionStatus.RIGHT : (byte)QuestionStatus.WRONG;
+            Model.Instance.CurrentCategory.TestStatus = (byte)TestStatus.PROCESS;
 
             mReply.Visibility = ViewStates.Gone;
             CheckEndTest();
@@ -203,14 +203,14 @@ namespace CatalogueForms.Droid.Views.Fragments
             var items = Model.Instance.Items.Where(t => t.CatId == TESTVM.CurrentCategory.Id);
             // The test ends only when every question in the category has a status and the
             // category's time left is not zero.
-            var isTestOver = items.All(t => t.QuestionStatus != 0 && Model.Instance.CurrentCategory.TestTimeLeft != 0);
+            var isTestOver = items.All(t => t.QuestionStatus != (byte)QuestionStatus.NOTSET && Model.Instance.CurrentCategory.TestTimeLeft != 0);
             if (isTestOver)
             {
                 (Activity as Views.TestLayoutView).StopTimer();
                 var titleView = new TextView(Activity);
                 // Score is the percentage of questions with status 2, using integer division. With
                 // 2 of 3 correct, 200/3 gives 66%.
-                titleView.Text = "Ваш результат: " + items.Where(t => t.QuestionStatus == 2).Count() * 100 / items.Count() + "%";
+                titleView.Text = "Ваш результат: " + items.Where(t => t.QuestionStatus == (byte)QuestionStatus.RIGHT).Count() * 100 / items.Count() + "%";
                 titleView.SetBackgroundColor(Color.DarkGray);
                 titleView.SetPadding(10, 10, 10, 10);
                 titleView.Gravity = GravityFlags.Center;
@@ -219,14 +219,14 @@ namespace CatalogueForms.Droid.Views.Fragments
                 var alert = new AlertDialog.Builder(Activity);
                 alert.SetCustomTitle(titleView);
                 alert.SetIcon(Resource.Drawable.done);
-                alert.SetMessage(TestTextResult(items.Where(t => t.QuestionStatus == 2).Count() * 100 / items.Count()));
+                alert.SetMessage(TestTextResult(items.Where(t => t.QuestionStatus == (byte)QuestionStatus.RIGHT).Count() * 100 / items.Count()));
                 // The dialog cannot be dismissed without OK, and OK is what marks the test
                 // completed and leaves the screen.
                 alert.SetCancelable(false);
                 alert.SetPositiveButton("ОК", (o, args) =>
                 {
                     Model.Instance.CurrentCategory.TestDateCompleted = DateTime.Now;
-                    Model.Instance.CurrentCategory.TestStatus = 2;
+                    Model.Instance.CurrentCategory.TestStatus = (byte)TestStatus.COMPLETED;
                     Activity.OnBackPressed();
                 });
                 alert.Create().Show();
@@ -238,7 +238,7 @@ namespace CatalogueForms.Droid.Views.Fragments
         void SetPreviousAnswerValues()
         {
             // Unanswered questions keep their editable state.
-            if (VM.CurrentItem.QuestionStatus == 0)
+            if (VM.CurrentItem.QuestionStatus == (byte)QuestionStatus.NOTSET)
                 return;
             VM.CurrentItem.QuestionAsnwerSelectedList = VM.CurrentItem.QuestionAsnwerSelectedList ?? new List<int>();
             foreach(var field in VM.Fields)

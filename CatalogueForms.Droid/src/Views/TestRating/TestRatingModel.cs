@@ -101,7 +101,7 @@ namespace CatalogueForms.Droid.Views.TestRating
             var usedQuestions = Model.Instance.Items.Where(item => item.CatId == testId);
             // The percentage of questions with status 2, with integer division, e.g. 7 of 9 gives
             // 700/9 = 77.
-            int ratio = usedQuestions.Where(item => item.QuestionStatus == 2).Count()*100/ usedQuestions.Count();
+            int ratio = usedQuestions.Where(item => item.QuestionStatus == (byte)QuestionStatus.RIGHT).Count()*100/ usedQuestions.Count();
             SocialNetwork network = SocialNetworksService.Instance.GetNetwork();
             // The completed date is used when set; otherwise the time of restore is used.
             currentTestResult = new TestResult(testId, time, ratio, network.UserName, network.Id, network.Type, test.TestDateCompleted ?? DateTime.Now);
