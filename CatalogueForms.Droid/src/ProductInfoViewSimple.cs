@@ -649,7 +649,7 @@ namespace CatalogueForms.Droid
                 SetPlayPauseButtonState(true, true);
                 _mediaPlayerState = State.WAITING;
 
-                Task f = new Task(() =>
+                Task playTask = new Task(() =>
                 {
                     try
                     {
@@ -721,7 +721,7 @@ namespace CatalogueForms.Droid
                             throw e;
                     }
                 });
-                f.Start();
+                playTask.Start();
             }
             catch (Exception e)
             {
@@ -745,9 +745,9 @@ namespace CatalogueForms.Droid
                 {
                     // Requests audio focus so other apps' music yields before this clip starts.
                     StopPlayers();
-                    AudioManager amg = (AudioManager)GetSystemService(Context.AudioService);
-                    int volume = amg.GetStreamVolume(Android.Media.Stream.Music);
-                    int volumeMax = amg.GetStreamMaxVolume(Android.Media.Stream.Music);
+                    AudioManager audioManager = (AudioManager)GetSystemService(Context.AudioService);
+                    int volume = audioManager.GetStreamVolume(Android.Media.Stream.Music);
+                    int volumeMax = audioManager.GetStreamMaxVolume(Android.Media.Stream.Music);
                     Android.Util.Log.Debug(TAG, "volume " + volume + "/" + volumeMax);
                     // Raises the system music volume to 75% of maximum when it is below half.
                     // Example: max 15, current 6 gives 0.4, so the volume is set to (int)11.25 =
@@ -755,7 +755,7 @@ namespace CatalogueForms.Droid
                     if ((float)volume / (float)volumeMax < 0.5f)
                     {
                         float v = 0.75F;
-                        amg.SetStreamVolume(Android.Media.Stream.Music, (int)(volumeMax * v), 0);
+                        audioManager.SetStreamVolume(Android.Media.Stream.Music, (int)(volumeMax * v), 0);
                         _mediaPlayer.SetVolume(1f, 1f);
                     }
                     _mediaPlayer.Start();

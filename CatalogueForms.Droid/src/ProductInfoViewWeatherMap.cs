@@ -759,9 +759,9 @@ namespace CatalogueForms.Droid
 	        {
                 if (district.obtalixCode == code)
                 {
-                    if (district.polygon == null && district.po != null)
+                    if (district.polygon == null && district.polygonOptions != null)
                     {
-                        district.polygon = Map.AddPolygon(district.po);
+                        district.polygon = Map.AddPolygon(district.polygonOptions);
                         district.polygon.ZIndex = 1;
                     }
                     if (district.polygon == null)
@@ -780,9 +780,9 @@ namespace CatalogueForms.Droid
         {
             ClearSelectedDistrict();
 
-            if (district.polygon == null && district.po != null)
+            if (district.polygon == null && district.polygonOptions != null)
             {
-                district.polygon = Map.AddPolygon(district.po);
+                district.polygon = Map.AddPolygon(district.polygonOptions);
                 district.polygon.ZIndex = 1;
             }
 
@@ -1236,7 +1236,7 @@ namespace CatalogueForms.Droid
                 {
                     if (district.code.Equals(feature.properties.Name))
                     {
-                        district.po = options;
+                        district.polygonOptions = options;
                     }
                 }
             }
@@ -1907,7 +1907,7 @@ namespace CatalogueForms.Droid
             public Marker marker2;
             public Marker marker3;
             public Polygon polygon;
-            public PolygonOptions po;
+            public PolygonOptions polygonOptions;
             public String parentObtalixCode;
         }
     }

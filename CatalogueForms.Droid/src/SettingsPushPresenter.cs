@@ -103,10 +103,10 @@ namespace CatalogueForms.Droid
                     var gen = new NotificationGenerator(Application.Context, false);
                     // At most one notification is shown: the one with the highest PushId among
                     // messages with ItemId 50.
-                    var ws = messages.OrderByDescending(m => m.PushId).FirstOrDefault(m => m.ItemId == 50);
-                    if (ws != null)
+                    var latestWeatherPush = messages.OrderByDescending(m => m.PushId).FirstOrDefault(m => m.ItemId == 50);
+                    if (latestWeatherPush != null)
                     {
-                        gen.ShowNotification(ws);
+                        gen.ShowNotification(latestWeatherPush);
                     }
                 }
             }, e =>

@@ -176,17 +176,17 @@ namespace CatalogueForms.Droid.Adapters
         {
             try
             {
-                BitmapFactory.Options o = new BitmapFactory.Options();
+                BitmapFactory.Options boundsOptions = new BitmapFactory.Options();
                 // This first pass reads only the dimensions, without decoding pixels.
-                o.InJustDecodeBounds = true;
+                boundsOptions.InJustDecodeBounds = true;
                 using (var stream = _activity.ContentResolver.OpenInputStream(selectedImage))
-                    BitmapFactory.DecodeStream(stream, null, o);
+                    BitmapFactory.DecodeStream(stream, null, boundsOptions);
 
                 //The new size we want to scale to
                 const int REQUIRED_SIZE = 50;
 
                 //Find the correct scale value. It should be the power of 2.
-                int width_tmp = o.OutWidth, height_tmp = o.OutHeight;
+                int width_tmp = boundsOptions.OutWidth, height_tmp = boundsOptions.OutHeight;
                 int scale = 1;
                 // Halves while both sides stay at least 50. For example, 800x600 becomes 400x300,
                 // then 200x150, then 100x75; the loop stops there because 75/2 < 50, leaving scale
@@ -202,12 +202,12 @@ namespace CatalogueForms.Droid.Adapters
                 }
 
                 //Decode with inSampleSize
-                BitmapFactory.Options o2 = new BitmapFactory.Options();
-                o2.InSampleSize = scale;
+                BitmapFactory.Options decodeOptions = new BitmapFactory.Options();
+                decodeOptions.InSampleSize = scale;
 
                 // A fresh stream is opened because the bounds pass already consumed the first one.
                 using (var stream = _activity.ContentResolver.OpenInputStream(selectedImage))
-                    return BitmapFactory.DecodeStream(stream, null, o2);
+                    return BitmapFactory.DecodeStream(stream, null, decodeOptions);
             }
             catch (Exception e)
             {

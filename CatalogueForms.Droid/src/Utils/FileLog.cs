@@ -42,13 +42,13 @@ namespace CatalogueForms.Droid.Utils
 		public static void Debug(string tag, string message)
 		{
 			Log.Debug(tag, message);
-			lf("D", tag, message);
+			WriteToFile("D", tag, message);
 		}
 
 		public static void Error(string tag, string message)
 		{
 			Log.Error(tag, message);
-			lf("E", tag, message);
+			WriteToFile("E", tag, message);
 		}
 
 		public static void Error(string tag, string message, Java.Lang.Exception exception)
@@ -56,13 +56,13 @@ namespace CatalogueForms.Droid.Utils
 			Log.Error(tag, message, exception);
 			var stackTrace = exception.StackTrace;
 			message = message + "\n" + exception.GetType().FullName + ": " + exception.Message + "\n";
-			lf("E", tag, message + stackTrace);
+			WriteToFile("E", tag, message + stackTrace);
 		}
 
 		public static void Info(string tag, string message)
 		{
 			Log.Info(tag, message);
-			lf("I", tag, message);
+			WriteToFile("I", tag, message);
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace CatalogueForms.Droid.Utils
 		/// Each message line becomes its own record with date, level, tag and version code, and is
 		/// flushed at once.
 		/// </summary>
-		static void lf(string s, string s2, string s3)
+		static void WriteToFile(string level, string tag, string message)
 		{
 			if (LogFile != null)
 			{
@@ -90,14 +90,14 @@ namespace CatalogueForms.Droid.Utils
 					}
 
 					var date = new Java.Util.Date(JavaSystem.CurrentTimeMillis());
-					var lines = s3.Split('\n');
+					var lines = message.Split('\n');
 					var dateStr = new SimpleDateFormat("MM-dd kk:mm:ss.sss", Locale.Us).Format(date);
 					var len = lines.Length;
 
 					for (var i = 0; i < len; ++i)
 					{
 
-						var data = Java.Lang.String.Format(Locale.Us, "%s %s/%s      ( %d): %s\n", dateStr, s, s2, VersionNumber, lines[i]);
+						var data = Java.Lang.String.Format(Locale.Us, "%s %s/%s      ( %d): %s\n", dateStr, level, tag, VersionNumber, lines[i]);
 						os.Write(Encoding.UTF8.GetBytes(data));
 						os.Flush();
 					}
@@ -112,13 +112,13 @@ namespace CatalogueForms.Droid.Utils
 		{
 			// Verbose goes to logcat at debug level but is marked "V" in the file.
 			Log.Debug(tag, message);
-			lf("V", tag, message);
+			WriteToFile("V", tag, message);
 		}
 
 		public static void Warn(string tag, string message)
 		{
 			Log.Warn(tag, message);
-			lf("W", tag, message);
+			WriteToFile("W", tag, message);
 		}
 
 		public static void Warn(string tag, string message, Java.Lang.Exception exception)
@@ -126,7 +126,7 @@ namespace CatalogueForms.Droid.Utils
 			Log.Warn(tag, message, exception);
 			var stackTrace = exception.StackTrace;
 			message = message + "\n" + exception.GetType().FullName + ": " + exception.Message + "\n";
-			lf("W", tag, message + stackTrace);
+			WriteToFile("W", tag, message + stackTrace);
 		}
 
 		public static void Warn(string tag, Java.Lang.Exception exception)
@@ -134,7 +134,7 @@ namespace CatalogueForms.Droid.Utils
 			Log.Warn(tag, exception.ToString());
 			var stackTrace = exception.StackTrace;
 			var message = exception.GetType().FullName + ": " +  exception.Message + "\n";
-			lf("W", tag, message + stackTrace);
+			WriteToFile("W", tag, message + stackTrace);
 		}
 
 		public static void Warn(string tag, System.Exception exception)
@@ -142,7 +142,7 @@ namespace CatalogueForms.Droid.Utils
 			Log.Warn(tag, exception.ToString());
 			var stackTrace = exception.StackTrace;
 			var message = exception.GetType().FullName + ": " + exception.Message + "\n";
-			lf("W", tag, message + stackTrace);
+			WriteToFile("W", tag, message + stackTrace);
 		}
 
 	}

@@ -893,9 +893,9 @@ namespace CatalogueForms.Droid.Views
 
             if (image != null && img != null && img.Count > 0)
             {
-                var _rez = img.FirstOrDefault(t => t.Item3.Contains("icon"));
-                if (_rez != null)
-                    image.SetUrlDrawable(_rez.Item2, _rez.Item1);
+                var icon = img.FirstOrDefault(t => t.Item3.Contains("icon"));
+                if (icon != null)
+                    image.SetUrlDrawable(icon.Item2, icon.Item1);
 
             }
             else

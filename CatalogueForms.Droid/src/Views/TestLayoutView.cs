@@ -528,8 +528,8 @@ namespace CatalogueForms.Droid.Views
                 Model.Instance.CurrentCategory.TestStatus = (byte)TestStatus.NOT_STARTED;
                 ClearTestResult();
                 Model.Instance.SaveToFileAsync(false);
-                Galnoria_CategoriesTM dbd = (Galnoria_CategoriesTM)itemWrap.value;
-                VM.SetCurrentCategory(dbd.Id);
+                Galnoria_CategoriesTM category = (Galnoria_CategoriesTM)itemWrap.value;
+                VM.SetCurrentCategory(category.Id);
   
                 StartActivity(typeof(CatalogActivity));
             }).SetNegativeButton("Нет", (a, b) =>
