@@ -27,9 +27,7 @@ namespace CatalogueForms
 
         public static CataloguePreferences Build()
         {
-            var p = new CataloguePreferences();
-
-            return p;
+            return new CataloguePreferences();
         }
 
         public static CataloguePreferences Build(List<DTO.Models.PelderaGlobalParamsTM> preferences)

@@ -122,7 +122,7 @@ namespace CatalogueForms
 			_requestApi.Request<string>(
                 onSuccess,
                 onError,
-				GetUrl("SaveGPS") + "?usr_mobilesession_id="+usercode, points.Select(x=>(object[])x.ToArray()).ToList()
+				GetUrl("SaveGPS") + "?usr_mobilesession_id="+usercode, points.Select(x=>x.ToArray()).ToList()
             );
         }
 

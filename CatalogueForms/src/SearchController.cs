@@ -152,18 +152,18 @@ namespace CatalogueForms
 
             switch (searchType)
             {
-                case 1:
+                case SharedResources.SearchType.Standard:
                     searchInTitles = true;
                     break;
-                case 2:
+                case SharedResources.SearchType.WithDescription:
                     searchInTitles = true;
                     searchInDescription = true;
                     break;
-                case 3:
+                case SharedResources.SearchType.WithExtraFields:
                     searchInTitles = true;
                     searchInExtraFields = true;
                     break;
-                case 4:
+                case SharedResources.SearchType.WithDescriptionAndExtraFields:
                     searchInTitles = true;
                     searchInDescription = true;
                     searchInExtraFields = true;

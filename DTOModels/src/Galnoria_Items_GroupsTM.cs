@@ -58,8 +58,7 @@ namespace DTO.Models
         /// </summary>
         public override int GetHashCode()
         {
-            string combination = this.ItemId.ToString() + "$" + this.GroupId.ToString();
-            return combination.GetHashCode();
+            return (this.ItemId.ToString() + "$" + this.GroupId.ToString()).GetHashCode();
         }
         #endregion
 

@@ -59,8 +59,7 @@ namespace DTO.Models
         /// </summary>
         public override int GetHashCode()
         {
-            string combination = this.ItemId.ToString() + "$" + this.RelatedItemId.ToString();
-            return combination.GetHashCode();
+            return (this.ItemId.ToString() + "$" + this.RelatedItemId.ToString()).GetHashCode();
         }
         #endregion
 

@@ -59,7 +59,7 @@ namespace CatalogueForms.Tests
 
             Thread.Sleep(3500);
             Assert.Contains("dialog AlertDialog: Время истекло", device.Run("screen"));
-            Assert.Equal(new[] { 2, 3, 3 }, Model.Instance.Items.Where(t => t.CatId == 39).OrderBy(t => t.Id).Select(t => (int)t.QuestionStatus));
+            Assert.Equal(new[] { 2, 3, 3 }, Model.Instance.Items.Where(t => t.CatId == 39).OrderBy(t => t.Id).Select(t => t.QuestionStatus));
             device.Run("dialog 0");
             Assert.Contains("Результат: 33%", device.Run("screen"));
             device.Quit();

@@ -176,7 +176,7 @@ namespace CatalogueForms.ViewModel
                             CategoryType = 99,
                             Name = GetLocalizedString("Favourites"),
                             Ordering = int.MaxValue,
-                            ItemType = 10
+                            ItemType = SharedResources.ItemType.Favourites
                         });
                         CurrentNavigationList.Add(new Galnoria_CategoriesTM()
                         {
@@ -185,7 +185,7 @@ namespace CatalogueForms.ViewModel
                             CategoryType = 99,
                             Name = GetLocalizedString("Favourites"),
                             Ordering = int.MaxValue,
-                            ItemType = 10
+                            ItemType = SharedResources.ItemType.Favourites
                         });
                     }
                 }
@@ -217,8 +217,8 @@ namespace CatalogueForms.ViewModel
             category.Name = GetLocalizedString("Favourites");
             // The favourites view uses this fixed id as its category. It is not a real catalogue
             // category, and SetCurrentCategory(int) will not find it.
-            category.Id = -123456;
-            category.ItemType = 10;
+            category.Id = AppSettings.FavouritesId;
+            category.ItemType = SharedResources.ItemType.Favourites;
             CurrentCategory = category;
             CurrentViewItems = new List<IViewItem>();
 
@@ -240,7 +240,7 @@ namespace CatalogueForms.ViewModel
                 }
                 // Each matched item gets ItemType 10 as it is added, so it is marked as a
                 // favourite entry.
-                CurrentViewItems.AddRange(items.Select(t => { t.ItemType = 10; return t; }));
+                CurrentViewItems.AddRange(items.Select(t => { t.ItemType = SharedResources.ItemType.Favourites; return t; }));
             }
             FilterViewItems(string.Empty);
         }
@@ -250,8 +250,8 @@ namespace CatalogueForms.ViewModel
             Dictionary<int, List<int>> picFavourites = PicFavouritesController.Instance.Favourites;
             Galnoria_CategoriesTM category = new Galnoria_CategoriesTM();
             category.Name = GetLocalizedString("Favourites");
-            category.Id = -123456;
-            category.ItemType = 10;
+            category.Id = AppSettings.FavouritesId;
+            category.ItemType = SharedResources.ItemType.Favourites;
             CurrentCategory = category;
             CurrentViewItems = new List<IViewItem>();
 
@@ -267,7 +267,7 @@ namespace CatalogueForms.ViewModel
                     List<Galnoria_CategoriesTM> cats = Categories.Where(t => t.Id == categoryItems[i].Item2).ToList();
                     CurrentViewItems.AddRange(cats);
                 }
-                CurrentViewItems.AddRange(items.Select(t => { t.ItemType = 10; return t; }));
+                CurrentViewItems.AddRange(items.Select(t => { t.ItemType = SharedResources.ItemType.Favourites; return t; }));
             }
 
             // Picture favourites are keyed by item id, and each is added after all normal

@@ -190,9 +190,7 @@ namespace CatalogueForms.ViewModel
         public void ShowAdMessage(IModelItem item, OnAdShowDelegate action)
         {
 
-            var adConnections = Model.Instance.AdMessageConnections.Where(t => t.ConnectedItemId == item.Id);
-
-            foreach (var adConnection in adConnections)
+            foreach (var adConnection in Model.Instance.AdMessageConnections.Where(t => t.ConnectedItemId == item.Id))
             {
                 var message = Model.Instance.AdMessages.FirstOrDefault(t => t.Id == adConnection.NotificationId);
                 if (message != null)
