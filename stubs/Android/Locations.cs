@@ -10,13 +10,10 @@ namespace Android.Locations
     public enum Availability
     {
         OutOfService = 0,
-        TemporarilyUnavailable = 1,
-        Available = 2,
     }
 
     public enum Accuracy
     {
-        Fine = 1,
         Coarse = 2,
     }
 

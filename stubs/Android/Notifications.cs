@@ -10,7 +10,6 @@ namespace Android.App
     public enum PendingIntentFlags
     {
         OneShot = 1073741824,
-        UpdateCurrent = 134217728,
     }
 
     /// <summary>An intent the system sends later for the app: a notification's tap starts it.</summary>
@@ -45,7 +44,6 @@ namespace Android.App
     public enum NotificationImportance
     {
         Default = 3,
-        High = 4,
     }
 
     public enum NotificationVisibility
@@ -190,7 +188,6 @@ namespace Android.Media
 {
     public enum RingtoneType
     {
-        Ringtone = 1,
         Notification = 2,
     }
 

@@ -65,8 +65,6 @@ namespace Android.Util
 {
     public enum ComplexUnitType
     {
-        Px = 0,
-        Dip = 1,
         Sp = 2,
     }
 
@@ -268,7 +266,6 @@ namespace Android.Runtime
 
     public enum JniHandleOwnership
     {
-        DoNotTransfer = 0,
     }
 
     /// <summary>There is no Java VM here: a class or field looked up through JNI is not found.</summary>

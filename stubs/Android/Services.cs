@@ -49,8 +49,6 @@ namespace Android.App
     [Flags]
     public enum StartCommandFlags
     {
-        Redelivery = 1,
-        Retry = 2,
     }
 
     /// <summary>

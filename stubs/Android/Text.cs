@@ -142,7 +142,6 @@ namespace Android.Text
     {
         ClassText = 1,
         ClassPhone = 3,
-        TextFlagMultiLine = 131072,
     }
 
     public interface IInputFilter
@@ -252,7 +251,6 @@ namespace Android.Text
 {
     public enum SpanTypes
     {
-        ExclusiveExclusive = 33,
     }
 
     /// <summary>Text with styles; only the text is kept here.</summary>

@@ -13,11 +13,8 @@ namespace DK.Ostebaronen.Droid.ViewPagerIndicator
 
         public int PageColor { get; set; }
 
-        internal ViewPager Pager { get; private set; }
-
         public void SetViewPager(ViewPager view)
         {
-            Pager = view;
         }
     }
 }

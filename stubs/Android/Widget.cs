@@ -229,14 +229,10 @@ namespace Android.Widget
 
     public enum Orientation
     {
-        Horizontal = 0,
-        Vertical = 1,
     }
 
     public class LinearLayout : ViewGroup
     {
-        public Orientation Orientation { get; set; }
-
         public LinearLayout(Context context) : base(context)
         {
         }
@@ -633,13 +629,8 @@ namespace Android.Widget
 
     public enum LayoutRules
     {
-        LeftOf = 0,
-        RightOf = 1,
         Above = 2,
         Below = 3,
-        AlignParentLeft = 9,
-        AlignParentRight = 11,
-        CenterVertical = 15,
     }
 
     public class RelativeLayout : ViewGroup

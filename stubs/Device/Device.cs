@@ -76,22 +76,10 @@ namespace StandIn
             get { lock (events) { return toasts.ToList(); } }
         }
 
-        /// <summary>Everything shown or sent out since the start, one line each ("toast: ...").</summary>
-        public IReadOnlyList<string> Events
-        {
-            get { lock (events) { return events.ToList(); } }
-        }
-
         /// <summary>The app's log lines (Android.Util.Log).</summary>
         public IReadOnlyList<string> Logs
         {
             get { lock (events) { return logs.ToList(); } }
-        }
-
-        /// <summary>What killed the app, or null.</summary>
-        public Exception Crash
-        {
-            get { return crash; }
         }
 
         /// <summary>
