@@ -27,6 +27,7 @@ namespace CatalogueForms
 
             public string Url { get; set; }
             public int RetryCount { get; set; }
+            public bool Failed { get; set; }
         }
 
         /// <summary>
@@ -88,12 +89,13 @@ namespace CatalogueForms
                 postStream.Write(byteArray, 0, byteArray.Length);
                 postStream.Close();
 
-                // The callback runs even when ReadResult fails. In that case it receives
-                // default(T) while the error or retry path also runs.
+                // The callback runs only when ReadResult succeeds; a failure goes to the error or
+                // retry path alone.
                 request.BeginGetResponse(new AsyncCallback(delegate(IAsyncResult result)
     {
         T singleRow = ReadResult<T>(result, asyncState);
-        callback(singleRow);
+        if (!asyncState.Failed)
+            callback(singleRow);
     }), request);
             }
             catch (WebException ex)
@@ -134,6 +136,7 @@ namespace CatalogueForms
             }
             catch (WebException ex)
             {
+                asyncState.Failed = true;
                 if (asyncState.RetryCount > 0)
                     Request(asyncState.Callback, asyncState.ErrorCallback, asyncState.Url, asyncState.Param, asyncState.RetryCount);
                 else
@@ -143,6 +146,7 @@ namespace CatalogueForms
             }
             catch (Exception e)
             {
+                asyncState.Failed = true;
                 if (asyncState.RetryCount > 0)
                     Request(asyncState.Callback, asyncState.ErrorCallback, asyncState.Url, asyncState.Param, asyncState.RetryCount);
                 else
