@@ -492,7 +492,7 @@ namespace CatalogueForms
 
                                     item = tItem;
                                     if (Instance.Categories.FirstOrDefault(t => t.Id == 54) != null
-                                        && tItem.CategoryId != 54)
+                                        || tItem.CategoryId != 54)
                                     {
 
                                         ItemsCategories.Add(item);
@@ -624,17 +624,16 @@ namespace CatalogueForms
             code = code ?? "";
             DataService.GetData(result =>
             {
+                ManualResetEvent mre = new ManualResetEvent(false);
+                MessagesModel.Instance.LoadChannels(channelsResult =>
+                    {
+                        mre.Set();
+                    });
+                mre.WaitOne(10000);
                 RunOnUI.Run(() =>
                 {
                     try
                     {
-                        ManualResetEvent mre = new ManualResetEvent(false);
-                        MessagesModel.Instance.LoadChannels(channelsResult =>
-                            {
-                                mre.Set();
-                            });
-                        mre.WaitOne(10000);
-
                         if (result != null && result.Hash != null)
                         {
                             TransferModel tModel = result;
@@ -667,6 +666,7 @@ namespace CatalogueForms
                                         {
                                             Instance.ItemsRelated.Add(tItem);
                                         }
+                                        Instance.RelatedItemsDictionary = null;
                                         FillRelatedItemsDictionary();
                                     }
 

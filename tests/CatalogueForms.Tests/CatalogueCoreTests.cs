@@ -126,19 +126,47 @@ namespace CatalogueForms.Tests
         }
 
         [Fact]
-        public void LoadedItemKeepsItsLicenceAcceptance()
+        public void LoadedItemKeepsItsLicenceAcceptanceAndItsCategories()
         {
             var old = Item(127, 53, "Лицензия");
             old.IsLicensAaccept = true;
             Fill(Category(0, -5, "root"), old);
             old.IsViewed = false;
-            fx.Replies["GetItem"] = p => new TransferModel { Items = new List<Galnoria_ItemsTM> { Item(127, 53, "Лицензия") } };
+            var link = new Galnoria_Items_CategoriesTM { ItemId = 127, CategoryId = 53 };
+            Model.Instance.ItemsCategories.Add(link);
+            fx.Replies["GetItem"] = p => new TransferModel { Items = new List<Galnoria_ItemsTM> { Item(127, 53, "Лицензия") },
+                ItemsCategories = new List<Galnoria_Items_CategoriesTM> { link } };
             Tuple<int?, bool?> loaded = null;
 
             Model.Instance.LoadItem(127, r => loaded = r, false);
 
             Assert.Equal(127, loaded.Item1);
             Assert.True(Model.Instance.GetItem(127).IsLicensAaccept);
+            Assert.Contains(link, Model.Instance.ItemsCategories);
+        }
+
+        [Fact]
+        public void AnUpdateLoadsChannelsOffTheUiThreadAndIndexesTheNewRelatedItems()
+        {
+            bool channelsAskedOnUi = true;
+            fx.Replies["getInfo:map"] = p => { channelsAskedOnUi = fx.OnUi; return new List<Channel>(); };
+            var related = new List<Galnoria_Items_RelatedTM> { new Galnoria_Items_RelatedTM { ItemId = 10, RelatedItemId = 11 } };
+            fx.Replies["GetAll"] = p => new TransferModel
+            {
+                Hash = "h" + related.Count,
+                Categories = new List<Galnoria_CategoriesTM> { Category(0, -5, "root"), Category(3, 0, "Аптечки") },
+                Items = new List<Galnoria_ItemsTM> { Item(10, 3, "Бинт"), Item(11, 3, "Жгут"), Item(12, 3, "Шина") },
+                ItemsRelated = related.ToList(),
+            };
+            Model.Instance.Update();
+            Model.Instance.FillRelatedItemsDictionary();
+            related.Add(new Galnoria_Items_RelatedTM { ItemId = 10, RelatedItemId = 12 });
+
+            Model.Instance.Update();
+            Model.Instance.CurrentItem = Model.Instance.GetItem(10);
+
+            Assert.False(channelsAskedOnUi);
+            Assert.Equal(new[] { Model.Instance.GetItem(11), Model.Instance.GetItem(12) }, new ProductInfoViewModel().RelatedItems);
         }
 
         [Fact]

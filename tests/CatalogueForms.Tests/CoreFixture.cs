@@ -61,7 +61,10 @@ namespace CatalogueForms.Tests
 
         public byte[] GetDataFromFile() { return Saved; }
 
-        public void Run(Action a) { a(); }
+        /// <summary>True while an action handed to the UI thread runs.</summary>
+        public bool OnUi;
+
+        public void Run(Action a) { OnUi = true; a(); OnUi = false; }
 
         public void ShowToastOnMainThread(string str) { }
 

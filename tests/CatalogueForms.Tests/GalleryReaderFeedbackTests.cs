@@ -62,7 +62,7 @@ namespace CatalogueForms.Tests
         }
 
         [Fact]
-        public void PictureFavouritesOpenTheGridOfTheChosenPictures()
+        public void PictureFavouritesOpenTheGridOfTheChosenPicturesAndTheItemKeepsItsPage()
         {
             var device = App.StartAccepted(App.NewDataFolder());
             device.OnUiThread(() => PicFavouritesController.Instance.Favourites[201] = new List<int> { 2 });
@@ -74,6 +74,13 @@ namespace CatalogueForms.Tests
 
             Assert.IsType<ProductsGalleryActivity>(device.Current);
             Assert.Equal(new[] { "Фото 1 (фотографий в коллекции: 1)" }, App.Rows(device.Run("screen"), "mygallery"));
+
+            // In its own category the item still opens its page.
+            device.Run("back");
+            device.Run("back");
+            device.Run("item item_list 0");
+            device.Run("item item_list 0");
+            Assert.IsType<ProductInfoViewSimple>(device.Current);
             device.Quit();
         }
 

@@ -271,13 +271,13 @@ namespace CatalogueForms.ViewModel
             }
 
             // Picture favourites are keyed by item id, and each is added after all normal
-            // favourites with ItemType 8.
+            // favourites as a copy with ItemType 8, so the catalogue's own item keeps its type.
             for (int i = 0; i < picFavourites.Count; i++)
             {
                 List<int> keys = picFavourites.Keys.ToList();
                 var itemsForModule = Items.Where(x => x.Id == keys[i]);
 
-                itemsForModule = itemsForModule.Select(t => { t.ItemType = 8; return t; });
+                itemsForModule = itemsForModule.Select(t => { t = ProtoBuf.Serializer.DeepClone(t); t.ItemType = 8; return t; });
                 CurrentViewItems.AddRange(itemsForModule);
             }
             FilterViewItems(string.Empty);
