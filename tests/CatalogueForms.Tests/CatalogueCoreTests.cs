@@ -159,7 +159,6 @@ namespace CatalogueForms.Tests
                 ItemsRelated = related.ToList(),
             };
             Model.Instance.Update();
-            Model.Instance.FillRelatedItemsDictionary();
             related.Add(new Galnoria_Items_RelatedTM { ItemId = 10, RelatedItemId = 12 });
 
             Model.Instance.Update();
