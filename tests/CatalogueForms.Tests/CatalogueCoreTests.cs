@@ -153,7 +153,7 @@ namespace CatalogueForms.Tests
             var related = new List<Galnoria_Items_RelatedTM> { new Galnoria_Items_RelatedTM { ItemId = 10, RelatedItemId = 11 } };
             fx.Replies["GetAll"] = p => new TransferModel
             {
-                Hash = "h" + related.Count,
+                Hash = "h1",
                 Categories = new List<Galnoria_CategoriesTM> { Category(0, -5, "root"), Category(3, 0, "Аптечки") },
                 Items = new List<Galnoria_ItemsTM> { Item(10, 3, "Бинт"), Item(11, 3, "Жгут"), Item(12, 3, "Шина") },
                 ItemsRelated = related.ToList(),
